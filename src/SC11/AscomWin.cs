@@ -210,6 +210,113 @@ public partial class AscomWin : System.Windows.Forms.Form
 	toolTip1.SetToolTip(bGetLastCoordinates, "Search for the last used coordinates of the imaging object.\nIf no object is defined or no data found about this object, last actual coordinates are used.");
 	}
 
+	private const string iniPath = "C:\\SbigControl\\Ascom.ini";
+	private bool iniOpened;
+
+	void openIni()
+	{
+	IniFile ini = new IniFile(iniPath);
+	lTelescope.Text = ini.Get("Telescope", "-");
+	lFocuser.Text = ini.Get("Focuser", "-");
+	lRotator.Text = ini.Get("Rotator", "-");
+	@as.selectDrivers(lTelescope.Text, lFocuser.Text, lRotator.Text);
+	@as.numFocusHigh.Value = ini.Get("FocusHigh", @as.numFocusHigh);
+	@as.numFocusMiddle.Value = ini.Get("FocusMiddle", @as.numFocusMiddle);
+	@as.numFocusLow.Value = ini.Get("FocusLow", @as.numFocusLow);
+	@as.numImageWidth.Value = ini.Get("ImageWidth", @as.numImageWidth);
+	@as.numImageHeight.Value = ini.Get("ImageHeight", @as.numImageHeight);
+	@as.cbConvertTopo.Checked = ini.Get("ConvertTopo", false);
+	var step = ini.Get("FocusStep", 1);
+	rbFocusHigh.Checked = step == 0;
+	rbFocusMiddle.Checked = step == 1;
+	rbFocusLow.Checked = step == 2;
+	cbAutoFocusTime.Checked = ini.Get("AutoFocusTime", false);
+	numAutoFocusMinutes.Value = ini.Get("AutoFocusMinutes", numAutoFocusMinutes);
+	cbAutoFocusCFW.Checked = ini.Get("AutoFocusCFW", false);
+	numFocusDefaultFilter.Value = ini.Get("FocusDefaultFilter", numFocusDefaultFilter);
+	rotatorOffset = ini.Get("RotatorOffset", 0.0);
+	cbGuide.Checked = ini.Get("Guide", false);
+	rbDSS.Checked = ini.Get("DSS", false);
+	rbStsci.Checked = !rbDSS.Checked;
+	iniOpened = true;
+	}
+
+	void saveIni()
+	{
+	if(!iniOpened)
+		{
+		return;
+		}
+	IniFile ini = new IniFile(iniPath);
+	ini.Set("Telescope", lTelescope.Text);
+	ini.Set("Focuser", lFocuser.Text);
+	ini.Set("Rotator", lRotator.Text);
+	ini.Set("FocusHigh", @as.numFocusHigh.Value);
+	ini.Set("FocusMiddle", @as.numFocusMiddle.Value);
+	ini.Set("FocusLow", @as.numFocusLow.Value);
+	ini.Set("ImageWidth", @as.numImageWidth.Value);
+	ini.Set("ImageHeight", @as.numImageHeight.Value);
+	ini.Set("ConvertTopo", @as.cbConvertTopo.Checked);
+	ini.Set("FocusStep", rbFocusHigh.Checked ? 0 : (rbFocusMiddle.Checked ? 1 : 2));
+	ini.Set("AutoFocusTime", cbAutoFocusTime.Checked);
+	ini.Set("AutoFocusMinutes", numAutoFocusMinutes.Value);
+	ini.Set("AutoFocusCFW", cbAutoFocusCFW.Checked);
+	ini.Set("FocusDefaultFilter", numFocusDefaultFilter.Value);
+	ini.Set("RotatorOffset", rotatorOffset);
+	ini.Set("Guide", cbGuide.Checked);
+	ini.Set("DSS", rbDSS.Checked);
+	ini.Save();
+	}
+
+	/// <summary>
+	/// Keeps the mount's position as the last coordinates of the current object and as the last
+	/// position; called when an image is taken with the mount connected.
+	/// </summary>
+	public void keepCoordinates()
+	{
+	if(!telescopeActive)
+		{
+		return;
+		}
+	IniFile ini = new IniFile(iniPath);
+	Ra = objTelescope.RightAscension;
+	Dec = objTelescope.Declination;
+	if(ObjectName != null && ObjectName != "")
+		{
+		ini.Set("Object." + ObjectName + ".Ra", Ra);
+		ini.Set("Object." + ObjectName + ".Dec", Dec);
+		}
+	ini.Set("LastRa", Ra);
+	ini.Set("LastDec", Dec);
+	ini.Save();
+	}
+
+	private void bGetLastCoordinates_Click(object sender, EventArgs e)
+	{
+	IniFile ini = new IniFile(iniPath);
+	ASCOM.Utilities.Util util = new ASCOM.Utilities.Util();
+	var ra = ini.Get("Object." + ObjectName + ".Ra", double.NaN);
+	var dec = ini.Get("Object." + ObjectName + ".Dec", double.NaN);
+	if(ObjectName == null || ObjectName == "" || double.IsNaN(ra) || double.IsNaN(dec))
+		{
+		ra = ini.Get("LastRa", objTelescope.RightAscension);
+		dec = ini.Get("LastDec", objTelescope.Declination);
+		}
+	objectRa = ra;
+	objectDec = dec;
+	objectRaH = (int)ra;
+	objectRaM = (int)((ra - objectRaH) * 60.0);
+	objectRaS = (ra - objectRaH) * 3600.0 - objectRaM * 60.0;
+	objectDecH = (int)dec;
+	objectDecM = (int)((Math.Abs(dec) - Math.Abs(objectDecH)) * 60.0);
+	objectDecS = (Math.Abs(dec) - Math.Abs(objectDecH)) * 3600.0 - objectDecM * 60.0;
+	lObjectRa.Text = util.HoursToHMS(objectRa, "h", "'", "s", 2);
+	lObjectDec.Text = util.DegreesToDMS(objectDec, "°", "'", "s", 2);
+	tObject.Text = "LAST POSITION";
+	bGotoTelescope.Enabled = true;
+	bGetImage.Enabled = true;
+	}
+
 	void connectTelescope()
 	{
 	System.Net.NetworkInformation.Ping ping = null;

@@ -1,4 +1,5 @@
 using System;
+using System.Drawing;
 using System.Windows.Forms;
 
 namespace SC11
@@ -31,6 +32,232 @@ namespace SC11
         private System.Windows.Forms.ToolStripMenuItem zoomInToolStripMenuItem;
         private System.Windows.Forms.ToolStripMenuItem closeToolStripMenuItem;
         private System.ComponentModel.IContainer components;
+
+        /// <summary>
+        /// An image window: 0 the image window, 1 the exposure window, 2 the ASCOM window's survey
+        /// image. The display settings and the exit flag belong to the caller.
+        /// </summary>
+        public unsafe ImgWin(DisplaySettings* _setPt, bool* _exitFlag, int _winIndex)
+        {
+            // The display parameters exist before the controls, whose layout events use them.
+            df = (DisFunc*)System.Runtime.InteropServices.Marshal.AllocHGlobal(sizeof(DisFunc));
+            *df = new DisFunc();
+            df->zoom = 1.0f;
+            InitializeComponent();
+            setPt = _setPt;
+            winIndex = _winIndex;
+            mw = new MsgWin(_exitFlag);
+            df->clipLevel = (int)numClip.Value;
+            df->normalBirghtness = 2;
+            ipt = CSBIGImg.Create();
+            histo16bit = new int[65536];
+            histo16bitDisplay = new byte[256 * 128 * 3];
+            _iWinSet* iws = winIndex == 0 ? &setPt->iws0 : (winIndex == 1 ? &setPt->iws1 : &setPt->iws2);
+            pf = new Profile(iws, winIndex);
+            title = winIndex == 1 ? "Exposure" : "Image";
+            Text = title;
+            pHisto.Visible = false;
+            firstStart = true;
+            initFinished = true;
+        }
+
+        /// <summary>
+        /// Opens a FITS file: with dialog the user picks it in a file dialog starting in path,
+        /// else path is the file.
+        /// </summary>
+        public unsafe void openImage(string path, bool dialog)
+        {
+            string file = path;
+            if (dialog)
+            {
+                openFileDialog1.InitialDirectory = path;
+                openFileDialog1.FileName = "";
+                openFileDialog1.Filter = "FITS files (*.fit;*.fits;*.fts)|*.fit;*.fits;*.fts|All files (*.*)|*.*";
+                if (openFileDialog1.ShowDialog() != DialogResult.OK)
+                    return;
+                file = openFileDialog1.FileName;
+            }
+            if (CSBIGImg.OpenFITS(ipt, file) != 0)
+            {
+                mw.Display("Cannot open " + file + "!", true, false, true, 0);
+                return;
+            }
+            FileName = file;
+            title = System.IO.Path.GetFileName(file);
+            showImage(Module1.aza(ipt), Module1.ayz(ipt), Module1.avw(ipt));
+        }
+
+        /// <summary>
+        /// Shows an image of width x height pixels, copied from mem.
+        /// </summary>
+        public unsafe void showImage(int width, int height, ushort* mem)
+        {
+            int count = width * height;
+            imgMem = new ushort[count];
+            memCopy = new ushort[count];
+            mask = new bool[count];
+            for (int i = 0; i < count; i++) imgMem[i] = mem[i];
+            iMemPt = mem;
+            df->width = width;
+            df->height = height;
+            df->widthKorr = (width + 3) / 4 * 4;
+            df->zoom = 1.0f;
+            iZoom = 0;
+            if (cbFlipH.Checked) flip(true);
+            if (cbFlipV.Checked) flip(false);
+            pf.setMem(imgMem);
+            pf.iWidth = width;
+            pf.iHeight = height;
+            refreshMask();
+            Text = title;
+            displayImage(width, height, df->widthKorr, imgMem);
+            pictureBox1.Width = df->widthKorr;
+            pictureBox1.Height = height;
+            if (cbProfile.Checked)
+                pf.drawProfile();
+            newWindowSize();
+        }
+
+        private unsafe void refreshMask()
+        {
+            if (mask == null)
+                return;
+            initBoolArray(mask, mask.Length, false);
+            if (cbCrossHair.Checked)
+                drawCrossHair();
+            if (cbProfile.Checked)
+                drawY();
+        }
+
+        /// <summary>
+        /// Mirrors the shown image (display only; the file is not changed).
+        /// </summary>
+        private unsafe void flip(bool horizontal)
+        {
+            int w = df->width, h = df->height;
+            for (int y = 0; y < (horizontal ? h : h / 2); y++)
+                for (int x = 0; x < (horizontal ? w / 2 : w); x++)
+                {
+                    int a = y * w + x;
+                    int b = horizontal ? y * w + (w - 1 - x) : (h - 1 - y) * w + x;
+                    ushort t = imgMem[a];
+                    imgMem[a] = imgMem[b];
+                    imgMem[b] = t;
+                }
+        }
+
+        private unsafe void redraw()
+        {
+            if (imgMem == null || df->width == 0)
+                return;
+            refreshMask();
+            zoom(0);
+        }
+
+        /// <summary>
+        /// Fits the window to the shown image, within the screen.
+        /// </summary>
+        public void newWindowSize()
+        {
+            Rectangle screen = Screen.PrimaryScreen.WorkingArea;
+            int w = pictureBox1.Width + (Width - panel1.ClientSize.Width) + 4;
+            int h = pictureBox1.Height + (Height - panel1.ClientSize.Height) + 4;
+            Width = Math.Max(Math.Min(w, screen.Width - 45), 460);
+            Height = Math.Max(Math.Min(h, screen.Height - 45), 120);
+        }
+
+        private unsafe void numClip_ValueChanged(object sender, EventArgs e)
+        {
+            df->clipLevel = (int)numClip.Value;
+            redraw();
+        }
+
+        private void cbHisto_CheckedChanged(object sender, EventArgs e)
+        {
+            pHisto.Visible = cbHisto.Checked;
+        }
+
+        private void cbLog_CheckedChanged(object sender, EventArgs e)
+        {
+            redraw();
+        }
+
+        private void cbCrossHair_CheckedChanged(object sender, EventArgs e)
+        {
+            redraw();
+        }
+
+        private unsafe void cbFlipH_CheckedChanged(object sender, EventArgs e)
+        {
+            if (imgMem == null) return;
+            flip(true);
+            redraw();
+        }
+
+        private unsafe void cbFlipV_CheckedChanged(object sender, EventArgs e)
+        {
+            if (imgMem == null) return;
+            flip(false);
+            redraw();
+        }
+
+        private void cbProfile_CheckedChanged(object sender, EventArgs e)
+        {
+            if (cbProfile.Checked)
+            {
+                pf.Show();
+                timer1.Enabled = true;
+                pf.drawProfile();
+            }
+            else
+            {
+                pf.Hide();
+                timer1.Enabled = false;
+            }
+            redraw();
+        }
+
+        private unsafe void ImgWin_ResizeEnd(object sender, EventArgs e)
+        {
+            setPt->imgWinWidth = Width;
+            setPt->imgWinHeight = Height;
+        }
+
+        /// <summary>
+        /// Without profile a click measures the star under it; with profile it sets the profile
+        /// row, or with Slant the two slant points.
+        /// </summary>
+        private unsafe void pictureBox1_MouseClick(object sender, MouseEventArgs e)
+        {
+            if (imgMem == null || df->width == 0)
+                return;
+            int x = Math.Min(df->width - 1, (int)(e.X / df->zoom));
+            int y = Math.Min(df->height - 1, (int)(e.Y / df->zoom));
+            if (cbProfile.Checked)
+            {
+                if (pf.setSlant)
+                {
+                    if (pf.slantX1 == 0)
+                        pf.slantX1 = Math.Max(1, x);
+                    else
+                    {
+                        pf.slantX2 = Math.Max(1, x);
+                        pf.setSlant = false;
+                        pf.lSlantText.Visible = false;
+                    }
+                }
+                else
+                {
+                    pf.CenterY = y;
+                }
+                pf.refresh = true;
+                pf.drawProfile();
+                return;
+            }
+            StarMeasure m = StarMeasure.Measure(imgMem, df->width, df->height, x, y, 10);
+            lStar.Text = "X/Y: " + m.X.ToString("0.0") + "/" + m.Y.ToString("0.0") + "  F: " + m.Fwhm.ToString("0.00")
+                + "  V: " + m.CenterValue + "  M: " + m.Peak;
+        }
 
         /**
          * Räumt alle verwendeten Ressourcen auf.

@@ -33,14 +33,10 @@ public struct _binMode
 [StructLayout(LayoutKind.Sequential)]
 public struct _calStruct
 {
-    /// <summary>
-    /// The four directions are boxed as ValueType, so readers must cast back to the concrete
-    /// struct, and a cast to the wrong type throws at run time.
-    /// </summary>
-    public ValueType XPlus;
-    public ValueType XMinus;
-    public ValueType YPlus;
-    public ValueType YMinus;
+    public _Vector XPlus;
+    public _Vector XMinus;
+    public _Vector YPlus;
+    public _Vector YMinus;
     /// <summary>
     /// Both rates are pixels per second of guide pulse along each axis. At 2.5 px/s, a 1.2 px error
     /// needs a pulse of 1.2 / 2.5 = 0.48 s.
@@ -174,12 +170,8 @@ public struct _readout
 [StructLayout(LayoutKind.Sequential)]
 public struct CameraInfo
 {
-    /// <summary>
-    /// The chip details are boxed ValueType values and must be unboxed to their concrete type
-    /// before use.
-    /// </summary>
-    public ValueType mainChip;
-    public ValueType guideChip;
+    public _camera mainChip;
+    public _camera guideChip;
     public int badColumns;
     public int[] columns;
     public IMAGING_ABG imagingABG;

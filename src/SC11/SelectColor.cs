@@ -425,6 +425,29 @@ namespace SC11
         /// Clamps the stored position to 0..maxPos-1 before a button is selected. For example, with
         /// maxPos 5, a position of 7 becomes 4 and -2 becomes 0.
         /// </summary>
+        /// <summary>
+        /// Shows the wheel's first maxPos slots with their names (ten zero-terminated names of 32
+        /// bytes in ResultBufferPtr) and marks slot pos as the current one.
+        /// </summary>
+        private void selectCheckBox(int pos, int maxPos)
+        {
+            RadioButton[] rb = { rbColor1, rbColor2, rbColor3, rbColor4, rbColor5, rbColor6, rbColor7, rbColor8, rbColor9, rbColor10 };
+            PictureBox[] pb = { pbFilterImage1, pbFilterImage2, pbFilterImage3, pbFilterImage4, pbFilterImage5,
+                pbFilterImage6, pbFilterImage7, pbFilterImage8, pbFilterImage9, pbFilterImage10 };
+            // The wait flag is cleared while the buttons are set, so that setting Checked here
+            // does not end the selection.
+            bool wait = *_waitCW;
+            *_waitCW = false;
+            for (int i = 0; i < 10; i++)
+            {
+                rb[i].Visible = i < maxPos;
+                pb[i].Visible = i < maxPos;
+                rb[i].Text = (i + 1) + ": " + new string(ResultBufferPtr + i * 32);
+                rb[i].Checked = i == pos;
+            }
+            *_waitCW = wait;
+        }
+
         public void initSelectColor()
         {
             if      ((*_colwPos) >= (*_maxPos))	(*_colwPos) = (*_maxPos - 1);

@@ -112,6 +112,35 @@ namespace SC11
             }
         }
 
+        private const int nameLength = 32;
+
+        /// <summary>
+        /// Fills the ten name boxes from the names buffer (ten zero-terminated names of 32 bytes).
+        /// </summary>
+        public void initSetFilterWheel()
+        {
+            TextBox[] t = { tFilter1, tFilter2, tFilter3, tFilter4, tFilter5, tFilter6, tFilter7, tFilter8, tFilter9, tFilter10 };
+            for (int i = 0; i < 10; i++)
+                t[i].Text = new string(_pt + i * nameLength);
+        }
+
+        /// <summary>
+        /// Writes the names back into the buffer and ends the caller's wait.
+        /// </summary>
+        private void bOk_Click(object sender, EventArgs e)
+        {
+            TextBox[] t = { tFilter1, tFilter2, tFilter3, tFilter4, tFilter5, tFilter6, tFilter7, tFilter8, tFilter9, tFilter10 };
+            for (int i = 0; i < 10; i++)
+            {
+                sbyte* p = _pt + i * nameLength;
+                int n = Math.Min(t[i].Text.Length, nameLength - 1);
+                for (int k = 0; k < n; k++) p[k] = (sbyte)t[i].Text[k];
+                p[n] = 0;
+            }
+            *_wait = false;
+            Hide();
+        }
+
         private void DisposeComponents()
         {
             if (components != null)

@@ -1,4 +1,3 @@
-using ASCOM.DriverAccess;
 
 using System.Diagnostics.CodeAnalysis;
 using System.Drawing;

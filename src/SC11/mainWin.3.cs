@@ -4,11 +4,6 @@ using System.Drawing;
 using System.Diagnostics.CodeAnalysis;
 using System.Windows.Forms;
 using System.Runtime.InteropServices;
-using ASCOM.Astrometry.AstroUtils;
-using ASCOM.Astrometry.SOFA;
-using ASCOM;
-using ASCOM.Utilities;
-using ASCOM.DeviceInterface;
 
 namespace SC11
 {
@@ -134,15 +129,15 @@ namespace SC11
             if (buttonGuide &&
                 (dump.cbDisableGraphRefresh.Checked != true)) drawGraph();
 
-            dump.v1.Text = (camGuider.trace[0].Time).ToString();
-            dump.v2.Text = (camGuider.trace[1].Time).ToString();
-            dump.v3.Text = (camGuider.trace[2].Time).ToString();
-            dump.v4.Text = (camGuider.trace[3].Time).ToString();
+            dump.guideExpStartValue.Text = (camGuider.trace[0].Time).ToString();
+            dump.guideExposureValue.Text = (camGuider.trace[1].Time).ToString();
+            dump.guideExpEndValue.Text = (camGuider.trace[2].Time).ToString();
+            dump.guideReadoutValue.Text = (camGuider.trace[3].Time).ToString();
 
-            dump.v5.Text = (camMain.trace[0].Time).ToString();
-            dump.v6.Text = (camMain.trace[1].Time).ToString();
-            dump.v7.Text = (camMain.trace[2].Time).ToString();
-            dump.v8.Text = (camMain.trace[3].Time).ToString();
+            dump.mainExpStartValue.Text = (camMain.trace[0].Time).ToString();
+            dump.mainExposureValue.Text = (camMain.trace[1].Time).ToString();
+            dump.mainExpEndValue.Text = (camMain.trace[2].Time).ToString();
+            dump.mainReadoutValue.Text = (camMain.trace[3].Time).ToString();
         }
 
         private void InitializeBackgoundWorker() {

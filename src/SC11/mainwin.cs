@@ -5,12 +5,6 @@ using System.Drawing.Drawing2D;
 using System.Runtime.InteropServices;
 using System.Windows.Forms;
 using System.Threading;
-using ASCOM;
-using ASCOM.Controls;
-using ASCOM.DriverAccess;
-using ASCOM.DeviceInterface;
-using ASCOM.Utilities;
-using ASCOM.Utilities.Video;
 using System.Media;
 using System.IO.Ports;
 
@@ -70,13 +64,9 @@ namespace SC11
         unsafe private CSBIGImg* iptMain;
         unsafe private CSBIGImg* iptTemp;
 
-        /// <summary>
-        /// Held as ValueType, so the struct is boxed. Casting it back out gives a copy, and changes
-        /// to that copy must be assigned back here or they are lost.
-        /// </summary>
-        private ValueType memMain;
-        private ValueType memGuider;
-        private ValueType memTemp;
+        private ImageMemory memMain;
+        private ImageMemory memGuider;
+        private ImageMemory memTemp;
         private bool[] zoom2Mask;
         private ushort[] zoom2Mem;
         private ushort[] darkMemGuide0;
@@ -155,14 +145,10 @@ namespace SC11
         private int toDisconnect;
         private int toMaxWaitExpStart;
         private int toTest;
-        /// <summary>
-        /// Another boxed struct. Reading its members needs a cast, and any update has to be written
-        /// back as a whole new box.
-        /// </summary>
-        private ValueType calRelay;
-        private ValueType calAO;
-        private ValueType vAverage;
-        private ValueType vTemp;
+        private _calStruct calRelay;
+        private _calStruct calAO;
+        private _Vector vAverage;
+        private _Vector vTemp;
         private _Vector[] vectors;
         private _PatternVector[,] pattern;
         private _PatternVector[,] patternNew;
@@ -252,12 +238,8 @@ namespace SC11
         private int afStep;
         private int afAverageCt;
         private int afMode;
-        /// <summary>
-        /// Boxed like calRelay, so a change made through a cast copy does not reach this field
-        /// unless it is reassigned.
-        /// </summary>
-        private ValueType afV1;
-        private ValueType afV2;
+        private _afVector afV1;
+        private _afVector afV2;
         private bool afImagingWait;
         private bool afGuidingWait;
         private int calStarValue;

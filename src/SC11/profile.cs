@@ -69,6 +69,136 @@ namespace SC11
         private Button bPlus;
         private System.ComponentModel.IContainer components = null;
 
+        /// <summary>
+        /// The profile window of an image window; restores its settings from its ini into the
+        /// shared _iWinSet.
+        /// </summary>
+        public unsafe Profile(_iWinSet* _iws, int _winIndex)
+        {
+            InitializeComponent();
+            iws = _iws;
+            winIndex = _winIndex;
+            IniFile ini = new IniFile(iniPath());
+            iws->Y = ini.Get("Y", 0);
+            iws->Y1 = ini.Get("Y1", 0);
+            iws->slantX1 = ini.Get("SlantX1", 0);
+            iws->slantX2 = ini.Get("SlantX2", 0);
+            iws->as2 = ini.Get("AutoStretch", 0);
+            iws->point = ini.Get("Point", 0);
+            iws->w = ini.Get("Width", Width);
+            iws->h = ini.Get("Height", Height);
+            CenterY = iws->Y;
+            slantX1 = iws->slantX1;
+            slantX2 = iws->slantX2;
+            numHeight.Value = Math.Max(numHeight.Minimum, Math.Min(numHeight.Maximum, iws->Y1));
+            cbAutoStretch.Checked = iws->as2 != 0;
+            cbPoint.Checked = iws->point != 0;
+            int sigma = ini.Get("Sigma", 0);
+            rbSigma0.Checked = sigma == 0;
+            rbSigma1.Checked = sigma == 1;
+            rbSigma2.Checked = sigma == 2;
+            cbMedian.Checked = ini.Get("Median", false);
+            Width = iws->w;
+            Height = iws->h;
+            initFinished = true;
+        }
+
+        private string iniPath()
+        {
+            return "C:\\SbigControl\\Profile" + winIndex + ".ini";
+        }
+
+        /// <summary>
+        /// Keeps the window's settings in its ini.
+        /// </summary>
+        public unsafe void saveWinIni()
+        {
+            if (!initFinished)
+                return;
+            IniFile ini = new IniFile(iniPath());
+            ini.Set("Y", CenterY);
+            ini.Set("Y1", (int)numHeight.Value);
+            ini.Set("SlantX1", slantX1);
+            ini.Set("SlantX2", slantX2);
+            ini.Set("AutoStretch", cbAutoStretch.Checked);
+            ini.Set("Point", cbPoint.Checked);
+            ini.Set("Width", iws->w);
+            ini.Set("Height", iws->h);
+            ini.Set("Sigma", rbSigma1.Checked ? 1 : rbSigma2.Checked ? 2 : 0);
+            ini.Set("Median", cbMedian.Checked);
+            ini.Save();
+        }
+
+        /// <summary>
+        /// Exports the profile, one line per column with x and value, as CSV (dat false) or DAT;
+        /// the settings stand in comment lines before it, for bLoadSettings_Click.
+        /// </summary>
+        private void saveProfile(bool dat)
+        {
+            if (iWidth == 0)
+                return;
+            sigmaCalc();
+            saveFileDialog1.Filter = dat ? "DAT files (*.dat)|*.dat" : "CSV files (*.csv)|*.csv";
+            saveFileDialog1.FileName = "";
+            if (saveFileDialog1.ShowDialog() != DialogResult.OK)
+                return;
+            writeProfile(saveFileDialog1.FileName, dat);
+        }
+
+        public void writeProfile(string file, bool dat)
+        {
+            string sep = dat ? " " : ";";
+            System.Collections.Generic.List<string> lines = new System.Collections.Generic.List<string>();
+            lines.Add("#Y=" + CenterY);
+            lines.Add("#Height=" + (int)numHeight.Value);
+            lines.Add("#SlantX1=" + slantX1);
+            lines.Add("#SlantX2=" + slantX2);
+            lines.Add("#Sigma=" + (rbSigma1.Checked ? 1 : rbSigma2.Checked ? 2 : 0));
+            lines.Add("#Median=" + (cbMedian.Checked ? 1 : 0));
+            for (int x = 0; x < memSigma.Length; x++)
+                lines.Add(x + sep + memSigma[x]);
+            System.IO.File.WriteAllLines(file, lines.ToArray());
+        }
+
+        /// <summary>
+        /// Reads the settings from an exported profile and applies them.
+        /// </summary>
+        private void bLoadSettings_Click(object sender, EventArgs e)
+        {
+            openFileDialog1.Filter = "Profile files (*.csv;*.dat)|*.csv;*.dat";
+            openFileDialog1.FileName = "";
+            if (openFileDialog1.ShowDialog() != DialogResult.OK)
+                return;
+            loadSettings(openFileDialog1.FileName);
+        }
+
+        public unsafe void loadSettings(string file)
+        {
+            foreach (string line in System.IO.File.ReadAllLines(file))
+            {
+                if (!line.StartsWith("#")) break;
+                int i = line.IndexOf('=');
+                int v;
+                if (i < 0 || !int.TryParse(line.Substring(i + 1), out v)) continue;
+                switch (line.Substring(1, i - 1))
+                {
+                    case "Y": CenterY = v; break;
+                    case "Height": numHeight.Value = Math.Max(numHeight.Minimum, Math.Min(numHeight.Maximum, v)); break;
+                    case "SlantX1": slantX1 = v; break;
+                    case "SlantX2": slantX2 = v; break;
+                    case "Sigma": rbSigma0.Checked = v == 0; rbSigma1.Checked = v == 1; rbSigma2.Checked = v == 2; break;
+                    case "Median": cbMedian.Checked = v != 0; break;
+                }
+            }
+            iws->Y = CenterY;
+            iws->Y1 = (int)numHeight.Value;
+            iws->slantX1 = slantX1;
+            iws->slantX2 = slantX2;
+            refresh = true;
+            drawProfile();
+            saveWinIni();
+        }
+
         protected override void Dispose(bool disposing)
         {
             if (disposing)

@@ -3,7 +3,6 @@ using System.Drawing;
 using System.Linq;
 using System.Windows.Forms;
 using System.IO;
-using ASCOM.Astrometry;
 
 namespace SC11
 {
@@ -69,9 +68,60 @@ namespace SC11
         Label lSpecName;
         Button bRefOk;
         
-        public Spectro()
+        public unsafe Spectro()
         {
             InitializeComponent();
+            fixed (bool* exitFlag = &Module1.wincloseFlag)
+                mw = new MsgWin(exitFlag);
+            ipt = CSBIGImg.Create();
+            openIni();
+            initFinished = true;
+        }
+
+        private const string iniPath = "C:\\SbigControl\\Spectro.ini";
+
+        private void openIni()
+        {
+            IniFile ini = new IniFile(iniPath);
+            string here = Path.GetFullPath(".");
+            lWorkingPathDarkSpectra.Text = ini.Get("PathDarkSpectra", here);
+            lWorkingPathDarkRef.Text = ini.Get("PathDarkRef", here);
+            lWorkingPathFlat.Text = ini.Get("PathFlat", here);
+            lWorkingPathRef.Text = ini.Get("PathRef", here);
+            lWorkingPathSpec.Text = ini.Get("PathSpec", here);
+            cbFlatSpec.Checked = ini.Get("FlatSpec", false);
+            cbFlatRef.Checked = ini.Get("FlatRef", false);
+            cbHotDark.Checked = ini.Get("HotDark", false);
+            cbAverageAngle.Checked = ini.Get("AverageAngle", false);
+            numPoly.Value = ini.Get("Poly", numPoly);
+        }
+
+        private void saveIni()
+        {
+            if (!initFinished)
+                return;
+            IniFile ini = new IniFile(iniPath);
+            ini.Set("PathDarkSpectra", lWorkingPathDarkSpectra.Text);
+            ini.Set("PathDarkRef", lWorkingPathDarkRef.Text);
+            ini.Set("PathFlat", lWorkingPathFlat.Text);
+            ini.Set("PathRef", lWorkingPathRef.Text);
+            ini.Set("PathSpec", lWorkingPathSpec.Text);
+            ini.Set("FlatSpec", cbFlatSpec.Checked);
+            ini.Set("FlatRef", cbFlatRef.Checked);
+            ini.Set("HotDark", cbHotDark.Checked);
+            ini.Set("AverageAngle", cbAverageAngle.Checked);
+            ini.Set("Poly", numPoly.Value);
+            ini.Save();
+        }
+
+        private void cbFlatSpec_CheckedChanged(object sender, EventArgs e) { saveIni(); }
+        private void cbFlatRef_CheckedChanged(object sender, EventArgs e) { saveIni(); }
+        private void cbHotDark_CheckedChanged(object sender, EventArgs e) { saveIni(); }
+        private void cbAverageAngle_CheckedChanged(object sender, EventArgs e) { saveIni(); }
+        private void numPoly_ValueChanged(object sender, EventArgs e) { saveIni(); }
+
+        private void bExecute_Click(object sender, EventArgs e)
+        {
         }
 
         //------------------------------------------------------------

@@ -1,0 +1,283 @@
+using System;
+using System.ComponentModel;
+using System.Drawing;
+using System.Threading;
+using System.Windows.Forms;
+
+namespace SC11
+{
+    public partial class mainWin : Form
+    {
+        //***********************************************************
+        // connect, cooler, close
+        //***********************************************************
+
+        private void bConnect_Click(object sender, EventArgs e)
+        {
+            if (!Module1.connectFlag)
+                connect();
+            else
+                disconnect();
+        }
+
+        private void connect()
+        {
+            ushort err;
+            bConnect.Enabled = false;
+            Cursor = Cursors.WaitCursor;
+            camMain = cam1;
+            camGuider = cam2;
+            camMain.Simulation = cbSimulate.Checked;
+            camGuider.Simulation = cbSimulate.Checked;
+            camMain.Guider = false;
+            camGuider.Guider = !rbSeperateGuideCamera.Checked;
+            camGuider.externGuider = rbExternalGuide.Checked;
+            camGuider.extraCamera = rbSeperateGuideCamera.Checked;
+            err = camMain.open();
+            if (err == 0)
+                err = camGuider.open();
+            if (err != 0)
+            {
+                camMain.close();
+                camGuider.close();
+                Cursor = Cursors.Default;
+                bConnect.Enabled = true;
+                msgWin.Display("Connect: " + Module1.sbigErrorString[Math.Min((int)err, 41)], true, false, true, 0);
+                return;
+            }
+            camTemp = camMain;
+            Module1.connectFlag = true;
+            Module1.are = true;
+            bConnect.Text = "Disconnect";
+            bConnect.BackColor = Color.YellowGreen;
+            ipLabel.Visible = cbEthernet.Checked;
+            tabGuiderCooler.Text = rbSeperateGuideCamera.Checked ? "Guider" : "Guider (-)";
+            displayCam();
+            camMain.AutoCoolerOn = cbCoolerAutoOn1.Checked;
+            camMain.LeaveCoolerOn = cbLeaveCoolerOn1.Checked;
+            camGuider.AutoCoolerOn = cbCoolerAutoOn2.Checked;
+            camGuider.LeaveCoolerOn = cbLeaveCoolerOn2.Checked;
+            if (camMain.AutoCoolerOn)
+                setCoolerState(camMain, true);
+            if (camGuider.AutoCoolerOn && rbSeperateGuideCamera.Checked)
+                setCoolerState(camGuider, true);
+            bgwActive = true;
+            backgroundWorker.RunWorkerAsync();
+            Cursor = Cursors.Default;
+            bConnect.Enabled = true;
+        }
+
+        private void disconnect()
+        {
+            bConnect.Enabled = false;
+            stopWorker();
+            if (!camMain.LeaveCoolerOn)
+            {
+                camMain.Cooler.active = false;
+                camMain.setCooler();
+            }
+            if (!camGuider.LeaveCoolerOn && rbSeperateGuideCamera.Checked)
+            {
+                camGuider.Cooler.active = false;
+                camGuider.setCooler();
+            }
+            camMain.close();
+            camGuider.close();
+            Module1.connectFlag = false;
+            Module1.are = false;
+            bConnect.Text = "Connect";
+            bConnect.BackColor = buttonBackColor;
+            bCooler1.BackColor = buttonBackColor;
+            bCooler2.BackColor = buttonBackColor;
+            displayNoCam();
+            bConnect.Enabled = true;
+        }
+
+        /// <summary>
+        /// Ends the background worker and waits until it has stopped.
+        /// </summary>
+        private void stopWorker()
+        {
+            if (!backgroundWorker.IsBusy)
+                return;
+            backgroundWorker.CancelAsync();
+            DateTime end = DateTime.Now.AddSeconds(5);
+            while (backgroundWorker.IsBusy && DateTime.Now < end)
+            {
+                Application.DoEvents();
+                Thread.Sleep(10);
+            }
+        }
+
+        /// <summary>
+        /// Asks the engine to switch the camera's cooler on or off with its current settings.
+        /// </summary>
+        private void setCoolerState(Camera cam, bool on)
+        {
+            cam.Cooler.active = on;
+            cam.tempStatus = 1;
+            Button b = cam == camMain ? bCooler1 : bCooler2;
+            b.Text = on ? "Cooler Off" : "Cooler On";
+            b.BackColor = on ? Color.YellowGreen : buttonBackColor;
+        }
+
+        private void coolerOnOff()
+        {
+            if (!Module1.connectFlag)
+                return;
+            Camera cam = (tabCooler.SelectedTab == tabGuiderCooler && rbSeperateGuideCamera.Checked) ? camGuider : camMain;
+            setCoolerState(cam, !cam.Cooler.active);
+        }
+
+        private unsafe void setTemp(Camera cam, Label lSetTemp)
+        {
+            setTempWindow.numSetTemp.Value = Math.Max(setTempWindow.numSetTemp.Minimum, Math.Min(setTempWindow.numSetTemp.Maximum, cam.Cooler.targetTemp));
+            setTempWindow.numSetTe.Value = Math.Max(setTempWindow.numSetTe.Minimum, Math.Min(setTempWindow.numSetTe.Maximum, cam.Cooler.maxPower));
+            waitFlags[4] = true;
+            setTempWindow.Show();
+            while (waitFlags[4] && !Module1.wincloseFlag)
+                Application.DoEvents();
+            cam.Cooler.targetTemp = (int)setTempWindow.numSetTemp.Value;
+            cam.Cooler.maxPower = (int)setTempWindow.numSetTe.Value;
+            cam.Cooler.softStart = setTempWindow.cbSetSoftCool.Checked;
+            cam.Cooler.softStop = setTempWindow.cbSoftWarmUp.Checked;
+            cam.Cooler.noCooler = setTempWindow.cbNoCooler.Checked;
+            cam.TOSOFT = (int)setTempWindow.numToSoft.Value;
+            lSetTemp.Text = cam.Cooler.noCooler ? "-" : cam.Cooler.targetTemp.ToString() + "°";
+            if (cam.Cooler.active)
+                cam.tempStatus = 1;
+            saveIni();
+        }
+
+        private void bSetTemp1_Click(object sender, EventArgs e)
+        {
+            setTemp(camMain, lSetTemp1);
+        }
+
+        private void bSetTemp2_Click(object sender, EventArgs e)
+        {
+            setTemp(camGuider, lSetTemp2);
+        }
+
+        private void timer1s_Tick(object sender, EventArgs e)
+        {
+            camMain.timer1s();
+            camGuider.timer1s();
+            if (toDisconnect > 0) toDisconnect--;
+            if (toMaxWaitExpStart > 0) toMaxWaitExpStart--;
+        }
+
+        private void mainWin_FormClosing(object sender, FormClosingEventArgs e)
+        {
+            Module1.programClosing = true;
+            Module1.wincloseFlag = true;
+            Module1.programActive = false;
+            if (Module1.connectFlag)
+                disconnect();
+            timer1s.Enabled = false;
+            timerTemp.Enabled = false;
+            saveIni();
+        }
+
+        //***********************************************************
+        // exposure
+        //***********************************************************
+
+        private void bExposure_Click(object sender, EventArgs e)
+        {
+            if (buttonImaging)
+            {
+                imagingBreak = true;
+                return;
+            }
+            if (camMainStatus == 0 && camFocusStatus == 0 && camGuiderStatus == 0 && camCalibrateStatus == 0 &&
+                camSelectStarStatus == 0 && camPosStatus == 0 && camTargetStatus == 0)
+            {
+                double t;
+                if (!double.TryParse(tExposure.Text, out t))
+                {
+                    msgWin.Display("Illegal exposure time entry! Check comma format!", true, false, true, 0);
+                    return;
+                }
+                if (t < 0.01 || t > 3600)
+                {
+                    msgWin.Display("Illegal exposure time entry! Check range 0.01 to 3600", true, false, true, 0);
+                    return;
+                }
+                startExpTime = t;
+                imagingBreak = false;
+                buttonImaging = true;
+                saveIni();
+            }
+        }
+
+        //***********************************************************
+        // engine
+        //***********************************************************
+
+        /// <summary>
+        /// The engine: runs while connected, steps the cameras' jobs on the timer ticks and the
+        /// button flags, and reports to the window only through sendReportProgress.
+        /// </summary>
+        private void bgw_DoWork(object sender, DoWorkEventArgs e)
+        {
+            BackgroundWorker worker = (BackgroundWorker)sender;
+            while (!worker.CancellationPending && !Module1.programClosing)
+            {
+                if (tempTimerTick)
+                {
+                    tempTimerTick = false;
+                    bgwTemperature(worker, camMain);
+                    if (rbSeperateGuideCamera.Checked)
+                        bgwTemperature(worker, camGuider);
+                    sendReportProgress(worker, 1);
+                }
+                sendReportProgress(worker, 52);
+                Thread.Sleep(10);
+            }
+            bgwActive = false;
+        }
+
+        private void bgwTemperature(BackgroundWorker worker, Camera cam)
+        {
+            ushort err;
+            if (cam.tempStatus == 1)
+            {
+                cam.tempStatus = 0;
+                err = cam.setCooler();
+                if (err != 0)
+                {
+                    setGuiError(worker, err, "SetTemperatureRegulation", bgwStatus);
+                    return;
+                }
+            }
+            err = cam.queryTemperature();
+            if (err != 0)
+                setGuiError(worker, err, "QueryTemperatureStatus", bgwStatus);
+        }
+
+        /// <summary>
+        /// Shows what the engine reported: 0 a driver error, 1 the chip temperatures and cooler
+        /// powers.
+        /// </summary>
+        private void bgw_ProgressChanged(object sender, ProgressChangedEventArgs e)
+        {
+            int msg = e.ProgressPercentage;
+            guiState[msg] = false;
+            switch (msg)
+            {
+                case 0:
+                    msgWin.Display(gui_sbigDrvFunction + ": " + Module1.asbigErrorString, true, false, false, 0);
+                    break;
+                case 1:
+                    lChipTemp1.Text = camMain.Cooler.currentTemp.ToString("0.0") + "°";
+                    lCooler1.Text = camMain.Cooler.currentPower.ToString() + "%";
+                    Camera g = rbSeperateGuideCamera.Checked ? camGuider : camMain;
+                    lChipTemp2.Text = g.Cooler.currentTemp.ToString("0.0") + "°";
+                    lCooler2.Text = g.Cooler.currentPower.ToString() + "%";
+                    break;
+            }
+            bgwGuiBusy = false;
+        }
+    }
+}
