@@ -1,0 +1,90 @@
+using System;
+using System.IO;
+using System.Reflection;
+using System.Threading;
+using System.Windows.Forms;
+using Xunit;
+
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
+namespace SC11.Tests
+{
+    /// <summary>
+    /// Runs the program's own classes as it joins them: each test starts in a fresh working
+    /// folder (the program keeps its ini files there) with the global flags as at start.
+    /// </summary>
+    internal static class TestSupport
+    {
+        private const BindingFlags All = BindingFlags.Instance | BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic;
+
+        public static string FreshFolder()
+        {
+            string dir = Path.Combine(Path.GetTempPath(), "sc11test-" + Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(dir);
+            Environment.CurrentDirectory = dir;
+            Module1.programClosing = false;
+            Module1.wincloseFlag = false;
+            Module1.connectFlag = false;
+            Module1.are = false;
+            return dir;
+        }
+
+        public static T Get<T>(object o, string name)
+        {
+            Type t = o.GetType();
+            FieldInfo f = null;
+            while (f == null && t != null) { f = t.GetField(name, All); t = t.BaseType; }
+            return (T)f.GetValue(o);
+        }
+
+        public static object Call(object o, string name, params object[] args)
+        {
+            return o.GetType().GetMethod(name, All).Invoke(o, args);
+        }
+
+        public static void Click(object form, string handler)
+        {
+            Call(form, handler, null, EventArgs.Empty);
+        }
+
+        /// <summary>Pumps the window messages until done or the time is up.</summary>
+        public static bool PumpUntil(Func<bool> done, double seconds)
+        {
+            DateTime end = DateTime.Now.AddSeconds(seconds);
+            while (DateTime.Now < end)
+            {
+                Application.DoEvents();
+                if (done()) return true;
+                Thread.Sleep(10);
+            }
+            return done();
+        }
+
+        /// <summary>Answers the next message window with OK and returns its text.</summary>
+        public static Func<string> AnswerMessage(MsgWin mw)
+        {
+            string text = null;
+            System.Windows.Forms.Timer t = new System.Windows.Forms.Timer();
+            t.Interval = 50;
+            t.Tick += delegate
+            {
+                if (mw.Visible)
+                {
+                    foreach (Control c in mw.Controls) if (c is Label) text = c.Text;
+                    t.Stop();
+                    mw.bOk.PerformClick();
+                }
+            };
+            t.Start();
+            return () => text;
+        }
+
+        public static mainWin StartProgram()
+        {
+            mainWin w = new mainWin();
+            w.Show();
+            Application.DoEvents();
+            return w;
+        }
+    }
+}
