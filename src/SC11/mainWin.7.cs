@@ -51,7 +51,6 @@ namespace SC11
             bConnect.Text = "Disconnect";
             bConnect.BackColor = Color.YellowGreen;
             ipLabel.Visible = cbEthernet.Checked;
-            tabGuiderCooler.Text = rbSeperateGuideCamera.Checked ? "Guider" : "Guider (-)";
             displayCam();
             camMain.AutoCoolerOn = cbCoolerAutoOn1.Checked;
             camMain.LeaveCoolerOn = cbLeaveCoolerOn1.Checked;
