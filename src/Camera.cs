@@ -62,19 +62,196 @@ internal class Camera
         Name = "";
     }
 
+    /// <summary>The driver handle the driver's calls go to now.</summary>
+    private static short currentHandle = 0;
+    /// <summary>The ambient temperature the driver reported last.</summary>
+    private double ambient = simAmbient;
+    private bool regulationOn;
+
     /// <summary>
-    /// Opens the camera (with Simulation set, the simulated one) and reads the chip this Camera
-    /// drives: the imaging chip, or with Guider the tracking chip (externGuider: the external
-    /// tracking chip). Returns the driver's error code, 0 when connected.
+    /// Calls the driver for this camera, selecting its driver handle first when another
+    /// camera's is selected.
     /// </summary>
-    public ushort open()
+    private unsafe ushort cmd(short command, void* p, void* r)
+    {
+        if (Handle != currentHandle)
+        {
+            short h = Handle;
+            short e = SbigDriver.SBIGUnivDrvCommand(SbigDriver.CC_SET_DRIVER_HANDLE, &h, null);
+            if (e != 0) return (ushort)e;
+            currentHandle = Handle;
+        }
+        return (ushort)SbigDriver.SBIGUnivDrvCommand(command, p, r);
+    }
+
+    /// <summary>
+    /// The names of the cameras found on USB (at most four).
+    /// </summary>
+    public static unsafe ushort queryUsb(out string[] names)
+    {
+        SbigDriver.QueryUSBResults r = new SbigDriver.QueryUSBResults();
+        names = new string[0];
+        ushort err = (ushort)SbigDriver.SBIGUnivDrvCommand(SbigDriver.CC_QUERY_USB, null, &r);
+        if (err != 0) return err;
+        SbigDriver.QueryUsbInfo* info = &r.usb0;
+        names = new string[System.Math.Min(4, (int)r.camerasFound)];
+        for (int i = 0; i < names.Length; i++) names[i] = new string(info[i].name);
+        return 0;
+    }
+
+    /// <summary>
+    /// Opens a camera (with Simulation set, the simulated one): the driver, the device (over
+    /// Ethernet at Ip, else the USB camera of usbIndex), the link, and reads its chips. An
+    /// extraCamera gets a driver handle of its own. Returns the driver's error code, 0 when
+    /// connected.
+    /// </summary>
+    public unsafe ushort open(bool ethernet, int usbIndex)
     {
         if (Simulation)
         {
             simulatedInfo();
             return 0;
         }
-        return 19;
+        ushort err;
+        if (extraCamera)
+        {
+            short h = SbigDriver.INVALID_HANDLE_VALUE;
+            err = (ushort)SbigDriver.SBIGUnivDrvCommand(SbigDriver.CC_SET_DRIVER_HANDLE, &h, null);
+            if (err != 0) return err;
+        }
+        else
+        {
+            short h = 0;
+            err = (ushort)SbigDriver.SBIGUnivDrvCommand(SbigDriver.CC_SET_DRIVER_HANDLE, &h, null);
+            if (err != 0) return err;
+        }
+        err = (ushort)SbigDriver.SBIGUnivDrvCommand(SbigDriver.CC_OPEN_DRIVER, null, null);
+        if (err != 0) return err;
+        SbigDriver.OpenDeviceParams odp = new SbigDriver.OpenDeviceParams();
+        odp.deviceType = ethernet ? SbigDriver.DEV_ETH : (ushort)(SbigDriver.DEV_USB1 + usbIndex);
+        odp.ipAddress = Ip;
+        err = (ushort)SbigDriver.SBIGUnivDrvCommand(SbigDriver.CC_OPEN_DEVICE, &odp, null);
+        if (err == 0)
+        {
+            ushort link = 0, cameraType = 0;
+            err = (ushort)SbigDriver.SBIGUnivDrvCommand(SbigDriver.CC_ESTABLISH_LINK, &link, &cameraType);
+        }
+        if (err == 0)
+        {
+            short h = 0;
+            err = (ushort)SbigDriver.SBIGUnivDrvCommand(SbigDriver.CC_GET_DRIVER_HANDLE, null, &h);
+            Handle = h;
+            currentHandle = h;
+        }
+        if (err == 0)
+            err = readInfo();
+        if (err != 0)
+        {
+            SbigDriver.SBIGUnivDrvCommand(SbigDriver.CC_CLOSE_DEVICE, null, null);
+            SbigDriver.SBIGUnivDrvCommand(SbigDriver.CC_CLOSE_DRIVER, null, null);
+            return err;
+        }
+        driverOpen = true;
+        return 0;
+    }
+
+    /// <summary>
+    /// Drives a chip of a camera that is already open (the tracking chip of the main camera).
+    /// </summary>
+    public ushort openChip(Camera camera)
+    {
+        Handle = camera.Handle;
+        if (Simulation)
+        {
+            simulatedInfo();
+            return 0;
+        }
+        return readInfo();
+    }
+
+    private bool driverOpen;
+
+    /// <summary>
+    /// The chip this Camera drives: the tracking chips for a guider on the main camera.
+    /// </summary>
+    private ushort ccd
+    {
+        get
+        {
+            if (!Guider || extraCamera) return SbigDriver.CCD_IMAGING;
+            return externGuider ? SbigDriver.CCD_EXT_TRACKING : SbigDriver.CCD_TRACKING;
+        }
+    }
+
+    private unsafe ushort readChip(ushort request, out _camera chip)
+    {
+        SbigDriver.GetCCDInfoResults0 r0 = new SbigDriver.GetCCDInfoResults0();
+        SbigDriver.GetCCDInfoResults4 r4 = new SbigDriver.GetCCDInfoResults4();
+        SbigDriver.ReadOffsetResults2 ro = new SbigDriver.ReadOffsetResults2();
+        chip = new _camera();
+        ushort err = cmd(SbigDriver.CC_GET_CCD_INFO, &request, &r0);
+        if (err != 0) return err;
+        ushort request4 = (ushort)(request + 4);
+        err = cmd(SbigDriver.CC_GET_CCD_INFO, &request4, &r4);
+        if (err != 0) return err;
+        ushort offsetCcd = request;
+        err = cmd(SbigDriver.CC_READ_OFFSET2, &offsetCcd, &ro);
+        if (err != 0) return err;
+        chip.firmwareVersion = SbigDriver.Bcd(r0.firmwareVersion, 4).ToString("0.00", System.Globalization.CultureInfo.InvariantCulture);
+        chip.cameraType = r0.cameraType;
+        chip.name = new string(r0.name);
+        chip.readoutModes = r0.readoutModes;
+        chip.readoutInfo = new _readout[System.Math.Min(20, (int)r0.readoutModes)];
+        SbigDriver.ReadoutInfo* ri = (SbigDriver.ReadoutInfo*)r0.readoutInfo;
+        for (int i = 0; i < chip.readoutInfo.Length; i++)
+        {
+            chip.readoutInfo[i].mode = ri[i].mode;
+            chip.readoutInfo[i].width = ri[i].width;
+            chip.readoutInfo[i].height = ri[i].height;
+            chip.readoutInfo[i].gain = SbigDriver.Bcd(ri[i].gain, 4);
+            chip.readoutInfo[i].pixelWidth = SbigDriver.Bcd(ri[i].pixelWidth, 8);
+            chip.readoutInfo[i].pixelHeight = SbigDriver.Bcd(ri[i].pixelHeight, 8);
+        }
+        chip.capabilitiesBits = r4.capabilitiesBits;
+        chip.dumpExtra = r4.dumpExtra;
+        chip.offset = ro.offset;
+        chip.noiseRms = ro.rms;
+        return 0;
+    }
+
+    /// <summary>
+    /// Reads the imaging and tracking chips and the camera's data into Info, and the size of
+    /// the chip this Camera drives.
+    /// </summary>
+    private unsafe ushort readInfo()
+    {
+        _camera main, guide;
+        ushort err = readChip(0, out main);
+        if (err == 0) err = readChip(1, out guide);
+        else guide = new _camera();
+        if (err != 0) return err;
+        SbigDriver.GetCCDInfoResults2 r2 = new SbigDriver.GetCCDInfoResults2();
+        SbigDriver.GetCCDInfoResults6 r6 = new SbigDriver.GetCCDInfoResults6();
+        ushort request = 2;
+        err = cmd(SbigDriver.CC_GET_CCD_INFO, &request, &r2);
+        if (err != 0) return err;
+        request = 6;
+        err = cmd(SbigDriver.CC_GET_CCD_INFO, &request, &r6);
+        if (err != 0) return err;
+        Info.mainChip = main;
+        Info.guideChip = guide;
+        Info.badColumns = r2.badColumns;
+        Info.columns = new int[4];
+        for (int i = 0; i < 4; i++) Info.columns[i] = r2.columns[i];
+        Info.imagingABG = (IMAGING_ABG)r2.imagingABG;
+        Info.serialNumber = new string(r2.serialNumber);
+        Info.cameraBits = r6.cameraBits;
+        Info.ccdBits = r6.ccdBits;
+        Info.extraBits = r6.extraBits;
+        RemoteHeadPossible = (main.capabilitiesBits & 0x0004) != 0;
+        Name = ccd == SbigDriver.CCD_IMAGING ? main.name : guide.name;
+        setChipSize(ccd == SbigDriver.CCD_IMAGING ? main.readoutInfo : guide.readoutInfo);
+        return 0;
     }
 
     private void simulatedInfo()
@@ -107,8 +284,9 @@ internal class Camera
         Info.columns = new int[4];
         Info.ccdBits = 0;
         RemoteHeadPossible = true;
-        Name = Guider ? guide.name : main.name;
-        setChipSize(Guider ? guide.readoutInfo : main.readoutInfo);
+        bool tracking = Guider && !extraCamera;
+        Name = tracking ? guide.name : main.name;
+        setChipSize(tracking ? guide.readoutInfo : main.readoutInfo);
     }
 
     private static _readout simReadout(int mode, int width, int height, double gain, double pixel)
@@ -146,40 +324,117 @@ internal class Camera
     }
 
     /// <summary>
-    /// Switches the temperature regulation to the Cooler settings: on with its setpoint, or off.
+    /// Sends the regulation state and the setpoint now in force (Cooler.currentSetpoint).
     /// </summary>
-    public ushort setCooler()
+    private unsafe ushort sendRegulation(bool on)
     {
+        regulationOn = on;
         if (Simulation)
-        {
-            queryTemperature();
             return 0;
-        }
-        return 0;
+        SbigDriver.SetTemperatureRegulationParams2 p = new SbigDriver.SetTemperatureRegulationParams2();
+        p.regulation = (ushort)(on ? 1 : 0);
+        p.ccdSetpoint = Cooler.currentSetpoint;
+        return cmd(SbigDriver.CC_SET_TEMPERATURE_REGULATION2, &p, null);
     }
 
     /// <summary>
-    /// Reads the chip temperature and cooler power into Cooler. The simulated chip cools at up to
-    /// 0.5 degrees per second toward the setpoint, with a power that grows with the distance from
-    /// ambient, and warms toward ambient when the cooler is off.
+    /// Switches the cooler as Cooler says. With soft cool-down the setpoint starts at the chip
+    /// temperature and is lowered a degree every TOSOFT seconds; with soft warm-up switching off
+    /// raises it a degree every TOSOFT seconds up to ambient before the regulation goes off.
     /// </summary>
-    public ushort queryTemperature()
+    public ushort setCooler()
+    {
+        bool on = Cooler.active && !Cooler.noCooler;
+        if (on)
+        {
+            Cooler.currentSetpoint = Cooler.softStart ? System.Math.Max(Cooler.targetTemp, (int)System.Math.Round(Cooler.currentTemp)) : Cooler.targetTemp;
+            Cooler.internalTargetTemp = Cooler.targetTemp;
+            toSoft = TOSOFT;
+            return sendRegulation(true);
+        }
+        if (regulationOn && Cooler.softStop && !Cooler.noCooler)
+        {
+            toSoft = TOSOFT;
+            return 0;
+        }
+        return sendRegulation(false);
+    }
+
+    /// <summary>
+    /// Steps the setpoint of a soft start or stop, and keeps the cooler power at or below
+    /// Cooler.maxPower: over it for toMaxPower seconds the setpoint rises a degree, well under it
+    /// for toMinPower seconds it goes back toward the target.
+    /// </summary>
+    public ushort regulate()
+    {
+        if (!regulationOn)
+            return 0;
+        int setpoint = Cooler.currentSetpoint;
+        if (!Cooler.active)
+        {
+            if (toSoft > 0)
+                return 0;
+            toSoft = TOSOFT;
+            if (setpoint + 1 >= ambient)
+                return sendRegulation(false);
+            setpoint++;
+        }
+        else
+        {
+            if (Cooler.currentPower > Cooler.maxPower && toMaxPower == 0)
+            {
+                toMaxPower = 30;
+                toMinPower = 60;
+                Cooler.internalTargetTemp = setpoint + 1;
+            }
+            else if (Cooler.currentPower < Cooler.maxPower - 10 && Cooler.internalTargetTemp > Cooler.targetTemp && toMinPower == 0)
+            {
+                toMinPower = 60;
+                Cooler.internalTargetTemp--;
+            }
+            int lowest = System.Math.Max(Cooler.targetTemp, Cooler.internalTargetTemp);
+            if (setpoint < lowest || (setpoint > lowest && !Cooler.softStart))
+                setpoint = lowest;
+            else if (setpoint > lowest && toSoft == 0)
+            {
+                toSoft = TOSOFT;
+                setpoint--;
+            }
+        }
+        if (setpoint == Cooler.currentSetpoint)
+            return 0;
+        Cooler.currentSetpoint = setpoint;
+        return sendRegulation(true);
+    }
+
+    /// <summary>
+    /// Reads the chip temperature and cooler power into Cooler. The simulated chip moves 0.5
+    /// degrees a second toward the setpoint in force (toward ambient with the regulation off),
+    /// with a power that grows with the distance from ambient, limited to the maximum power.
+    /// </summary>
+    public unsafe ushort queryTemperature()
     {
         if (Simulation)
         {
             System.DateTime now = System.DateTime.Now;
             double dt = (now - simTempTime).TotalSeconds;
             simTempTime = now;
-            double target = Cooler.active && !Cooler.noCooler ? Cooler.targetTemp : simAmbient;
+            double target = regulationOn ? Cooler.currentSetpoint : simAmbient;
             double step = 0.5 * dt;
             if (System.Math.Abs(target - simTemp) <= step) simTemp = target;
             else simTemp += System.Math.Sign(target - simTemp) * step;
             Cooler.currentTemp = System.Math.Round(simTemp, 2);
-            Cooler.currentSetpoint = Cooler.targetTemp;
-            int power = Cooler.active && !Cooler.noCooler ? (int)System.Math.Min(Cooler.maxPower, 20 + (simAmbient - simTemp) * 2.5) : 0;
-            Cooler.currentPower = System.Math.Max(0, power);
+            Cooler.currentPower = regulationOn ? (int)System.Math.Max(0.0, System.Math.Min(100.0, 20 + (simAmbient - simTemp) * 2.5)) : 0;
             return 0;
         }
+        ushort request = SbigDriver.TEMP_STATUS_ADVANCED2;
+        SbigDriver.QueryTemperatureStatusResults2 r = new SbigDriver.QueryTemperatureStatusResults2();
+        ushort err = cmd(SbigDriver.CC_QUERY_TEMPERATURE_STATUS, &request, &r);
+        if (err != 0) return err;
+        bool tracking = ccd != SbigDriver.CCD_IMAGING;
+        Cooler.currentTemp = tracking ? r.trackingCCDTemperature : r.imagingCCDTemperature;
+        Cooler.currentPower = (int)System.Math.Round(tracking ? r.trackingCCDPower : r.imagingCCDPower);
+        ambient = r.ambientTemperature;
         return 0;
     }
 
@@ -207,9 +462,17 @@ internal class Camera
         PercentLoad = 0;
     }
 
-    public void close()
+    /// <summary>
+    /// Closes the device and the driver of a camera this Camera opened.
+    /// </summary>
+    public unsafe void close()
     {
-        Cooler.active = false;
+        regulationOn = false;
+        if (Simulation || !driverOpen)
+            return;
+        cmd(SbigDriver.CC_CLOSE_DEVICE, null, null);
+        cmd(SbigDriver.CC_CLOSE_DRIVER, null, null);
+        driverOpen = false;
     }
 
     /// <summary>

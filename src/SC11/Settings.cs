@@ -34,6 +34,7 @@ namespace SC11
         public NumericUpDown numFocusSize;
         public NumericUpDown numDefaultFilter;
         public TextBox tRmsMax;
+        public TextBox tCameraIp;
         public Button bDefault;
         public Button bOk;
 
@@ -98,10 +99,21 @@ namespace SC11
             this.tRmsMax.Location = new Point(418, 10 + 9 * 26);
             this.tRmsMax.Name = "tRmsMax";
             this.tRmsMax.Size = new Size(70, 20);
+            Label lIp = new Label();
+            lIp.AutoSize = true;
+            lIp.Location = new Point(8, 10 + 10 * 26 + 3);
+            lIp.Text = "Camera IP (Ethernet)";
+            this.tCameraIp = new TextBox();
+            this.tCameraIp.Location = new Point(168, 10 + 10 * 26);
+            this.tCameraIp.Name = "tCameraIp";
+            this.tCameraIp.Size = new Size(110, 20);
+            this.tCameraIp.Text = "127.0.0.1";
+            this.Controls.Add(lIp);
+            this.Controls.Add(this.tCameraIp);
             // 
             // bDefault
             // 
-            this.bDefault.Location = new Point(8, 280);
+            this.bDefault.Location = new Point(8, 300);
             this.bDefault.Name = "bDefault";
             this.bDefault.Size = new Size(75, 23);
             this.bDefault.Text = "Default";
@@ -110,7 +122,7 @@ namespace SC11
             // 
             // bOk
             // 
-            this.bOk.Location = new Point(413, 280);
+            this.bOk.Location = new Point(413, 300);
             this.bOk.Name = "bOk";
             this.bOk.Size = new Size(75, 23);
             this.bOk.Text = "Ok";
@@ -121,7 +133,7 @@ namespace SC11
             // 
             this.AutoScaleDimensions = new SizeF(6F, 13F);
             this.AutoScaleMode = AutoScaleMode.Font;
-            this.ClientSize = new Size(500, 312);
+            this.ClientSize = new Size(500, 332);
             this.ControlBox = false;
             this.Controls.Add(lRms);
             this.Controls.Add(this.tRmsMax);

@@ -180,7 +180,7 @@ namespace SC11
             rbSeperateGuideCamera.Checked = ini.Get("GuideMode", 0) == 3;
             cbSimulate.Checked = ini.Get("Simulate", true);
             cbEthernet.Checked = ini.Get("Ethernet", false);
-            ipLabel.Text = ini.Get("CameraIP", "127.0.0.1");
+            settings.tCameraIp.Text = ini.Get("CameraIP", settings.tCameraIp.Text);
             cbFilterWheel.SelectedIndex = Math.Max(0, Math.Min(cbFilterWheel.Items.Count - 1, ini.Get("FilterWheel", 0)));
             lWorkingPath.Text = ini.Get("WorkingPath", Path.GetFullPath("."));
             cbLogFile.Checked = ini.Get("LogFile", false);
@@ -244,7 +244,7 @@ namespace SC11
             ini.Set("GuideMode", rbExternalGuide.Checked ? 1 : rbWithoutGuide.Checked ? 2 : rbSeperateGuideCamera.Checked ? 3 : 0);
             ini.Set("Simulate", cbSimulate.Checked);
             ini.Set("Ethernet", cbEthernet.Checked);
-            ini.Set("CameraIP", ipLabel.Text);
+            ini.Set("CameraIP", settings.tCameraIp.Text);
             ini.Set("FilterWheel", cbFilterWheel.SelectedIndex);
             ini.Set("WorkingPath", lWorkingPath.Text);
             ini.Set("LogFile", cbLogFile.Checked);

@@ -33,16 +33,23 @@ namespace SC11
             camGuider.Guider = !rbSeperateGuideCamera.Checked;
             camGuider.externGuider = rbExternalGuide.Checked;
             camGuider.extraCamera = rbSeperateGuideCamera.Checked;
-            err = camMain.open();
-            if (err == 0)
-                err = camGuider.open();
+            camMain.Ip = parseIp(settings.tCameraIp.Text);
+            ipLabel.Text = "IP: " + settings.tCameraIp.Text;
+            if (rbSeperateGuideCamera.Checked)
+                err = openTwoCameras();
+            else
+            {
+                err = camMain.open(cbEthernet.Checked, 0);
+                if (err == 0)
+                    err = camGuider.openChip(camMain);
+            }
             if (err != 0)
             {
                 camMain.close();
                 camGuider.close();
                 Cursor = Cursors.Default;
                 bConnect.Enabled = true;
-                msgWin.Display("Connect: " + Module1.sbigErrorString[Math.Min((int)err, 41)], true, false, true, 0);
+                msgWin.Display("Connect camera: " + Module1.sbigErrorString[Math.Min((int)err, 41)], true, false, true, 0);
                 return;
             }
             camTemp = camMain;
@@ -64,6 +71,47 @@ namespace SC11
             backgroundWorker.RunWorkerAsync();
             Cursor = Cursors.Default;
             bConnect.Enabled = true;
+        }
+
+        /// <summary>
+        /// The address a.b.c.d as the driver takes it (a in the highest byte); 0 when it isn't one.
+        /// </summary>
+        private static uint parseIp(string text)
+        {
+            System.Net.IPAddress a;
+            if (!System.Net.IPAddress.TryParse(text.Trim(), out a) || a.GetAddressBytes().Length != 4)
+                return 0;
+            byte[] b = a.GetAddressBytes();
+            return (uint)(b[0] << 24 | b[1] << 16 | b[2] << 8 | b[3]);
+        }
+
+        /// <summary>
+        /// 2nd camera for guiding: with more than one camera on USB, CameraSelect chooses the main
+        /// one; the other guides with its imaging chip.
+        /// </summary>
+        private unsafe ushort openTwoCameras()
+        {
+            int mainIndex = 0;
+            if (!cbSimulate.Checked)
+            {
+                string[] names;
+                ushort err = Camera.queryUsb(out names);
+                if (err != 0)
+                    return err;
+                if (names.Length < 2)
+                    return 1;
+                cameraSelect.rbCamera1.Text = names[0];
+                cameraSelect.rbCamera2.Text = names[1];
+                waitFlags[2] = true;
+                cameraSelect.Show();
+                while (waitFlags[2] && !Module1.wincloseFlag)
+                    Application.DoEvents();
+                mainIndex = cameraSelect.rbCamera2.Checked ? 1 : 0;
+            }
+            ushort e = camMain.open(false, mainIndex);
+            if (e == 0)
+                e = camGuider.open(false, 1 - mainIndex);
+            return e;
         }
 
         private void disconnect()
@@ -116,7 +164,6 @@ namespace SC11
             cam.Cooler.active = on;
             cam.tempStatus = 1;
             Button b = cam == camMain ? bCooler1 : bCooler2;
-            b.Text = on ? "Cooler Off" : "Cooler On";
             b.BackColor = on ? Color.YellowGreen : buttonBackColor;
         }
 
@@ -252,7 +299,13 @@ namespace SC11
             }
             err = cam.queryTemperature();
             if (err != 0)
+            {
                 setGuiError(worker, err, "QueryTemperatureStatus", bgwStatus);
+                return;
+            }
+            err = cam.regulate();
+            if (err != 0)
+                setGuiError(worker, err, "SetTemperatureRegulation", bgwStatus);
         }
 
         /// <summary>
