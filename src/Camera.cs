@@ -81,7 +81,25 @@ internal class Camera
             if (e != 0) return (ushort)e;
             currentHandle = Handle;
         }
-        return (ushort)SbigDriver.SBIGUnivDrvCommand(command, p, r);
+        ushort err = (ushort)SbigDriver.SBIGUnivDrvCommand(command, p, r);
+        log("driver command " + command + " handle " + Handle + ": " + (err <= 41 ? Module1.sbigErrorString[err] : err.ToString()));
+        return err;
+    }
+
+    /// <summary>The log file of driver calls and finished images; null for none.</summary>
+    public static string LogFile;
+
+    public static void log(string line)
+    {
+        if (LogFile == null)
+            return;
+        try
+        {
+            System.IO.File.AppendAllText(LogFile, System.DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss.fff ") + line + System.Environment.NewLine);
+        }
+        catch (System.IO.IOException)
+        {
+        }
     }
 
     /// <summary>
@@ -265,7 +283,7 @@ internal class Camera
         main.readoutInfo[0] = simReadout(0, 1536, 1024, 1.5, 9.0);
         main.readoutInfo[1] = simReadout(1, 768, 512, 1.5, 18.0);
         main.capabilitiesBits = 0x0004;
-        main.offset = 100;
+        main.offset = 1000;
         main.noiseRms = 8.5;
         _camera guide = new _camera();
         guide.name = "Simulated Guide CCD";
@@ -274,7 +292,7 @@ internal class Camera
         guide.readoutInfo = new _readout[2];
         guide.readoutInfo[0] = simReadout(0, 656, 494, 0.6, 7.4);
         guide.readoutInfo[1] = simReadout(1, 328, 247, 0.6, 14.8);
-        guide.offset = 100;
+        guide.offset = 1000;
         guide.noiseRms = 6.0;
         Info.mainChip = main;
         Info.guideChip = guide;
@@ -438,6 +456,189 @@ internal class Camera
         return 0;
     }
 
+    private System.DateTime expStart;
+    private bool expShutterOpen;
+    /// <summary>A flat field: the simulated chip sees an evenly lit screen.</summary>
+    public bool FlatField;
+    /// <summary>The simulated stars' full width at half maximum, in unbinned pixels.</summary>
+    public double SimulationFwhm = 3.0;
+    /// <summary>Where the simulated sky sits on the chip, in unbinned pixels.</summary>
+    public double SimulationOffsetX, SimulationOffsetY;
+
+    /// <summary>
+    /// Reads out with binning mode b (0 for 1x1, 1 for 2x2): the full chip at that binning.
+    /// </summary>
+    public void setBinning(int b)
+    {
+        Binning = b;
+        _readout[] modes = new _readout[2];
+        for (int i = 0; i < 2; i++)
+        {
+            modes[i].width = BinModes[i].width;
+            modes[i].height = BinModes[i].height;
+        }
+        setChipSize(modes);
+    }
+
+    /// <summary>
+    /// Starts an exposure of seconds with the shutter open (light, flat) or closed (dark, bias).
+    /// </summary>
+    public unsafe ushort startExposure(double seconds, bool openShutter)
+    {
+        ExpTime = seconds;
+        PercentExpose = 0;
+        PercentLoad = 0;
+        lineCt = 0;
+        expStart = System.DateTime.Now;
+        expShutterOpen = openShutter;
+        toExpose = (int)System.Math.Ceiling(seconds);
+        expStatus = 1;
+        if (Simulation)
+        {
+            toSimulation = toExpose;
+            return 0;
+        }
+        SbigDriver.StartExposureParams2 p = new SbigDriver.StartExposureParams2();
+        p.ccd = ccd;
+        p.exposureTime = (uint)System.Math.Max(1, System.Math.Round(seconds * 100.0));
+        p.openShutter = openShutter ? SbigDriver.SC_OPEN_SHUTTER : SbigDriver.SC_CLOSE_SHUTTER;
+        p.readoutMode = (ushort)Binning;
+        p.top = (ushort)SubWin.Y;
+        p.left = (ushort)SubWin.X;
+        p.height = (ushort)SubWin.height;
+        p.width = (ushort)SubWin.width;
+        ushort err = cmd(SbigDriver.CC_START_EXPOSURE2, &p, null);
+        if (err != 0) expStatus = 0;
+        return err;
+    }
+
+    /// <summary>
+    /// Whether the exposure has ended; PercentExpose follows the time.
+    /// </summary>
+    public unsafe ushort exposureDone(out bool done)
+    {
+        double elapsed = (System.DateTime.Now - expStart).TotalSeconds;
+        PercentExpose = (int)System.Math.Min(100.0, ExpTime > 0 ? elapsed * 100.0 / ExpTime : 100.0);
+        if (Simulation)
+        {
+            done = elapsed >= ExpTime;
+            return 0;
+        }
+        ushort command = (ushort)SbigDriver.CC_START_EXPOSURE2;
+        ushort status = 0;
+        ushort err = cmd(SbigDriver.CC_QUERY_COMMAND_STATUS, &command, &status);
+        done = err == 0 && ((status >> (2 * ccd)) & 3) == SbigDriver.CS_INTEGRATION_COMPLETE;
+        return err;
+    }
+
+    /// <summary>
+    /// Ends the exposure and starts the readout of the sub-window.
+    /// </summary>
+    public unsafe ushort endExposure()
+    {
+        expStatus = 2;
+        lineCt = 0;
+        if (Simulation)
+        {
+            // The simulated readout takes about a second per million pixels (200 ms ticks).
+            toSimReadout = 1 + SubWin.width * SubWin.height / 200000;
+            toSimReadoutStart = toSimReadout;
+            return 0;
+        }
+        ushort c = ccd;
+        ushort err = cmd(SbigDriver.CC_END_EXPOSURE, &c, null);
+        if (err != 0) return err;
+        SbigDriver.StartReadoutParams p = new SbigDriver.StartReadoutParams();
+        p.ccd = ccd;
+        p.readoutMode = (ushort)Binning;
+        p.top = (ushort)SubWin.Y;
+        p.left = (ushort)SubWin.X;
+        p.height = (ushort)SubWin.height;
+        p.width = (ushort)SubWin.width;
+        return cmd(SbigDriver.CC_START_READOUT, &p, null);
+    }
+
+    /// <summary>
+    /// Reads up to lines more lines of the sub-window into dest (width x height values);
+    /// done when the last is in and the readout has ended. PercentLoad follows.
+    /// </summary>
+    public unsafe ushort readout(ushort* dest, int lines, out bool done)
+    {
+        done = false;
+        if (Simulation)
+        {
+            PercentLoad = toSimReadoutStart > 0 ? 100 - toSimReadout * 100 / toSimReadoutStart : 100;
+            if (toSimReadout > 0)
+                return 0;
+            simulateFrame(dest);
+            lineCt = SubWin.height;
+            PercentLoad = 100;
+            expStatus = 0;
+            done = true;
+            return 0;
+        }
+        SbigDriver.ReadoutLineParams p = new SbigDriver.ReadoutLineParams();
+        p.ccd = ccd;
+        p.readoutMode = (ushort)Binning;
+        p.pixelStart = (ushort)SubWin.X;
+        p.pixelLength = (ushort)SubWin.width;
+        for (int i = 0; i < lines && lineCt < SubWin.height; i++)
+        {
+            ushort err = cmd(SbigDriver.CC_READOUT_LINE, &p, dest + lineCt * SubWin.width);
+            if (err != 0) return err;
+            lineCt++;
+        }
+        PercentLoad = SubWin.height > 0 ? lineCt * 100 / SubWin.height : 100;
+        if (lineCt < SubWin.height)
+            return 0;
+        ushort c = ccd;
+        expStatus = 0;
+        done = true;
+        return cmd(SbigDriver.CC_END_READOUT, &c, null);
+    }
+
+    /// <summary>
+    /// The simulated frame of the sub-window: bias, dark current, noise and, with the shutter
+    /// open, the sky with a fixed field of stars (or an even light for a flat field).
+    /// </summary>
+    private unsafe void simulateFrame(ushort* dest)
+    {
+        System.Random noise = new System.Random();
+        int bin = Binning == 1 ? 2 : 1;
+        int w = SubWin.width, h = SubWin.height;
+        double t = ExpTime;
+        double sigma = SimulationFwhm / 2.3548;
+        double[] frame = new double[w * h];
+        for (int i = 0; i < frame.Length; i++)
+            frame[i] = 1000.0 + 2.0 * t + (expShutterOpen ? (FlatField ? 8000.0 * t : 50.0 * t) : 0.0);
+        if (expShutterOpen && !FlatField)
+        {
+            int chipW = BinModes[0].width, chipH = BinModes[0].height;
+            System.Random field = new System.Random(4711);
+            for (int s = 0; s < 40; s++)
+            {
+                double sx = (s == 0 ? 0.5 : field.NextDouble()) * chipW + SimulationOffsetX;
+                double sy = (s == 0 ? 0.5 : field.NextDouble()) * chipH + SimulationOffsetY;
+                double flux = (s == 0 ? 400000.0 : 20000.0 + field.NextDouble() * 150000.0) * System.Math.Min(t, 1.0);
+                double peak = flux / (2 * System.Math.PI * sigma * sigma);
+                int r = (int)(4 * sigma) + 2;
+                for (int uy = (int)sy - r; uy <= (int)sy + r; uy++)
+                    for (int ux = (int)sx - r; ux <= (int)sx + r; ux++)
+                    {
+                        int x = ux / bin - SubWin.X, y = uy / bin - SubWin.Y;
+                        if (ux < 0 || uy < 0 || x < 0 || y < 0 || x >= w || y >= h) continue;
+                        double dx = ux + 0.5 - sx, dy = uy + 0.5 - sy;
+                        frame[y * w + x] += peak * System.Math.Exp(-(dx * dx + dy * dy) / (2 * sigma * sigma));
+                    }
+            }
+        }
+        for (int i = 0; i < frame.Length; i++)
+        {
+            double v = frame[i] + (noise.NextDouble() + noise.NextDouble() + noise.NextDouble() - 1.5) * 20.0;
+            dest[i] = (ushort)System.Math.Max(0.0, System.Math.Min(65535.0, v));
+        }
+    }
+
     /// <summary>
     /// Reads which relays are active; with meridianFlip the Y relays are reported the other way
     /// round.
@@ -453,8 +654,14 @@ internal class Camera
     /// <summary>
     /// Ends an exposure or readout in progress.
     /// </summary>
-    public void shutDown()
+    public unsafe void shutDown()
     {
+        if (!Simulation && expStatus != 0)
+        {
+            ushort c = ccd;
+            cmd(SbigDriver.CC_END_EXPOSURE, &c, null);
+            cmd(SbigDriver.CC_END_READOUT, &c, null);
+        }
         expStatus = 0;
         toSimulation = 0;
         toSimReadout = 0;

@@ -143,13 +143,14 @@ namespace SC11
                 hBitmap = bmp.GetHbitmap();
                 prevImage = pictureBox1.Image;
                 System.Drawing.Image pImg = System.Drawing.Image.FromHbitmap(hBitmap);
-                pictureBox1.Image = pImg;
+                // A 32-bit copy is shown: under Mono, libgdiplus draws no 24-bit image on screen.
+                pictureBox1.Image = new Bitmap(pImg);
                 DeleteObject(hBitmap);
 
                 hBitmapHisto = bmpHisto.GetHbitmap();
                 prevImageHisto = pbHisto.Image;
                 System.Drawing.Image pImgHisto = System.Drawing.Image.FromHbitmap(hBitmapHisto);
-                pbHisto.Image = pImgHisto;
+                pbHisto.Image = new Bitmap(pImgHisto);
                 DeleteObject(hBitmapHisto);
             }
         }
@@ -322,7 +323,7 @@ namespace SC11
 			        gr.Clear(backColor);
 			        gr.InterpolationMode = System.Drawing.Drawing2D.InterpolationMode.HighQualityBicubic;
 			        gr.DrawImage(img1, newRect, r1, System.Drawing.GraphicsUnit.Pixel);
-			        pictureBox1.Image = tempBitmap;
+			        pictureBox1.Image = new Bitmap(tempBitmap);
 			        pictureBox1.Height = tempBitmap.Height;
 			        pictureBox1.Width = tempBitmap.Width;
 

@@ -205,7 +205,8 @@ namespace SC11
             hBitmap = ip;
 
             Image img = Image.FromHbitmap(hBitmap);
-            gwPt.pbGuide.Image = img;
+            // A 32-bit copy is shown: under Mono, libgdiplus draws no 24-bit image on screen.
+            gwPt.pbGuide.Image = new Bitmap(img);
             // The Image built from the HBITMAP is an independent copy, so the GDI handle can be
             // released straight away.
             DeleteObject(hBitmap);
@@ -246,7 +247,7 @@ namespace SC11
             hBitmap = ip;
 
             Image img = Image.FromHbitmap(hBitmap);
-            focusWindow.pbFocus.Image = img;
+            focusWindow.pbFocus.Image = new Bitmap(img);
             DeleteObject(hBitmap);
         }
 
@@ -283,7 +284,7 @@ namespace SC11
             hBitmap = ip;
 
             Image img = Image.FromHbitmap(hBitmap);
-            focusWindow1.pbFocus.Image = img;
+            focusWindow1.pbFocus.Image = new Bitmap(img);
             DeleteObject(hBitmap);
         }
 
@@ -342,7 +343,7 @@ namespace SC11
             hBitmap = ip;
 
             Image img = Image.FromHbitmap(hBitmap);
-            focusWindowPoint.pbFocus.Image = img;
+            focusWindowPoint.pbFocus.Image = new Bitmap(img);
             DeleteObject(hBitmap);
         }
 

@@ -113,6 +113,9 @@ namespace SC11
             bmGraph = new Bitmap(Math.Max(1, pGuideError.Width), Math.Max(1, pGuideError.Height));
             gGraph = pGuideError.CreateGraphics();
 
+            dingSound = new SoundPlayer(toneWav(1320, 0.25));
+            alarmSound = new SoundPlayer(toneWav(660, 1.0));
+            alarmSound1 = new SoundPlayer(toneWav(440, 1.0));
             cbFilterWheel.Items.AddRange(new object[] { "No filter wheel", "FW8-STT", "CFW-8", "CFW-10", "Auto" });
             cbFilterWheel.SelectedIndex = 0;
             ScreenWidth = Screen.PrimaryScreen.Bounds.Width;
@@ -144,6 +147,33 @@ namespace SC11
                     sequence.cbFilter[l].Items.Add((i + 1) + ": " + getFilterName(i));
                 sequence.cbFilter[l].SelectedIndex = sel;
             }
+        }
+
+        /// <summary>
+        /// A sine tone as a 16-bit mono WAV stream, for the sounds the program plays.
+        /// </summary>
+        private static MemoryStream toneWav(int frequency, double seconds)
+        {
+            const int rate = 22050;
+            int samples = (int)(rate * seconds);
+            MemoryStream ms = new MemoryStream();
+            BinaryWriter w = new BinaryWriter(ms);
+            w.Write(new char[] { 'R', 'I', 'F', 'F' });
+            w.Write(36 + samples * 2);
+            w.Write(new char[] { 'W', 'A', 'V', 'E', 'f', 'm', 't', ' ' });
+            w.Write(16);
+            w.Write((short)1);
+            w.Write((short)1);
+            w.Write(rate);
+            w.Write(rate * 2);
+            w.Write((short)2);
+            w.Write((short)16);
+            w.Write(new char[] { 'd', 'a', 't', 'a' });
+            w.Write(samples * 2);
+            for (int i = 0; i < samples; i++)
+                w.Write((short)(12000 * Math.Sin(2 * Math.PI * frequency * i / rate) * (1.0 - (double)i / samples)));
+            ms.Position = 0;
+            return ms;
         }
 
         private static IntPtr allocZero(int bytes)

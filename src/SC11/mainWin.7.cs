@@ -250,9 +250,12 @@ namespace SC11
                     msgWin.Display("Illegal exposure time entry! Check range 0.01 to 3600", true, false, true, 0);
                     return;
                 }
-                startExpTime = t;
+                startExpTime = rbBias.Checked ? 0.01 : t;
+                takeExposureSettings(rbDark.Checked ? 1 : rbFlat.Checked ? 2 : rbBias.Checked ? 3 : 0, rb2x2.Checked ? 1 : 0, tName.Text);
+                autoFlatCalcTime = rbFlat.Checked && cbFlatAuto.Checked;
                 imagingBreak = false;
                 buttonImaging = true;
+                bExposure.BackColor = Color.YellowGreen;
                 saveIni();
             }
         }
@@ -278,6 +281,7 @@ namespace SC11
                         bgwTemperature(worker, camGuider);
                     sendReportProgress(worker, 1);
                 }
+                bgwMainCamera(worker);
                 sendReportProgress(worker, 52);
                 Thread.Sleep(10);
             }
@@ -310,7 +314,7 @@ namespace SC11
 
         /// <summary>
         /// Shows what the engine reported: 0 a driver error, 1 the chip temperatures and cooler
-        /// powers.
+        /// powers, 2 to 5 the exposure (showExposureProgress).
         /// </summary>
         private void bgw_ProgressChanged(object sender, ProgressChangedEventArgs e)
         {
@@ -327,6 +331,9 @@ namespace SC11
                     Camera g = rbSeperateGuideCamera.Checked ? camGuider : camMain;
                     lChipTemp2.Text = g.Cooler.currentTemp.ToString("0.0") + "°";
                     lCooler2.Text = g.Cooler.currentPower.ToString() + "%";
+                    break;
+                default:
+                    showExposureProgress(msg);
                     break;
             }
             bgwGuiBusy = false;

@@ -931,7 +931,8 @@ namespace SC11
             IntPtr ptr = bmpPro.GetHbitmap();
             hBitmapPro = ptr;
             Image imgHelp = Image.FromHbitmap(hBitmapPro);
-            pbGraph.Image = imgHelp;
+            // A 32-bit copy is shown: under Mono, libgdiplus draws no 24-bit image on screen.
+            pbGraph.Image = new Bitmap(imgHelp);
             DeleteObject(hBitmapPro);
             int y = (int)CenterY;
             CenterYLabel.Text = "Y = " + y;
