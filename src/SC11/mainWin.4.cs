@@ -507,7 +507,15 @@ namespace SC11
 
         private void bUserManual_Click(object sender, EventArgs e)
         {
-            System.Diagnostics.Process.Start(System.Windows.Forms.Application.StartupPath + "\\SbigControl.pdf");
+            try
+            {
+                System.Diagnostics.Process.Start(System.Windows.Forms.Application.StartupPath + "\\SbigControl.pdf");
+            }
+            catch (System.ComponentModel.Win32Exception)
+            {
+                // Mono starts no viewer for a document by itself; the desktop's opener does.
+                System.Diagnostics.Process.Start("xdg-open", "\"" + System.Windows.Forms.Application.StartupPath + "\\SbigControl.pdf\"");
+            }
         }
 
         private void rbBias_CheckedChanged(object sender, EventArgs e)

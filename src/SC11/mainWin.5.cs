@@ -121,6 +121,12 @@ namespace SC11
             ScreenWidth = Screen.PrimaryScreen.Bounds.Width;
             ScreenHeight = Screen.PrimaryScreen.Bounds.Height;
 
+            Text = "SC11";
+            // The window is as high as its lowest control (the working path row) needs.
+            int bottom = 0;
+            foreach (Control c in Controls)
+                bottom = Math.Max(bottom, c.Bottom);
+            ClientSize = new Size(ClientSize.Width, Math.Max(ClientSize.Height, bottom + 6));
             openIni();
             fillSequenceFilters();
             sequence.restoreSequence();
