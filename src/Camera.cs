@@ -77,11 +77,11 @@ internal class Camera
         if (Handle != currentHandle)
         {
             short h = Handle;
-            short e = SbigDriver.SBIGUnivDrvCommand(SbigDriver.CC_SET_DRIVER_HANDLE, &h, null);
+            short e = UnivDriver.SBIGUnivDrvCommand(UnivDriver.CC_SET_DRIVER_HANDLE, &h, null);
             if (e != 0) return (ushort)e;
             currentHandle = Handle;
         }
-        ushort err = (ushort)SbigDriver.SBIGUnivDrvCommand(command, p, r);
+        ushort err = (ushort)UnivDriver.SBIGUnivDrvCommand(command, p, r);
         log("driver command " + command + " handle " + Handle + ": " + (err <= 41 ? Module1.sbigErrorString[err] : err.ToString()));
         return err;
     }
@@ -107,11 +107,11 @@ internal class Camera
     /// </summary>
     public static unsafe ushort queryUsb(out string[] names)
     {
-        SbigDriver.QueryUSBResults r = new SbigDriver.QueryUSBResults();
+        UnivDriver.QueryUSBResults r = new UnivDriver.QueryUSBResults();
         names = new string[0];
-        ushort err = (ushort)SbigDriver.SBIGUnivDrvCommand(SbigDriver.CC_QUERY_USB, null, &r);
+        ushort err = (ushort)UnivDriver.SBIGUnivDrvCommand(UnivDriver.CC_QUERY_USB, null, &r);
         if (err != 0) return err;
-        SbigDriver.QueryUsbInfo* info = &r.usb0;
+        UnivDriver.QueryUsbInfo* info = &r.usb0;
         names = new string[System.Math.Min(4, (int)r.camerasFound)];
         for (int i = 0; i < names.Length; i++) names[i] = new string(info[i].name);
         return 0;
@@ -133,31 +133,31 @@ internal class Camera
         ushort err;
         if (extraCamera)
         {
-            short h = SbigDriver.INVALID_HANDLE_VALUE;
-            err = (ushort)SbigDriver.SBIGUnivDrvCommand(SbigDriver.CC_SET_DRIVER_HANDLE, &h, null);
+            short h = UnivDriver.INVALID_HANDLE_VALUE;
+            err = (ushort)UnivDriver.SBIGUnivDrvCommand(UnivDriver.CC_SET_DRIVER_HANDLE, &h, null);
             if (err != 0) return err;
         }
         else
         {
             short h = 0;
-            err = (ushort)SbigDriver.SBIGUnivDrvCommand(SbigDriver.CC_SET_DRIVER_HANDLE, &h, null);
+            err = (ushort)UnivDriver.SBIGUnivDrvCommand(UnivDriver.CC_SET_DRIVER_HANDLE, &h, null);
             if (err != 0) return err;
         }
-        err = (ushort)SbigDriver.SBIGUnivDrvCommand(SbigDriver.CC_OPEN_DRIVER, null, null);
+        err = (ushort)UnivDriver.SBIGUnivDrvCommand(UnivDriver.CC_OPEN_DRIVER, null, null);
         if (err != 0) return err;
-        SbigDriver.OpenDeviceParams odp = new SbigDriver.OpenDeviceParams();
-        odp.deviceType = ethernet ? SbigDriver.DEV_ETH : (ushort)(SbigDriver.DEV_USB1 + usbIndex);
+        UnivDriver.OpenDeviceParams odp = new UnivDriver.OpenDeviceParams();
+        odp.deviceType = ethernet ? UnivDriver.DEV_ETH : (ushort)(UnivDriver.DEV_USB1 + usbIndex);
         odp.ipAddress = Ip;
-        err = (ushort)SbigDriver.SBIGUnivDrvCommand(SbigDriver.CC_OPEN_DEVICE, &odp, null);
+        err = (ushort)UnivDriver.SBIGUnivDrvCommand(UnivDriver.CC_OPEN_DEVICE, &odp, null);
         if (err == 0)
         {
             ushort link = 0, cameraType = 0;
-            err = (ushort)SbigDriver.SBIGUnivDrvCommand(SbigDriver.CC_ESTABLISH_LINK, &link, &cameraType);
+            err = (ushort)UnivDriver.SBIGUnivDrvCommand(UnivDriver.CC_ESTABLISH_LINK, &link, &cameraType);
         }
         if (err == 0)
         {
             short h = 0;
-            err = (ushort)SbigDriver.SBIGUnivDrvCommand(SbigDriver.CC_GET_DRIVER_HANDLE, null, &h);
+            err = (ushort)UnivDriver.SBIGUnivDrvCommand(UnivDriver.CC_GET_DRIVER_HANDLE, null, &h);
             Handle = h;
             currentHandle = h;
         }
@@ -165,8 +165,8 @@ internal class Camera
             err = readInfo();
         if (err != 0)
         {
-            SbigDriver.SBIGUnivDrvCommand(SbigDriver.CC_CLOSE_DEVICE, null, null);
-            SbigDriver.SBIGUnivDrvCommand(SbigDriver.CC_CLOSE_DRIVER, null, null);
+            UnivDriver.SBIGUnivDrvCommand(UnivDriver.CC_CLOSE_DEVICE, null, null);
+            UnivDriver.SBIGUnivDrvCommand(UnivDriver.CC_CLOSE_DRIVER, null, null);
             return err;
         }
         driverOpen = true;
@@ -196,39 +196,39 @@ internal class Camera
     {
         get
         {
-            if (!Guider || extraCamera) return SbigDriver.CCD_IMAGING;
-            return externGuider ? SbigDriver.CCD_EXT_TRACKING : SbigDriver.CCD_TRACKING;
+            if (!Guider || extraCamera) return UnivDriver.CCD_IMAGING;
+            return externGuider ? UnivDriver.CCD_EXT_TRACKING : UnivDriver.CCD_TRACKING;
         }
     }
 
     private unsafe ushort readChip(ushort request, out _camera chip)
     {
-        SbigDriver.GetCCDInfoResults0 r0 = new SbigDriver.GetCCDInfoResults0();
-        SbigDriver.GetCCDInfoResults4 r4 = new SbigDriver.GetCCDInfoResults4();
-        SbigDriver.ReadOffsetResults2 ro = new SbigDriver.ReadOffsetResults2();
+        UnivDriver.GetCCDInfoResults0 r0 = new UnivDriver.GetCCDInfoResults0();
+        UnivDriver.GetCCDInfoResults4 r4 = new UnivDriver.GetCCDInfoResults4();
+        UnivDriver.ReadOffsetResults2 ro = new UnivDriver.ReadOffsetResults2();
         chip = new _camera();
-        ushort err = cmd(SbigDriver.CC_GET_CCD_INFO, &request, &r0);
+        ushort err = cmd(UnivDriver.CC_GET_CCD_INFO, &request, &r0);
         if (err != 0) return err;
         ushort request4 = (ushort)(request + 4);
-        err = cmd(SbigDriver.CC_GET_CCD_INFO, &request4, &r4);
+        err = cmd(UnivDriver.CC_GET_CCD_INFO, &request4, &r4);
         if (err != 0) return err;
         ushort offsetCcd = request;
-        err = cmd(SbigDriver.CC_READ_OFFSET2, &offsetCcd, &ro);
+        err = cmd(UnivDriver.CC_READ_OFFSET2, &offsetCcd, &ro);
         if (err != 0) return err;
-        chip.firmwareVersion = SbigDriver.Bcd(r0.firmwareVersion, 4).ToString("0.00", System.Globalization.CultureInfo.InvariantCulture);
+        chip.firmwareVersion = UnivDriver.Bcd(r0.firmwareVersion, 4).ToString("0.00", System.Globalization.CultureInfo.InvariantCulture);
         chip.cameraType = r0.cameraType;
         chip.name = new string(r0.name);
         chip.readoutModes = r0.readoutModes;
         chip.readoutInfo = new _readout[System.Math.Min(20, (int)r0.readoutModes)];
-        SbigDriver.ReadoutInfo* ri = (SbigDriver.ReadoutInfo*)r0.readoutInfo;
+        UnivDriver.ReadoutInfo* ri = (UnivDriver.ReadoutInfo*)r0.readoutInfo;
         for (int i = 0; i < chip.readoutInfo.Length; i++)
         {
             chip.readoutInfo[i].mode = ri[i].mode;
             chip.readoutInfo[i].width = ri[i].width;
             chip.readoutInfo[i].height = ri[i].height;
-            chip.readoutInfo[i].gain = SbigDriver.Bcd(ri[i].gain, 4);
-            chip.readoutInfo[i].pixelWidth = SbigDriver.Bcd(ri[i].pixelWidth, 8);
-            chip.readoutInfo[i].pixelHeight = SbigDriver.Bcd(ri[i].pixelHeight, 8);
+            chip.readoutInfo[i].gain = UnivDriver.Bcd(ri[i].gain, 4);
+            chip.readoutInfo[i].pixelWidth = UnivDriver.Bcd(ri[i].pixelWidth, 8);
+            chip.readoutInfo[i].pixelHeight = UnivDriver.Bcd(ri[i].pixelHeight, 8);
         }
         chip.capabilitiesBits = r4.capabilitiesBits;
         chip.dumpExtra = r4.dumpExtra;
@@ -248,13 +248,13 @@ internal class Camera
         if (err == 0) err = readChip(1, out guide);
         else guide = new _camera();
         if (err != 0) return err;
-        SbigDriver.GetCCDInfoResults2 r2 = new SbigDriver.GetCCDInfoResults2();
-        SbigDriver.GetCCDInfoResults6 r6 = new SbigDriver.GetCCDInfoResults6();
+        UnivDriver.GetCCDInfoResults2 r2 = new UnivDriver.GetCCDInfoResults2();
+        UnivDriver.GetCCDInfoResults6 r6 = new UnivDriver.GetCCDInfoResults6();
         ushort request = 2;
-        err = cmd(SbigDriver.CC_GET_CCD_INFO, &request, &r2);
+        err = cmd(UnivDriver.CC_GET_CCD_INFO, &request, &r2);
         if (err != 0) return err;
         request = 6;
-        err = cmd(SbigDriver.CC_GET_CCD_INFO, &request, &r6);
+        err = cmd(UnivDriver.CC_GET_CCD_INFO, &request, &r6);
         if (err != 0) return err;
         Info.mainChip = main;
         Info.guideChip = guide;
@@ -267,8 +267,8 @@ internal class Camera
         Info.ccdBits = r6.ccdBits;
         Info.extraBits = r6.extraBits;
         RemoteHeadPossible = (main.capabilitiesBits & 0x0004) != 0;
-        Name = ccd == SbigDriver.CCD_IMAGING ? main.name : guide.name;
-        setChipSize(ccd == SbigDriver.CCD_IMAGING ? main.readoutInfo : guide.readoutInfo);
+        Name = ccd == UnivDriver.CCD_IMAGING ? main.name : guide.name;
+        setChipSize(ccd == UnivDriver.CCD_IMAGING ? main.readoutInfo : guide.readoutInfo);
         return 0;
     }
 
@@ -349,10 +349,10 @@ internal class Camera
         regulationOn = on;
         if (Simulation)
             return 0;
-        SbigDriver.SetTemperatureRegulationParams2 p = new SbigDriver.SetTemperatureRegulationParams2();
+        UnivDriver.SetTemperatureRegulationParams2 p = new UnivDriver.SetTemperatureRegulationParams2();
         p.regulation = (ushort)(on ? 1 : 0);
         p.ccdSetpoint = Cooler.currentSetpoint;
-        return cmd(SbigDriver.CC_SET_TEMPERATURE_REGULATION2, &p, null);
+        return cmd(UnivDriver.CC_SET_TEMPERATURE_REGULATION2, &p, null);
     }
 
     /// <summary>
@@ -445,11 +445,11 @@ internal class Camera
             Cooler.currentPower = regulationOn ? (int)System.Math.Max(0.0, System.Math.Min(100.0, 20 + (simAmbient - simTemp) * 2.5)) : 0;
             return 0;
         }
-        ushort request = SbigDriver.TEMP_STATUS_ADVANCED2;
-        SbigDriver.QueryTemperatureStatusResults2 r = new SbigDriver.QueryTemperatureStatusResults2();
-        ushort err = cmd(SbigDriver.CC_QUERY_TEMPERATURE_STATUS, &request, &r);
+        ushort request = UnivDriver.TEMP_STATUS_ADVANCED2;
+        UnivDriver.QueryTemperatureStatusResults2 r = new UnivDriver.QueryTemperatureStatusResults2();
+        ushort err = cmd(UnivDriver.CC_QUERY_TEMPERATURE_STATUS, &request, &r);
         if (err != 0) return err;
-        bool tracking = ccd != SbigDriver.CCD_IMAGING;
+        bool tracking = ccd != UnivDriver.CCD_IMAGING;
         Cooler.currentTemp = tracking ? r.trackingCCDTemperature : r.imagingCCDTemperature;
         Cooler.currentPower = (int)System.Math.Round(tracking ? r.trackingCCDPower : r.imagingCCDPower);
         ambient = r.ambientTemperature;
@@ -498,16 +498,16 @@ internal class Camera
             toSimulation = toExpose;
             return 0;
         }
-        SbigDriver.StartExposureParams2 p = new SbigDriver.StartExposureParams2();
+        UnivDriver.StartExposureParams2 p = new UnivDriver.StartExposureParams2();
         p.ccd = ccd;
         p.exposureTime = (uint)System.Math.Max(1, System.Math.Round(seconds * 100.0));
-        p.openShutter = openShutter ? SbigDriver.SC_OPEN_SHUTTER : SbigDriver.SC_CLOSE_SHUTTER;
+        p.openShutter = openShutter ? UnivDriver.SC_OPEN_SHUTTER : UnivDriver.SC_CLOSE_SHUTTER;
         p.readoutMode = (ushort)Binning;
         p.top = (ushort)SubWin.Y;
         p.left = (ushort)SubWin.X;
         p.height = (ushort)SubWin.height;
         p.width = (ushort)SubWin.width;
-        ushort err = cmd(SbigDriver.CC_START_EXPOSURE2, &p, null);
+        ushort err = cmd(UnivDriver.CC_START_EXPOSURE2, &p, null);
         if (err != 0) expStatus = 0;
         return err;
     }
@@ -524,10 +524,10 @@ internal class Camera
             done = elapsed >= ExpTime;
             return 0;
         }
-        ushort command = (ushort)SbigDriver.CC_START_EXPOSURE2;
+        ushort command = (ushort)UnivDriver.CC_START_EXPOSURE2;
         ushort status = 0;
-        ushort err = cmd(SbigDriver.CC_QUERY_COMMAND_STATUS, &command, &status);
-        done = err == 0 && ((status >> (2 * ccd)) & 3) == SbigDriver.CS_INTEGRATION_COMPLETE;
+        ushort err = cmd(UnivDriver.CC_QUERY_COMMAND_STATUS, &command, &status);
+        done = err == 0 && ((status >> (2 * ccd)) & 3) == UnivDriver.CS_INTEGRATION_COMPLETE;
         return err;
     }
 
@@ -546,16 +546,16 @@ internal class Camera
             return 0;
         }
         ushort c = ccd;
-        ushort err = cmd(SbigDriver.CC_END_EXPOSURE, &c, null);
+        ushort err = cmd(UnivDriver.CC_END_EXPOSURE, &c, null);
         if (err != 0) return err;
-        SbigDriver.StartReadoutParams p = new SbigDriver.StartReadoutParams();
+        UnivDriver.StartReadoutParams p = new UnivDriver.StartReadoutParams();
         p.ccd = ccd;
         p.readoutMode = (ushort)Binning;
         p.top = (ushort)SubWin.Y;
         p.left = (ushort)SubWin.X;
         p.height = (ushort)SubWin.height;
         p.width = (ushort)SubWin.width;
-        return cmd(SbigDriver.CC_START_READOUT, &p, null);
+        return cmd(UnivDriver.CC_START_READOUT, &p, null);
     }
 
     /// <summary>
@@ -577,14 +577,14 @@ internal class Camera
             done = true;
             return 0;
         }
-        SbigDriver.ReadoutLineParams p = new SbigDriver.ReadoutLineParams();
+        UnivDriver.ReadoutLineParams p = new UnivDriver.ReadoutLineParams();
         p.ccd = ccd;
         p.readoutMode = (ushort)Binning;
         p.pixelStart = (ushort)SubWin.X;
         p.pixelLength = (ushort)SubWin.width;
         for (int i = 0; i < lines && lineCt < SubWin.height; i++)
         {
-            ushort err = cmd(SbigDriver.CC_READOUT_LINE, &p, dest + lineCt * SubWin.width);
+            ushort err = cmd(UnivDriver.CC_READOUT_LINE, &p, dest + lineCt * SubWin.width);
             if (err != 0) return err;
             lineCt++;
         }
@@ -594,7 +594,7 @@ internal class Camera
         ushort c = ccd;
         expStatus = 0;
         done = true;
-        return cmd(SbigDriver.CC_END_READOUT, &c, null);
+        return cmd(UnivDriver.CC_END_READOUT, &c, null);
     }
 
     /// <summary>
@@ -639,6 +639,74 @@ internal class Camera
         }
     }
 
+    /// <summary>The slots of the filter wheel initialised by cfwInit.</summary>
+    public int cfwSlots;
+    private int cfwModel;
+    private int simCfwTarget;
+    private System.DateTime simCfwArrive;
+
+    /// <summary>
+    /// Initialises the filter wheel of a model of the driver's CFW model codes: FW8-STT (0x12)
+    /// has 8 slots, CFW-8 (3) 5, CFW-10 (8) 10, and a wheel found automatically (6) is taken as 5.
+    /// </summary>
+    public unsafe ushort cfwInit(int model)
+    {
+        cfwModel = model;
+        cfwSlots = model == 0x12 ? 8 : model == 8 ? 10 : 5;
+        _cfwPos = 1;
+        simCfwTarget = 1;
+        if (Simulation)
+            return 0;
+        UnivDriver.CFWParams p = new UnivDriver.CFWParams();
+        UnivDriver.CFWResults r = new UnivDriver.CFWResults();
+        p.cfwModel = (ushort)model;
+        p.cfwCommand = UnivDriver.CFWC_INIT;
+        return cmd(UnivDriver.CC_CFW, &p, &r);
+    }
+
+    /// <summary>
+    /// Starts moving the wheel to slot (1 based); the simulated wheel takes a second a slot.
+    /// </summary>
+    public unsafe ushort cfwGoto(int slot)
+    {
+        if (Simulation)
+        {
+            simCfwArrive = System.DateTime.Now.AddSeconds(System.Math.Abs(slot - _cfwPos));
+            simCfwTarget = slot;
+            return 0;
+        }
+        UnivDriver.CFWParams p = new UnivDriver.CFWParams();
+        UnivDriver.CFWResults r = new UnivDriver.CFWResults();
+        p.cfwModel = (ushort)cfwModel;
+        p.cfwCommand = UnivDriver.CFWC_GOTO;
+        p.cfwParam1 = (uint)slot;
+        return cmd(UnivDriver.CC_CFW, &p, &r);
+    }
+
+    /// <summary>
+    /// The wheel's slot (1 based) and whether it is still moving.
+    /// </summary>
+    public unsafe ushort cfwQuery(out int slot, out bool moving)
+    {
+        if (Simulation)
+        {
+            if (System.DateTime.Now >= simCfwArrive)
+                _cfwPos = simCfwTarget;
+            slot = _cfwPos;
+            moving = _cfwPos != simCfwTarget;
+            return 0;
+        }
+        UnivDriver.CFWParams p = new UnivDriver.CFWParams();
+        UnivDriver.CFWResults r = new UnivDriver.CFWResults();
+        p.cfwModel = (ushort)cfwModel;
+        p.cfwCommand = UnivDriver.CFWC_QUERY;
+        ushort err = cmd(UnivDriver.CC_CFW, &p, &r);
+        moving = r.cfwStatus != UnivDriver.CFWS_IDLE;
+        slot = r.cfwPosition;
+        if (!moving) _cfwPos = slot;
+        return err;
+    }
+
     /// <summary>
     /// Reads which relays are active; with meridianFlip the Y relays are reported the other way
     /// round.
@@ -659,8 +727,8 @@ internal class Camera
         if (!Simulation && expStatus != 0)
         {
             ushort c = ccd;
-            cmd(SbigDriver.CC_END_EXPOSURE, &c, null);
-            cmd(SbigDriver.CC_END_READOUT, &c, null);
+            cmd(UnivDriver.CC_END_EXPOSURE, &c, null);
+            cmd(UnivDriver.CC_END_READOUT, &c, null);
         }
         expStatus = 0;
         toSimulation = 0;
@@ -677,8 +745,8 @@ internal class Camera
         regulationOn = false;
         if (Simulation || !driverOpen)
             return;
-        cmd(SbigDriver.CC_CLOSE_DEVICE, null, null);
-        cmd(SbigDriver.CC_CLOSE_DRIVER, null, null);
+        cmd(UnivDriver.CC_CLOSE_DEVICE, null, null);
+        cmd(UnivDriver.CC_CLOSE_DRIVER, null, null);
         driverOpen = false;
     }
 

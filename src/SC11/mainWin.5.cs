@@ -34,6 +34,7 @@ namespace SC11
         {
             initFinished = false;
             InitializeComponent();
+            connectText = bConnect.Text;
             startFormBackColor = BackColor;
             startButtonBackColor = bConnect.BackColor;
             startTextBackColor = tObject.BackColor;
@@ -132,6 +133,7 @@ namespace SC11
             sequence.restoreSequence();
             setFilterWheelType();
             InitializeBackgoundWorker();
+            openSerialPort();
             displayNoCam();
             checkAudioAlarm();
             Module1.programActive = true;
@@ -180,6 +182,27 @@ namespace SC11
                 w.Write((short)(12000 * Math.Sin(2 * Math.PI * frequency * i / rate) * (1.0 - (double)i / samples)));
             ms.Position = 0;
             return ms;
+        }
+
+        /// <summary>
+        /// Opens the serial port of Out1/Out2 (its name from the ini) when the machine has it.
+        /// </summary>
+        private void openSerialPort()
+        {
+            comActive = false;
+            if (Array.IndexOf(SerialPort.GetPortNames(), serialPort1.PortName) < 0)
+                return;
+            try
+            {
+                serialPort1.Open();
+                comActive = true;
+                out1Off();
+                out2Off();
+            }
+            catch (Exception)
+            {
+                comActive = false;
+            }
         }
 
         private static IntPtr allocZero(int bytes)

@@ -243,27 +243,6 @@ namespace SC11
                 setFilterWindow.drawFilter(pbFilterImage, filterSymbols[Math.Max(0, Math.Min(9, *filterPos))]);
         }
 
-        /// <summary>
-        /// Takes the used lines of the sequence window; false when no line is used.
-        /// </summary>
-        private unsafe bool getSequenceData()
-        {
-            int used = 0;
-            for (int i = 0; i < 6; i++)
-                if (sequenceEntries[i]._use != 0 && sequenceEntries[i]._nrOfImages > 0) used++;
-            sequenceFirstTimeCt = 0;
-            return used > 0;
-        }
-
-        private unsafe void showSequenceInfo(bool start)
-        {
-            int line = 0;
-            for (int i = 0; i < 6; i++)
-                if (sequenceEntries[i]._use != 0) { line = i + 1; break; }
-            if (start)
-                lSequence.Text = "Line " + line + "  Image 1  Repeat 1/" + sequenceRepetitionCt;
-        }
-
         //***********************************************************
         // star patterns
         //***********************************************************

@@ -20,7 +20,10 @@ namespace SC11
                 disconnect();
         }
 
-        private void connect()
+        private int cbFilterWheelIndex;
+        private string connectText;
+
+        private unsafe void connect()
         {
             ushort err;
             bConnect.Enabled = false;
@@ -53,6 +56,17 @@ namespace SC11
                 return;
             }
             camTemp = camMain;
+            cbFilterWheelIndex = cbFilterWheel.SelectedIndex;
+            if (cbFilterWheelIndex > 0)
+            {
+                err = camMain.cfwInit(cfwModel);
+                if (err != 0)
+                    msgWin.Display("Filter wheel: " + Module1.sbigErrorString[Math.Min((int)err, 41)], true, false, false, 0);
+                *filterMaxPos = camMain.cfwSlots;
+                *filterPos = 0;
+                lFilterWheel.Text = "Filter 1: " + getFilterName(0);
+                drawAllFilterImages();
+            }
             Module1.connectFlag = true;
             Module1.are = true;
             bConnect.Text = "Disconnect";
@@ -132,7 +146,8 @@ namespace SC11
             camGuider.close();
             Module1.connectFlag = false;
             Module1.are = false;
-            bConnect.Text = "Connect";
+            bConnect.Text = connectText;
+            lFilterWheel.Text = "Filter Wheel";
             bConnect.BackColor = buttonBackColor;
             bCooler1.BackColor = buttonBackColor;
             bCooler2.BackColor = buttonBackColor;
@@ -222,6 +237,8 @@ namespace SC11
                 disconnect();
             timer1s.Enabled = false;
             timerTemp.Enabled = false;
+            if (comActive)
+                serialPort1.Close();
             saveIni();
         }
 
@@ -250,6 +267,12 @@ namespace SC11
                     msgWin.Display("Illegal exposure time entry! Check range 0.01 to 3600", true, false, true, 0);
                     return;
                 }
+                if (cbSequence.Checked && !getSequenceData())
+                {
+                    cbSequence.Checked = false;
+                    return;
+                }
+                sequenceActive = cbSequence.Checked;
                 startExpTime = rbBias.Checked ? 0.01 : t;
                 takeExposureSettings(rbDark.Checked ? 1 : rbFlat.Checked ? 2 : rbBias.Checked ? 3 : 0, rb2x2.Checked ? 1 : 0, tName.Text);
                 autoFlatCalcTime = rbFlat.Checked && cbFlatAuto.Checked;
@@ -282,6 +305,7 @@ namespace SC11
                     sendReportProgress(worker, 1);
                 }
                 bgwMainCamera(worker);
+                bgwFilterWheel(worker);
                 sendReportProgress(worker, 52);
                 Thread.Sleep(10);
             }

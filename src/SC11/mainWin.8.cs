@@ -46,6 +46,17 @@ namespace SC11
             {
                 case 0:
                     if (buttonImaging && !imagingBreak)
+                    {
+                        if (sequenceActive)
+                            prepareSequenceStep(worker);
+                        else
+                            camMainStatus = 100;
+                    }
+                    break;
+                case 95:
+                    if (imagingBreak)
+                        endImaging(worker);
+                    else if (camFilterStatus == 0)
                         camMainStatus = 100;
                     break;
                 case 100:
@@ -125,13 +136,24 @@ namespace SC11
                         sendReportProgress(worker, 5);
                     }
                     sendReportProgress(worker, 4);
-                    endImaging(worker);
+                    if (sequenceActive && nextSequenceStep())
+                        prepareSequenceStep(worker);
+                    else
+                        endImaging(worker);
                     break;
             }
         }
 
         private void endImaging(BackgroundWorker worker)
         {
+            if (sequenceActive)
+            {
+                seqOut1 = false;
+                seqOut2 = false;
+                bgwNoGuiding = false;
+                sendReportProgress(worker, 8);
+            }
+            sequenceActive = false;
             camMainStatus = 0;
             buttonImaging = false;
             imagingBreak = false;
@@ -227,6 +249,9 @@ namespace SC11
                     break;
                 case 5:
                     tExposure.Text = flatNextExpTime.ToString("0.##");
+                    break;
+                default:
+                    showFilterAndSequence(msg);
                     break;
             }
         }

@@ -95,11 +95,12 @@ namespace SC11.Tests
             });
             try
             {
+                string connectText = Get<Button>(w, "bConnect").Text;
                 Func<string> message = AnswerMessage(Get<MsgWin>(w, "msgWin"));
                 Click(w, "bConnect_Click");
                 Assert.Equal("Connect camera: " + Module1.sbigErrorString[34], message());
                 Assert.False(Module1.connectFlag);
-                Assert.Equal("Connect Sbig Camera", Get<Button>(w, "bConnect").Text);
+                Assert.Equal(connectText, Get<Button>(w, "bConnect").Text);
                 // the driver was closed again: the camera connects now
                 Get<Settings>(w, "settings").tCameraIp.Text = "127.0.0.1";
                 Click(w, "bConnect_Click");

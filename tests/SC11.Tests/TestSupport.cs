@@ -17,6 +17,24 @@ namespace SC11.Tests
     {
         private const BindingFlags All = BindingFlags.Instance | BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic;
 
+        /// <summary>
+        /// The program looks for its filter symbols as StartupPath + "\\filter_*.jpg", and in a
+        /// test run StartupPath is the test host's folder: the symbols are put there for the run.
+        /// </summary>
+        static TestSupport()
+        {
+            string from = Path.GetDirectoryName(typeof(TestSupport).Assembly.Location);
+            foreach (string f in Directory.GetFiles(from, "filter_*.jpg"))
+            {
+                string to = Application.StartupPath + "\\" + Path.GetFileName(f);
+                if (!File.Exists(to))
+                {
+                    File.Copy(f, to);
+                    AppDomain.CurrentDomain.ProcessExit += delegate { File.Delete(to); };
+                }
+            }
+        }
+
         public static string FreshFolder()
         {
             string dir = Path.Combine(Path.GetTempPath(), "sc11test-" + Guid.NewGuid().ToString("N"));
@@ -77,6 +95,20 @@ namespace SC11.Tests
             };
             t.Start();
             return () => text;
+        }
+
+        /// <summary>Answers the message boxes the program shows until the returned timer stops.</summary>
+        public static System.Windows.Forms.Timer DismissMessageBoxes()
+        {
+            System.Windows.Forms.Timer t = new System.Windows.Forms.Timer();
+            t.Interval = 100;
+            t.Tick += delegate
+            {
+                foreach (Form f in Application.OpenForms)
+                    if (f.GetType().Name.Contains("MessageBox")) { f.Close(); break; }
+            };
+            t.Start();
+            return t;
         }
 
         public static mainWin StartProgram()

@@ -26,7 +26,7 @@ public enum IMAGING_ABG
 /// The camera driver's one entry point, its command numbers and the parameter and result
 /// structures the program passes (the driver's layout: 8-byte packing, 32-bit longs).
 /// </summary>
-internal static unsafe class SbigDriver
+internal static unsafe class UnivDriver
 {
     [System.Runtime.InteropServices.DllImport("SBIGUDrv.dll")]
     public static extern short SBIGUnivDrvCommand(short command, void* Params, void* Results);

@@ -5,7 +5,7 @@
  * its setpoint, relays, an AO, a filter wheel, and exposures read out from a star field it
  * computes. The first camera is found on USB and over Ethernet at this machine's loopback address;
  * the second only on USB. Unknown commands are refused with CE_UNKNOWN_COMMAND. No device is driven.
- * Built by the program's build (src/SC11.csproj) as libSBIGUDrv.so; Mono loads it for SBIGUDrv.dll.
+ * Built by the program's build (src/SC11.csproj) as libudrv_standin.so; Mono loads it for SBIGUDrv.dll.
  */
 #include <math.h>
 #include <stdint.h>
