@@ -17,6 +17,27 @@ namespace SC11
         public int Peak;
 
         /// <summary>
+        /// The brightest star of an image: the centre of the brightest 3x3 pixel sum at least
+        /// border pixels from the edges, so that single hot pixels count less than stars.
+        /// </summary>
+        public static System.Drawing.Point Brightest(ushort[] img, int width, int height, int border)
+        {
+            System.Drawing.Point best = new System.Drawing.Point(width / 2, height / 2);
+            long max = -1;
+            int b = Math.Max(1, border);
+            for (int y = b; y < height - b; y++)
+                for (int x = b; x < width - b; x++)
+                {
+                    long sum = 0;
+                    for (int j = -1; j <= 1; j++)
+                        for (int i = -1; i <= 1; i++)
+                            sum += img[(y + j) * width + x + i];
+                    if (sum > max) { max = sum; best = new System.Drawing.Point(x, y); }
+                }
+            return best;
+        }
+
+        /// <summary>
         /// Finds the brightest pixel within radius of (x, y) and measures the star around it over
         /// a box of radius pixels: the background is the box's median, the centroid and the
         /// second moments of what is above it give the position and the FWHM (2.3548 sigma).

@@ -318,6 +318,10 @@ namespace SC11
                 initFocusWin(false, false);
                 buttonFocus = true;
             }
+            else if (buttonFocus && Module1.showMainCamera)
+            {
+                buttonFocus = false;
+            }
         }
 
         private void bFocusGuider_Click(object sender, EventArgs e)
@@ -330,6 +334,10 @@ namespace SC11
                 focusWindowPoint = focusWindow1;
                 initFocusWin(true, false);
                 buttonFocus = true;
+            }
+            else if (buttonFocus && !Module1.showMainCamera)
+            {
+                buttonFocus = false;
             }
         }
 
@@ -345,6 +353,10 @@ namespace SC11
                 focusWindowPoint = focusWindow1;
                 initFocusWin(true, true);
                 buttonTarget = true;
+            }
+            else if (buttonTarget)
+            {
+                buttonTarget = false;
             }
         }
 

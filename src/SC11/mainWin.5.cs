@@ -63,6 +63,8 @@ namespace SC11
             iptTemp = CSBIGImg.Create();
 
             histo16bit = new int[65536];
+            zoom2Mem = new ushort[4 * 512 * 512];
+            zoom2Mask = new bool[4 * 512 * 512];
             histo16bitGuide = new int[65536];
             guiState = new bool[60];
             vectors = new _Vector[4];

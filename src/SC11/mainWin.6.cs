@@ -171,10 +171,14 @@ namespace SC11
         private void initFocusWin(bool guider, bool target)
         {
             FocusWin fw = target ? fwTarget : (guider ? focusWindow1 : focusWindow);
-            focusWindowPoint = fw;
             fw.Show();
             if (!target)
+            {
                 initFgraph(guider);
+                focusGraphFwhm.Clear();
+                focusGraphValue.Clear();
+            }
+            focusExpTime = (double)fw.numExpTime.Value;
             afToAverage = 0;
             afValAverage = 0;
             afFwhmAverage = 0;

@@ -306,6 +306,7 @@ namespace SC11
                 }
                 bgwMainCamera(worker);
                 bgwFilterWheel(worker);
+                bgwFocus(worker);
                 sendReportProgress(worker, 52);
                 Thread.Sleep(10);
             }

@@ -130,6 +130,13 @@ namespace SC11
                         break;
                     }
                     Camera.log("image " + expFile);
+                    if (expFrameType == 1 && expBinning == 0)
+                    {
+                        // A dark of the main camera is subtracted from its focus frames.
+                        focusDark = new ushort[camMain.SubWin.width * camMain.SubWin.height];
+                        ushort* d = Module1.avw(iptMain);
+                        for (int i = 0; i < focusDark.Length; i++) focusDark[i] = d[i];
+                    }
                     if (autoFlatCalcTime)
                     {
                         flatNextExpTime = flatExposureTime(Module1.avw(iptMain), Module1.aza(iptMain), Module1.ayz(iptMain), startExpTime);
@@ -249,6 +256,10 @@ namespace SC11
                     break;
                 case 5:
                     tExposure.Text = flatNextExpTime.ToString("0.##");
+                    break;
+                case 10:
+                case 11:
+                    showFocus(msg);
                     break;
                 default:
                     showFilterAndSequence(msg);

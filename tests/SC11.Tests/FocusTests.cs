@@ -1,0 +1,82 @@
+using System;
+using System.Windows.Forms;
+using Xunit;
+using static SC11.Tests.TestSupport;
+
+namespace SC11.Tests
+{
+    public class FocusTests
+    {
+        [Fact]
+        public void FocusMeasuresTheStarEachFrameUntilClickedAgain()
+        {
+            FreshFolder();
+            mainWin w = StartProgram();
+            try
+            {
+                Get<CheckBox>(w, "cbSimulate").Checked = true;
+                Click(w, "bConnect_Click");
+                Get<NumericUpDown>(w, "numAverage").Value = 1;
+                FocusWin fw = Get<FocusWin>(w, "focusWindow");
+                fw.numExpTime.Value = 0.2m;
+                Click(w, "bFocus_Click");
+                Assert.True(fw.Visible);
+                var values = Get<System.Collections.Generic.List<double>>(w, "focusGraphFwhm");
+                Assert.True(PumpUntil(() => values.Count >= 3, 20));
+                Assert.InRange(values[values.Count - 1], 2.5, 3.8);
+                Assert.Equal(64, Get<Camera>(w, "camMain").SubWin.width);
+                Assert.Equal(128, fw.pbFocus.Width);
+                Click(w, "bFocus_Click");
+                Assert.True(PumpUntil(() => Get<int>(w, "camFocusStatus") == 0, 5));
+                Assert.Equal(1536, Get<Camera>(w, "camMain").SubWin.width);
+            }
+            finally { w.Close(); }
+        }
+
+        [Fact]
+        public void TargetShowsGuiderFramesWithTheCrossHair()
+        {
+            FreshFolder();
+            mainWin w = StartProgram();
+            try
+            {
+                Get<CheckBox>(w, "cbSimulate").Checked = true;
+                Click(w, "bConnect_Click");
+                Get<CheckBox>(w, "cbTarget").Checked = true;
+                FocusWin target = Get<FocusWin>(w, "fwTarget");
+                target.numExpTime.Value = 0.2m;
+                Click(w, "bTarget_Click");
+                Assert.True(PumpUntil(() => target.pbFocus.Image != null, 10));
+                Assert.Equal(656, target.pbFocus.Width);
+                using (var b = new System.Drawing.Bitmap(target.pbFocus.Image))
+                    Assert.Equal(255, b.GetPixel(10, 494 / 2).G);
+                Click(w, "bTarget_Click");
+                Assert.True(PumpUntil(() => Get<int>(w, "camFocusStatus") == 0, 5));
+            }
+            finally { w.Close(); }
+        }
+
+        [Fact]
+        public void StarMeasureGivesTheWidthOfAKnownStarAndFindsTheBrightest()
+        {
+            int w = 64, h = 48;
+            ushort[] img = new ushort[w * h];
+            double sigma = 2.0;
+            for (int y = 0; y < h; y++)
+                for (int x = 0; x < w; x++)
+                {
+                    double v = 500 + 10000 * Math.Exp(-((x - 40.0) * (x - 40.0) + (y - 20.0) * (y - 20.0)) / (2 * sigma * sigma))
+                                   + 3000 * Math.Exp(-((x - 10.0) * (x - 10.0) + (y - 30.0) * (y - 30.0)) / (2 * sigma * sigma));
+                    img[y * w + x] = (ushort)v;
+                }
+            img[5 * w + 60] = 65535; // a hot pixel is no star
+            System.Drawing.Point p = StarMeasure.Brightest(img, w, h, 2);
+            Assert.Equal(new System.Drawing.Point(40, 20), p);
+            StarMeasure m = StarMeasure.Measure(img, w, h, 38, 22, 10);
+            Assert.Equal(40.0, m.X, 1);
+            Assert.Equal(20.0, m.Y, 1);
+            Assert.Equal(2.3548 * sigma, m.Fwhm, 1);
+            Assert.Equal(10500, m.Peak);
+        }
+    }
+}
