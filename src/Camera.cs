@@ -59,6 +59,8 @@ internal class Camera
         Info = new CameraInfo();
         Cooler = new _cooler();
         Cooler.maxPower = 100;
+        Ao.X = 2048;
+        Ao.Y = 2048;
         Name = "";
     }
 
@@ -611,14 +613,19 @@ internal class Camera
         double[] frame = new double[w * h];
         for (int i = 0; i < frame.Length; i++)
             frame[i] = 1000.0 + 2.0 * t + (expShutterOpen ? (FlatField ? 8000.0 * t : 50.0 * t) : 0.0);
+        // The simulated sky drifts 0.05 pixel a second in X.
+        System.DateTime now = System.DateTime.Now;
+        if (simSkyTime != System.DateTime.MinValue)
+            SimulationOffsetX += 0.05 * (now - simSkyTime).TotalSeconds;
+        simSkyTime = now;
         if (expShutterOpen && !FlatField)
         {
             int chipW = BinModes[0].width, chipH = BinModes[0].height;
             System.Random field = new System.Random(4711);
             for (int s = 0; s < 40; s++)
             {
-                double sx = (s == 0 ? 0.5 : field.NextDouble()) * chipW + SimulationOffsetX;
-                double sy = (s == 0 ? 0.5 : field.NextDouble()) * chipH + SimulationOffsetY;
+                double sx = (s == 0 ? 0.5 : field.NextDouble()) * chipW + SimulationOffsetX + (Ao.X - 2048) / 10.0;
+                double sy = (s == 0 ? 0.5 : field.NextDouble()) * chipH + SimulationOffsetY + (Ao.Y - 2048) / 10.0;
                 double flux = (s == 0 ? 400000.0 : 20000.0 + field.NextDouble() * 150000.0) * System.Math.Min(t, 1.0);
                 double peak = flux / (2 * System.Math.PI * sigma * sigma);
                 int r = (int)(4 * sigma) + 2;
@@ -707,16 +714,97 @@ internal class Camera
         return err;
     }
 
+    private System.DateTime[] relayEnd = new System.DateTime[4];
+    private System.DateTime simSkyTime = System.DateTime.MinValue;
+
+    /// <summary>
+    /// Closes the relays X+, X-, Y+, Y- for the given seconds. The simulated sky moves a pixel a
+    /// second of pulse along X or Y.
+    /// </summary>
+    public unsafe ushort activateRelay(double xp, double xm, double yp, double ym)
+    {
+        Relay.timeXp = xp;
+        Relay.timeXm = xm;
+        Relay.timeYp = yp;
+        Relay.timeYm = ym;
+        Relay.active = xp > 0 || xm > 0 || yp > 0 || ym > 0;
+        if (Simulation)
+        {
+            simulatePulse(xp, xm, yp, ym);
+            System.DateTime now = System.DateTime.Now;
+            relayEnd[0] = now.AddSeconds(xp);
+            relayEnd[1] = now.AddSeconds(xm);
+            relayEnd[2] = now.AddSeconds(yp);
+            relayEnd[3] = now.AddSeconds(ym);
+            return 0;
+        }
+        UnivDriver.ActivateRelayParams p = new UnivDriver.ActivateRelayParams();
+        p.tXPlus = (ushort)System.Math.Min(65535, System.Math.Round(xp * 100));
+        p.tXMinus = (ushort)System.Math.Min(65535, System.Math.Round(xm * 100));
+        p.tYPlus = (ushort)System.Math.Min(65535, System.Math.Round(yp * 100));
+        p.tYMinus = (ushort)System.Math.Min(65535, System.Math.Round(ym * 100));
+        return cmd(UnivDriver.CC_ACTIVATE_RELAY, &p, null);
+    }
+
+    /// <summary>
+    /// Moves the simulated sky as guide pulses of these seconds would (a pixel a second).
+    /// </summary>
+    public void simulatePulse(double xp, double xm, double yp, double ym)
+    {
+        if (!Simulation)
+            return;
+        SimulationOffsetX += xp - xm;
+        SimulationOffsetY += yp - ym;
+    }
+
     /// <summary>
     /// Reads which relays are active; with meridianFlip the Y relays are reported the other way
     /// round.
     /// </summary>
-    public void getRelay(bool meridianFlip)
+    public unsafe void getRelay(bool meridianFlip)
     {
-        Relay.XpActive = Relay.timeXp > 0;
-        Relay.XmActive = Relay.timeXm > 0;
-        Relay.YpActive = meridianFlip ? Relay.timeYm > 0 : Relay.timeYp > 0;
-        Relay.YmActive = meridianFlip ? Relay.timeYp > 0 : Relay.timeYm > 0;
+        bool xp, xm, yp, ym;
+        if (Simulation)
+        {
+            System.DateTime now = System.DateTime.Now;
+            xp = now < relayEnd[0];
+            xm = now < relayEnd[1];
+            yp = now < relayEnd[2];
+            ym = now < relayEnd[3];
+        }
+        else
+        {
+            ushort command = (ushort)UnivDriver.CC_ACTIVATE_RELAY;
+            ushort status = 0;
+            cmd(UnivDriver.CC_QUERY_COMMAND_STATUS, &command, &status);
+            xp = (status & 8) != 0;
+            xm = (status & 4) != 0;
+            yp = (status & 2) != 0;
+            ym = (status & 1) != 0;
+        }
+        Relay.XpActive = xp;
+        Relay.XmActive = xm;
+        Relay.YpActive = meridianFlip ? ym : yp;
+        Relay.YmActive = meridianFlip ? yp : ym;
+        Relay.active = xp || xm || yp || ym;
+    }
+
+    /// <summary>
+    /// Sets the AO's tip/tilt (0 to 4095, 2048 in the middle); the simulated star moves a pixel
+    /// every ten steps.
+    /// </summary>
+    public unsafe ushort aoTipTilt(int x, int y)
+    {
+        Ao.X = System.Math.Max(0, System.Math.Min(4095, x));
+        Ao.Y = System.Math.Max(0, System.Math.Min(4095, y));
+        Ao.percentX = (Ao.X - 2048) * 100 / 2048;
+        Ao.percentY = (Ao.Y - 2048) * 100 / 2048;
+        if (Simulation)
+            return 0;
+        UnivDriver.AOTipTiltParams p = new UnivDriver.AOTipTiltParams();
+        p.xDeflection = (ushort)Ao.X;
+        p.yDeflection = (ushort)Ao.Y;
+        return cmd(UnivDriver.CC_AO_TIP_TILT, &p, null);
     }
 
     /// <summary>

@@ -208,6 +208,41 @@ namespace SC11
         /// Only stores state and does not repaint. The width and height must match the row layout
         /// of _apt, because the mouse handlers index it with them.
         /// </summary>
+        /// <summary>
+        /// Draws the first vector (a star's path) from s to d; the second likewise.
+        /// </summary>
+        public void drawVector1(Point s, Point d)
+        {
+            this._pS1 = s;
+            this._pD1 = d;
+            this.drawVecEnable1 = true;
+            this.pbGuide.Refresh();
+        }
+
+        public void drawVector2(Point s, Point d)
+        {
+            this._pS2 = s;
+            this._pD2 = d;
+            this.drawVecEnable2 = true;
+            this.pbGuide.Refresh();
+        }
+
+        /// <summary>
+        /// True while a click on the image is awaited (initGuideWin with enableMouseMove).
+        /// </summary>
+        public bool Selecting
+        {
+            get { return this.mouseMoveEnable; }
+        }
+
+        /// <summary>
+        /// The image position of the last click.
+        /// </summary>
+        public Point MouseXY
+        {
+            get { return this.mouseXY; }
+        }
+
         public void initGuideWin(ushort[] _apt, int _width, int _height, [MarshalAs(UnmanagedType.U1)] bool enableMouseMove)
         {
             this.imageWidth = _width;

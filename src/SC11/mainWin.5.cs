@@ -207,6 +207,45 @@ namespace SC11
             }
         }
 
+        private static _calStruct iniCalibration(IniFile ini, string key, out bool ok)
+        {
+            _calStruct c = new _calStruct();
+            ok = ini.Get(key + ".Ok", false);
+            c.XPlus = iniVector(ini, key + ".XPlus");
+            c.XMinus = iniVector(ini, key + ".XMinus");
+            c.YPlus = iniVector(ini, key + ".YPlus");
+            c.YMinus = iniVector(ini, key + ".YMinus");
+            c.PixelPerSecondX = ini.Get(key + ".PixelPerSecondX", 0.0);
+            c.PixelPerSecondY = ini.Get(key + ".PixelPerSecondY", 0.0);
+            return c;
+        }
+
+        private static _Vector iniVector(IniFile ini, string key)
+        {
+            _Vector v = new _Vector();
+            v.DeltaX = ini.Get(key + ".DeltaX", 0.0);
+            v.DeltaY = ini.Get(key + ".DeltaY", 0.0);
+            v.pixPerSec = ini.Get(key + ".pixPerSec", 0.0);
+            v.angle = ini.Get(key + ".angle", 0.0);
+            return v;
+        }
+
+        private static void iniCalibration(IniFile ini, string key, _calStruct c, bool ok)
+        {
+            ini.Set(key + ".Ok", ok);
+            _Vector[] v = { c.XPlus, c.XMinus, c.YPlus, c.YMinus };
+            string[] n = { ".XPlus", ".XMinus", ".YPlus", ".YMinus" };
+            for (int i = 0; i < 4; i++)
+            {
+                ini.Set(key + n[i] + ".DeltaX", v[i].DeltaX);
+                ini.Set(key + n[i] + ".DeltaY", v[i].DeltaY);
+                ini.Set(key + n[i] + ".pixPerSec", v[i].pixPerSec);
+                ini.Set(key + n[i] + ".angle", v[i].angle);
+            }
+            ini.Set(key + ".PixelPerSecondX", c.PixelPerSecondX);
+            ini.Set(key + ".PixelPerSecondY", c.PixelPerSecondY);
+        }
+
         private static IntPtr allocZero(int bytes)
         {
             IntPtr p = Marshal.AllocHGlobal(bytes);
@@ -292,6 +331,8 @@ namespace SC11
                 filterSymbols[i] = ini.Get("FilterSymbol" + (i + 1), filterSymbols[i]);
             }
             *filterPos = ini.Get("FilterPos", 0);
+            calRelay = iniCalibration(ini, "CalRelay", out relCalOk);
+            calAO = iniCalibration(ini, "CalAO", out aoCalOk);
             Left = ini.Get("WinLeft", Left);
             Top = ini.Get("WinTop", Top);
             iniOpened = true;
@@ -353,6 +394,8 @@ namespace SC11
                 ini.Set("FilterSymbol" + (i + 1), filterSymbols[i]);
             }
             ini.Set("FilterPos", *filterPos);
+            iniCalibration(ini, "CalRelay", calRelay, relCalOk);
+            iniCalibration(ini, "CalAO", calAO, aoCalOk);
             ini.Set("WinLeft", Left);
             ini.Set("WinTop", Top);
             ini.Save();

@@ -307,6 +307,7 @@ namespace SC11
                 bgwMainCamera(worker);
                 bgwFilterWheel(worker);
                 bgwFocus(worker);
+                bgwGuider(worker);
                 sendReportProgress(worker, 52);
                 Thread.Sleep(10);
             }

@@ -143,6 +143,15 @@ namespace SC11
                         sendReportProgress(worker, 5);
                     }
                     sendReportProgress(worker, 4);
+                    if (cbDither.Checked && camGuiderStatus != 0)
+                    {
+                        // Dither: the guide star's target moves between images.
+                        Random r = new Random();
+                        camGuider.ditherX = r.Next(-3, 4);
+                        camGuider.ditherY = r.Next(-3, 4);
+                        targetX = guideStarX + camGuider.ditherX;
+                        targetY = guideStarY + camGuider.ditherY;
+                    }
                     if (sequenceActive && nextSequenceStep())
                         prepareSequenceStep(worker);
                     else
@@ -260,6 +269,9 @@ namespace SC11
                 case 10:
                 case 11:
                     showFocus(msg);
+                    break;
+                case 20: case 21: case 22: case 23: case 24: case 25: case 26: case 27:
+                    showGuiding(msg);
                     break;
                 default:
                     showFilterAndSequence(msg);

@@ -165,8 +165,8 @@ static uint16_t pixel(Camera *c, Chip *ch, int chipSize, int x, int y, int bin)
         double scale = fmin(1.0, ch->length);
         v += 50.0 * ch->length;
         for (int s = 0; s < 5; s++) {
-            double sx = stars[s][0] * w + c->offX + (c->aoX - 2048) / 100.0 - ux;
-            double sy = stars[s][1] * h + c->offY + (c->aoY - 2048) / 100.0 - uy;
+            double sx = stars[s][0] * w + c->offX + (c->aoX - 2048) / 10.0 - ux;
+            double sy = stars[s][1] * h + c->offY + (c->aoY - 2048) / 10.0 - uy;
             v += stars[s][2] * scale * bin * bin * exp(-(sx * sx + sy * sy) / (2 * 1.6 * 1.6));
         }
     }
