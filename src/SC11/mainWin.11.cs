@@ -706,6 +706,7 @@ namespace SC11
                 case 22:
                     bCalibrate.BackColor = calAo ? buttonBackColor : Color.YellowGreen;
                     bCalibrateAO.BackColor = calAo ? Color.YellowGreen : buttonBackColor;
+                    guideWin.lSelectManually.Visible = false;
                     guideWin.Show();
                     displayCalibrate(guideW, guideH, camGuider.getWidthKorr(guideW), padded(), new bool[camGuider.getWidthKorr(guideW) * guideH], guideWin);
                     if (calStep == 0)
@@ -730,6 +731,7 @@ namespace SC11
                 case 24:
                     if (camCalibrateStatus == 4001)
                     {
+                        reposWin.lSelectManually.Visible = true;
                         reposWin.Show();
                         displayCalibrate(guideW, guideH, camGuider.getWidthKorr(guideW), padded(), new bool[camGuider.getWidthKorr(guideW) * guideH], reposWin);
                         reposWin.initGuideWin(padded(), camGuider.getWidthKorr(guideW), guideH, true);
@@ -766,6 +768,7 @@ namespace SC11
                     break;
                 case 27:
                     guideWin.Text = "Position Guider";
+                    guideWin.lSelectManually.Visible = false;
                     guideWin.Show();
                     displayCalibrate(guideW, guideH, camGuider.getWidthKorr(guideW), padded(), new bool[camGuider.getWidthKorr(guideW) * guideH], guideWin);
                     guideWin.drawStarRectangle((int)guideStar.X, (int)guideStar.Y);
