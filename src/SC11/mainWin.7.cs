@@ -308,6 +308,7 @@ namespace SC11
                 bgwFilterWheel(worker);
                 bgwFocus(worker);
                 bgwGuider(worker);
+                bgwAutofocus(worker);
                 sendReportProgress(worker, 52);
                 Thread.Sleep(10);
             }

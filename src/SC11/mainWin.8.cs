@@ -45,7 +45,7 @@ namespace SC11
             switch (camMainStatus)
             {
                 case 0:
-                    if (buttonImaging && !imagingBreak)
+                    if (buttonImaging && !imagingBreak && !afImagingWait)
                     {
                         if (sequenceActive)
                             prepareSequenceStep(worker);
@@ -56,7 +56,7 @@ namespace SC11
                 case 95:
                     if (imagingBreak)
                         endImaging(worker);
-                    else if (camFilterStatus == 0)
+                    else if (camFilterStatus == 0 && !afImagingWait)
                         camMainStatus = 100;
                     break;
                 case 100:
@@ -272,6 +272,10 @@ namespace SC11
                     break;
                 case 20: case 21: case 22: case 23: case 24: case 25: case 26: case 27:
                     showGuiding(msg);
+                    break;
+                case 30:
+                case 31:
+                    showAutofocus(msg);
                     break;
                 default:
                     showFilterAndSequence(msg);

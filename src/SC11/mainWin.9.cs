@@ -168,8 +168,8 @@ namespace SC11
                 case 7:
                     lFilterWheel.Text = "Filter " + filterTarget + ": " + getFilterName(filterTarget - 1);
                     drawAllFilterImages();
-                    if (ascomWindow.cbAutoFocusCFW.Checked)
-                        ascomWindow.focuserFilterChange = true;
+                    if (ascomWindow.cbAutoFocusCFW.Checked && ascomWindow.focuserActive && afStatus == 0)
+                        ascomWindow.autofocusActive = true;
                     if (cbNewGuideExpTime.Checked)
                         bgwGuideConditionChanged = true;
                     break;

@@ -1,0 +1,147 @@
+using System;
+using System.Windows.Forms;
+using Xunit;
+using static SC11.Tests.TestSupport;
+
+namespace SC11.Tests
+{
+    public class AscomTests
+    {
+        /// <summary>Chooses the stand-in's drivers in the ASCOM settings window, as a user does.</summary>
+        private static AscomWin ascom(mainWin w)
+        {
+            AscomWin a = Get<AscomWin>(w, "ascomWindow");
+            AscomSettings s = Get<AscomSettings>(a, "as");
+            Timer ok = new Timer { Interval = 100 };
+            ok.Tick += delegate
+            {
+                if (!s.Visible) return;
+                ok.Stop();
+                s.selectDrivers("ASCOM.Simulator.Telescope", "ASCOM.Simulator.Focuser", "ASCOM.Simulator.Rotator");
+                s.bOk.PerformClick();
+            };
+            ok.Start();
+            Click(a, "bSettings_Click");
+            return a;
+        }
+
+        [Fact]
+        public void FocuserGoesToThePositionAndTheSettingsAreKept()
+        {
+            FreshFolder();
+            mainWin w = StartProgram();
+            try
+            {
+                AscomWin a = ascom(w);
+                Assert.Equal("ASCOM.Simulator.Focuser", Get<Label>(a, "lFocuser").Text);
+                Click(a, "bConnectFocuser_Click");
+                Assert.True(a.focuserActive);
+                int start = a.focuserPosition;
+                a.numFocusPos.Value = 23000;
+                Click(a, "bGotoFocusPos_Click");
+                Assert.True(PumpUntil(() => a.focuserPosition == 23000, 5));
+                Click(a, "bConnectFocuser_Click");
+            }
+            finally { w.Close(); }
+            Module1.programClosing = false;
+            Module1.wincloseFlag = false;
+            mainWin again = StartProgram();
+            try
+            {
+                Assert.Equal("ASCOM.Simulator.Telescope", Get<Label>(Get<AscomWin>(again, "ascomWindow"), "lTelescope").Text);
+            }
+            finally { again.Close(); }
+        }
+
+        [Fact]
+        public void LastCoordinatesOfAnImagedObjectAreFoundAndGoneTo()
+        {
+            FreshFolder();
+            mainWin w = StartProgram();
+            try
+            {
+                AscomWin a = ascom(w);
+                Func<string> noInternet = AnswerMessage(Get<MsgWin>(a, "mw"));
+                Click(a, "bConnectTelescope_Click");
+                Assert.True(a.telescopeActive);
+                Assert.Equal("No internet connection!\nGoto and Query are not possible!", noInternet());
+                Get<TextBox>(w, "tObject").Text = "M42";
+                Assert.True(PumpUntil(() => a.Ra != 0, 3));
+                double ra = a.Ra, dec = a.Dec;
+                a.keepCoordinates();
+
+                a.ObjectName = "M42";
+                Click(a, "bGetLastCoordinates_Click");
+                Assert.Equal(ra, a.objectRa, 6);
+                Assert.Equal(dec, a.objectDec, 6);
+                Assert.Equal("LAST POSITION", Get<TextBox>(a, "tObject").Text);
+
+                a.ObjectName = "Unknown";
+                Click(a, "bGetLastCoordinates_Click");
+                Assert.Equal(ra, a.objectRa, 6);
+                a.objectRa = ra + 0.1;
+                a.objectDec = dec - 2;
+                Click(a, "bGotoTelescope_Click");
+                Assert.True(PumpUntil(() => Math.Abs(a.Dec - (dec - 2)) < 1e-6, 5));
+            }
+            finally { w.Close(); }
+        }
+
+        [Fact]
+        public void AutofocusFindsTheBestFocuserPositionAndGoesThere()
+        {
+            FreshFolder();
+            mainWin w = StartProgram();
+            try
+            {
+                Get<CheckBox>(w, "cbSimulate").Checked = true;
+                Click(w, "bConnect_Click");
+                Get<NumericUpDown>(w, "numAverage").Value = 1;
+                Get<FocusWin>(w, "focusWindow").numExpTime.Value = 0.1m;
+                AscomWin a = ascom(w);
+                Click(a, "bConnectFocuser_Click");
+                a.numFocusPos.Value = 25000;
+                Click(a, "bGotoFocusPos_Click");
+                Assert.True(PumpUntil(() => a.focuserPosition == 25000, 5));
+                Click(a, "bAFstart_Click");
+                Assert.True(a.autofocusActive);
+                Assert.True(PumpUntil(() => !a.autofocusActive, 60));
+                // the simulated stars are sharpest at 25300; the scan steps by 100
+                Assert.True(PumpUntil(() => Math.Abs(a.focuserPosition - 25300) <= 100 && !(bool)Call(a, "isFocuserMoving"), 5), a.focuserPosition.ToString());
+                Assert.Equal(9, Get<System.Collections.Generic.List<double>>(w, "afWidths").Count);
+            }
+            finally { w.Close(); }
+        }
+
+        [Fact]
+        public void AutofocusCurveBestPointAndRotatorOffsetWrap()
+        {
+            Func<int[], double[], int> best = (p, v) => (int)typeof(mainWin).GetMethod("afBestPosition", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Static).Invoke(null, new object[] { p, v });
+            int[] pos = { 1000, 1100, 1200, 1300, 1400, 1500, 1600 };
+            double[] v = new double[pos.Length];
+            for (int i = 0; i < pos.Length; i++) v[i] = 2 + Math.Abs(pos[i] - 1234) / 50.0;
+            Assert.InRange(best(pos, v), 1230, 1238);
+            // a minimum at the edge of the scan stays inside it
+            for (int i = 0; i < pos.Length; i++) v[i] = 2 + Math.Abs(pos[i] - 900) / 50.0;
+            Assert.Equal(1000, best(pos, v));
+
+            FreshFolder();
+            mainWin w = StartProgram();
+            try
+            {
+                AscomWin a = ascom(w);
+                Click(a, "bConnectRotator_Click");
+                Assert.True(a.rotatorActive);
+                a.numRotatorCorrPos.Value = 350;
+                Click(a, "bCorrRotatorPos_Click");
+                Assert.Equal(350.0, a.rotatorPosition, 3);
+                Assert.Equal(-350.0, a.rotatorOffset, 3);
+                a.numRotatorPos.Value = 20;
+                Click(a, "bGotoRotatorPos_Click");
+                Assert.True(PumpUntil(() => Math.Abs(a.rotatorPosition - 20) < 0.01, 5), a.rotatorPosition.ToString());
+                Assert.Equal(30.0, a.internalRotatorPosition, 2);
+            }
+            finally { w.Close(); }
+        }
+    }
+}
