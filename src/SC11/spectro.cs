@@ -120,8 +120,330 @@ namespace SC11
         private void cbAverageAngle_CheckedChanged(object sender, EventArgs e) { saveIni(); }
         private void numPoly_ValueChanged(object sender, EventArgs e) { saveIni(); }
 
-        private void bExecute_Click(object sender, EventArgs e)
+        //------------------------------------------------
+        //Reduction of all chosen spectra
+        //------------------------------------------------
+        private unsafe void bExecute_Click(object sender, EventArgs e)
         {
+            if (fNamesSpec == null || fNamesSpec.Length == 0)
+                return;
+            bExecute.Enabled = false;
+            tProto.Text = "";
+            openProto(Path.Combine(lWorkingPathSpec.Text, "protocol.txt"));
+            try
+            {
+                reduce();
+            }
+            catch (IOException ex)
+            {
+                proto("Error: " + ex.Message);
+            }
+            closeProto();
+            bExecute.Enabled = true;
+        }
+
+        /// <summary>
+        /// Master darks and flat; each reference and spectrum dark-subtracted, flat-divided and
+        /// freed of hot pixels as chosen; the stripe and its angle found and scanned; each
+        /// spectrum divided by its reference (by time, or chosen by the user), its continuum
+        /// divided out with a polynomial when Poly > 0; 2-D and 1-D FITS written.
+        /// </summary>
+        private unsafe void reduce()
+        {
+            FitsHeader h;
+            imgMasterDarkSpec = master(fNamesDarkSpec, "dark of the spectra", out averageMasterDarkSpec);
+            imgMasterDarkRef = fNamesDarkRef != null ? master(fNamesDarkRef, "dark of the references", out averageMasterDarkRef) : imgMasterDarkSpec;
+            imgMasterFlat = master(fNamesFlat, "flat", out averageMasterFlat);
+            if (imgMasterFlat != null && imgMasterDarkRef != null)
+                subtract(imgMasterFlat, imgMasterDarkRef, out averageMasterFlat);
+            int nRef = fNamesRef != null ? fNamesRef.Length : 0;
+            int nSpec = fNamesSpec.Length;
+            specYleft = new double[nSpec + nRef];
+            specYcenter = new double[nSpec + nRef];
+            specYright = new double[nSpec + nRef];
+            specAngle = new double[nSpec + nRef];
+            specSpan = new int[nSpec + nRef];
+            double[][] refScan = new double[nRef][];
+            refDate = new string[nRef];
+            refExpTime = new int[nRef];
+            for (int r = 0; r < nRef; r++)
+            {
+                imgWorkRef = work(fNamesRef[r], imgMasterDarkRef, cbFlatRef.Checked, out h);
+                refDate[r] = dateOf(h);
+                refExpTime[r] = h.ExpTime;
+                refScan[r] = stripe(imgWorkRef, nSpec + r, fNamesRef[r]);
+                if (refScan[r] == null)
+                    return;
+            }
+            double averageAngle = 0;
+            uint[][,] specs = new uint[nSpec][,];
+            specDate = new string[nSpec];
+            specExpTime = new int[nSpec];
+            for (int i = 0; i < nSpec; i++)
+            {
+                specs[i] = work(fNamesSpec[i], imgMasterDarkSpec, cbFlatSpec.Checked, out h);
+                specDate[i] = dateOf(h);
+                specExpTime[i] = h.ExpTime;
+                if (stripe(specs[i], i, fNamesSpec[i]) == null)
+                    return;
+                averageAngle += specAngle[i] / nSpec;
+            }
+            for (int i = 0; i < nSpec; i++)
+            {
+                imgWorkSpec = specs[i];
+                if (cbAverageAngle.Checked)
+                {
+                    specAngle[i] = averageAngle;
+                    proto("Average angle used: " + averageAngle.ToString("0.000") + "°");
+                }
+                widthSpec = imgWorkSpec.GetLength(0);
+                heightSpec = imgWorkSpec.GetLength(1);
+                scanWorkSpecA = new double[widthSpec];
+                scanWorkSpecB = new double[widthSpec];
+                scanSpec(imgWorkSpec, i);
+                double[] spec = (double[])scanWorkSpecB.Clone();
+                int r = pairReference(i);
+                if (r >= 0 && refScan[r].Length == spec.Length)
+                {
+                    double mean = refScan[r].Average();
+                    double[] corr = refScan[r].Select(v => v / mean).ToArray();
+                    divSpectra(spec, corr);
+                    proto(Path.GetFileName(fNamesSpec[i]) + " divided by reference " + Path.GetFileName(fNamesRef[r]));
+                }
+                if (numPoly.Value > 0)
+                {
+                    polyWorkSpec = new double[spec.Length];
+                    polynomFit(spec, (int)numPoly.Value);
+                    double[] filtered = (double[])spec.Clone();
+                    polynomFilter(filtered, 0.1);
+                    polynomFit(filtered, (int)numPoly.Value);
+                    divSpectra(spec, polyWorkSpec);
+                    proto("Continuum polynom " + polynomString);
+                }
+                string name = Path.Combine(lWorkingPathSpec.Text, Path.GetFileNameWithoutExtension(fNamesSpec[i]));
+                load(fNamesSpec[i], out h);
+                writeFits(imgWorkSpec, name + "_2D.fit", false);
+                double max = spec.Max();
+                uint[,] oneD = new uint[spec.Length, 1];
+                for (int x = 0; x < spec.Length; x++)
+                    oneD[x, 0] = (uint)Math.Max(0, Math.Min(65535, double.IsNaN(spec[x]) ? 0 : spec[x] * 30000.0 / max));
+                writeFits(oneD, name + "_1D.fit", true);
+                proto("Written " + name + "_2D.fit and " + name + "_1D.fit");
+            }
+            proto("Reduction done.");
+        }
+
+        private unsafe void writeFits(uint[,] mpt, string file, bool oneD)
+        {
+            if (!oneD && (Module1.aza(ipt) != mpt.GetLength(0) || Module1.ayz(ipt) != mpt.GetLength(1)))
+                CSBIGImg.AllocateImageBuffer(ipt, mpt.GetLength(1), mpt.GetLength(0));
+            byte[] b = System.Text.Encoding.UTF8.GetBytes(file + "\0");
+            fixed (byte* p = b)
+            {
+                if (oneD) saveFits_1D(mpt, (sbyte*)p);
+                else saveFits(mpt, (sbyte*)p);
+            }
+        }
+
+        /// <summary>
+        /// Reads a FITS image into ipt and returns it as [x, y] with its DATE-OBS and EXPTIME.
+        /// </summary>
+        private unsafe uint[,] load(string file, out FitsHeader h)
+        {
+            h = new FitsHeader();
+            if (CSBIGImg.OpenFITS(ipt, file) != 0)
+                throw new IOException("Cannot read " + file);
+            int w = Module1.aza(ipt), hh = Module1.ayz(ipt);
+            ushort* ad = Module1.avw(ipt);
+            uint[,] m = new uint[w, hh];
+            for (int y = 0; y < hh; y++)
+                for (int x = 0; x < w; x++)
+                    m[x, y] = ad[y * w + x];
+            DateTime d;
+            string date = CSBIGImg.GetKeyword(ipt, "DATE-OBS");
+            if (date != null && DateTime.TryParse(date, System.Globalization.CultureInfo.InvariantCulture, System.Globalization.DateTimeStyles.AdjustToUniversal, out d))
+            {
+                h.DateObsYear = d.Year; h.DateObsMonth = d.Month; h.DateObsDay = d.Day;
+                h.DateObsHour = d.Hour; h.DateObsMinute = d.Minute; h.DateObsSecond = d.Second;
+            }
+            double t;
+            string exp = CSBIGImg.GetKeyword(ipt, "EXPTIME");
+            if (exp != null && double.TryParse(exp, System.Globalization.NumberStyles.Float, System.Globalization.CultureInfo.InvariantCulture, out t))
+                h.ExpTime = (int)Math.Round(t);
+            return m;
+        }
+
+        private static string dateOf(FitsHeader h)
+        {
+            if (h.DateObsYear == 0)
+                return null;
+            return new DateTime(h.DateObsYear, h.DateObsMonth, h.DateObsDay, h.DateObsHour, h.DateObsMinute, h.DateObsSecond)
+                .AddSeconds(h.ExpTime / 2.0).ToString("o");
+        }
+
+        /// <summary>The average of the files, or null for none.</summary>
+        private uint[,] master(string[] files, string what, out uint average)
+        {
+            average = 0;
+            if (files == null || files.Length == 0)
+                return null;
+            FitsHeader h;
+            uint[,] sum = null;
+            foreach (string f in files)
+            {
+                uint[,] m = load(f, out h);
+                if (sum == null) sum = new uint[m.GetLength(0), m.GetLength(1)];
+                for (int x = 0; x < m.GetLength(0); x++)
+                    for (int y = 0; y < m.GetLength(1); y++)
+                        sum[x, y] += m[x, y];
+            }
+            ulong total = 0;
+            for (int x = 0; x < sum.GetLength(0); x++)
+                for (int y = 0; y < sum.GetLength(1); y++)
+                {
+                    sum[x, y] = (uint)(sum[x, y] / files.Length);
+                    total += sum[x, y];
+                }
+            average = (uint)(total / (ulong)sum.Length);
+            proto("Master " + what + " of " + files.Length + " file(s), average " + average);
+            return sum;
+        }
+
+        private static void subtract(uint[,] m, uint[,] dark, out uint average)
+        {
+            ulong total = 0;
+            for (int x = 0; x < m.GetLength(0); x++)
+                for (int y = 0; y < m.GetLength(1); y++)
+                {
+                    uint d = x < dark.GetLength(0) && y < dark.GetLength(1) ? dark[x, y] : 0;
+                    m[x, y] = m[x, y] > d ? m[x, y] - d : 0;
+                    total += m[x, y];
+                }
+            average = (uint)(total / (ulong)m.Length);
+        }
+
+        /// <summary>A reference or spectrum: dark-subtracted, flat-divided and freed of hot
+        /// pixels as chosen.</summary>
+        private uint[,] work(string file, uint[,] dark, bool flat, out FitsHeader h)
+        {
+            uint[,] m = load(file, out h);
+            uint average;
+            string steps = "";
+            if (dark != null)
+            {
+                subtract(m, dark, out average);
+                steps += " dark subtracted";
+            }
+            if (flat && imgMasterFlat != null && averageMasterFlat > 0)
+            {
+                for (int x = 0; x < m.GetLength(0); x++)
+                    for (int y = 0; y < m.GetLength(1); y++)
+                        m[x, y] = (uint)Math.Min(65535.0, (double)m[x, y] * averageMasterFlat / Math.Max(1u, imgMasterFlat[x, y]));
+                steps += ", flat divided";
+            }
+            if (cbHotDark.Checked)
+            {
+                hotDarkPixelRemove(m, m.GetLength(0), m.GetLength(1));
+                steps += ", hot pixels removed";
+            }
+            proto(Path.GetFileName(file) + ":" + (steps == "" ? " as read" : steps));
+            return m;
+        }
+
+        /// <summary>The stripe of an image found and scanned; null (and the protocol says why)
+        /// when there is none.</summary>
+        private unsafe double[] stripe(uint[,] m, int idx, string file)
+        {
+            double yl, yc, yr, angle;
+            int span;
+            if (!calculateSpecParameter(m, &yl, &yc, &yr, &span, &angle))
+            {
+                proto(Path.GetFileName(file) + ": no spectrum stripe found");
+                return null;
+            }
+            specYleft[idx] = yl;
+            specYcenter[idx] = yc;
+            specYright[idx] = yr;
+            specSpan[idx] = Math.Max(1, span);
+            specAngle[idx] = angle;
+            proto(Path.GetFileName(file) + ": stripe at " + yc.ToString("0.00") + ", width " + span + ", angle " + angle.ToString("0.000") + "°");
+            scanWorkSpecA = new double[m.GetLength(0)];
+            scanWorkSpecB = new double[m.GetLength(0)];
+            scanSpec(m, idx);
+            return (double[])scanWorkSpecB.Clone();
+        }
+
+        /// <summary>
+        /// The reference of a spectrum: the nearest in mid-exposure time, or, when the times are
+        /// not in the headers, the one the user marks in the reference window.
+        /// </summary>
+        private int pairReference(int i)
+        {
+            int n = fNamesRef != null ? fNamesRef.Length : 0;
+            if (n == 0)
+                return -1;
+            if (specDate[i] != null && refDate.All(d => d != null))
+            {
+                DateTime t = DateTime.Parse(specDate[i], null, System.Globalization.DateTimeStyles.RoundtripKind);
+                int best = 0;
+                for (int r = 1; r < n; r++)
+                    if (Math.Abs((DateTime.Parse(refDate[r], null, System.Globalization.DateTimeStyles.RoundtripKind) - t).TotalSeconds) <
+                        Math.Abs((DateTime.Parse(refDate[best], null, System.Globalization.DateTimeStyles.RoundtripKind) - t).TotalSeconds))
+                        best = r;
+                return best;
+            }
+            refSelect = new Form();
+            refSelect.Text = "Reference";
+            refSelect.Width = 400;
+            refSelect.Height = 80 + n * 24;
+            lSpecName = new Label { Text = "Spectrum: " + Path.GetFileName(fNamesSpec[i]), AutoSize = true, Location = new Point(8, 8) };
+            lRequestText = new Label { Text = "Click its reference:", AutoSize = true, Location = new Point(8, 28) };
+            refSelect.Controls.Add(lSpecName);
+            refSelect.Controls.Add(lRequestText);
+            lRefNames = new Label[n];
+            for (int r = 0; r < n; r++)
+            {
+                lRefNames[r] = new Label { Text = Path.GetFileName(fNamesRef[r]), AutoSize = true, Location = new Point(16, 50 + r * 22), ForeColor = Color.Black };
+                lRefNames[r].Click += lRefNames_Click;
+                refSelect.Controls.Add(lRefNames[r]);
+            }
+            bRefOk = new Button { Text = "Ok", Location = new Point(300, 50) };
+            bRefOk.Click += bRefOk_Click;
+            refSelect.Controls.Add(bRefOk);
+            waitOnOk = true;
+            refSelect.Show();
+            while (waitOnOk && !Module1.wincloseFlag)
+                Application.DoEvents();
+            refSelect.Close();
+            for (int r = 0; r < n; r++)
+                if (lRefNames[r].ForeColor == Color.Red)
+                    return r;
+            return -1;
+        }
+
+        private unsafe void openProto(string file)
+        {
+            fptProto = (_iobuf*)System.Runtime.InteropServices.Marshal.AllocHGlobal(sizeof(_iobuf));
+            fptProto->_ptr = System.Runtime.InteropServices.GCHandle.ToIntPtr(System.Runtime.InteropServices.GCHandle.Alloc(new StreamWriter(file)));
+            ftpProtoOpen = true;
+        }
+
+        private unsafe void proto(string line)
+        {
+            tProto.AppendText(line + Environment.NewLine);
+            if (ftpProtoOpen)
+                ((StreamWriter)System.Runtime.InteropServices.GCHandle.FromIntPtr(fptProto->_ptr).Target).WriteLine(line);
+        }
+
+        private unsafe void closeProto()
+        {
+            if (!ftpProtoOpen)
+                return;
+            System.Runtime.InteropServices.GCHandle handle = System.Runtime.InteropServices.GCHandle.FromIntPtr(fptProto->_ptr);
+            ((StreamWriter)handle.Target).Close();
+            handle.Free();
+            System.Runtime.InteropServices.Marshal.FreeHGlobal((IntPtr)fptProto);
+            ftpProtoOpen = false;
         }
 
         //------------------------------------------------------------
