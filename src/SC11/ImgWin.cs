@@ -157,11 +157,17 @@ namespace SC11
         /// <summary>
         /// Fits the window to the shown image, within the screen.
         /// </summary>
-        public void newWindowSize()
+        public unsafe void newWindowSize()
         {
             Rectangle screen = Screen.PrimaryScreen.WorkingArea;
             int w = pictureBox1.Width + (Width - panel1.ClientSize.Width) + 4;
             int h = pictureBox1.Height + (Height - panel1.ClientSize.Height) + 4;
+            // A size the user gave the window is kept.
+            if (setPt->imgWinWidth > 0 && setPt->imgWinHeight > 0)
+            {
+                w = setPt->imgWinWidth;
+                h = setPt->imgWinHeight;
+            }
             Width = Math.Max(Math.Min(w, screen.Width - 45), 460);
             Height = Math.Max(Math.Min(h, screen.Height - 45), 120);
         }

@@ -394,6 +394,24 @@ namespace SC11
                         break;
                     positionStar(worker);
                     break;
+                case 6010:
+                    if (!buttonPos)
+                    {
+                        camMain.shutDown();
+                        camPosStatus = 0;
+                        break;
+                    }
+                    if (pulsing())
+                        break;
+                    camMain.FlatField = false;
+                    camMain.setBinning(0);
+                    ushort err = camMain.startExposure(guideExposure(), true);
+                    camPosStatus = 6020;
+                    if (err != 0) { buttonPos = false; camPosStatus = 0; setGuiError(worker, err, "Pos exposure", bgwStatus); }
+                    break;
+                case 6020:
+                    positionMainStar(worker);
+                    break;
             }
         }
 
@@ -668,10 +686,13 @@ namespace SC11
         /// </summary>
         private void positionStar(BackgroundWorker worker)
         {
-            string[] p = tPosGuide.Text.Split('/');
             double px, py;
-            buttonPos = false;
             camPosStatus = 0;
+            if (position(tPosMain.Text, out px, out py))
+                camPosStatus = 6010;
+            else
+                buttonPos = false;
+            string[] p = tPosGuide.Text.Split('/');
             List<StarMeasure> stars = findStars(guideMem, guideW, guideH);
             if (p.Length != 2 || !double.TryParse(p[0], out px) || !double.TryParse(p[1], out py) || stars.Count == 0 || !relCalOk)
             {
@@ -684,6 +705,62 @@ namespace SC11
             if (calcCorrection(calRelay, guideStar.X - px, guideStar.Y - py, 1.0, 1.0, out tx, out ty))
                 sendCorrection(tx, ty, false);
             sendReportProgress(worker, 27);
+        }
+
+        private static bool position(string text, out double x, out double y)
+        {
+            string[] p = text.Split('/');
+            x = y = 0;
+            return p.Length == 2 && double.TryParse(p[0], out x) && double.TryParse(p[1], out y);
+        }
+
+        private ushort[] posMainMem;
+        private StarMeasure posMainStar;
+
+        /// <summary>
+        /// Pos of the main camera: its brightest star moved to the main position, the offset
+        /// converted to guider pixels by the ratio of the pixel sizes.
+        /// </summary>
+        private unsafe void positionMainStar(BackgroundWorker worker)
+        {
+            bool done;
+            ushort err = 0;
+            if (camMain.expStatus == 1)
+            {
+                err = camMain.exposureDone(out done);
+                if (err == 0 && done)
+                    err = camMain.endExposure();
+            }
+            else
+            {
+                int w = camMain.SubWin.width, h = camMain.SubWin.height;
+                if (posMainMem == null || posMainMem.Length != w * h)
+                    posMainMem = new ushort[w * h];
+                fixed (ushort* p = posMainMem)
+                    err = camMain.readout(p, 256, out done);
+                if (err == 0 && done)
+                {
+                    buttonPos = false;
+                    camPosStatus = 0;
+                    double px, py;
+                    position(tPosMain.Text, out px, out py);
+                    Point c = StarMeasure.Brightest(posMainMem, w, h, 8);
+                    posMainStar = StarMeasure.Measure(posMainMem, w, h, c.X, c.Y, 10);
+                    double ratio = !rbSeperateGuideCamera.Checked && camMain.Info.mainChip.readoutInfo != null && camGuider.Info.guideChip.readoutInfo != null
+                        ? camMain.Info.mainChip.readoutInfo[0].pixelWidth / camGuider.Info.guideChip.readoutInfo[0].pixelWidth : 1.0;
+                    double tx, ty;
+                    if (relCalOk && calcCorrection(calRelay, (posMainStar.X - px) * ratio, (posMainStar.Y - py) * ratio, 1.0, 1.0, out tx, out ty))
+                        sendCorrection(tx, ty, false);
+                    sendReportProgress(worker, 28);
+                }
+            }
+            if (err != 0)
+            {
+                camMain.shutDown();
+                buttonPos = false;
+                camPosStatus = 0;
+                setGuiError(worker, err, "Pos exposure", bgwStatus);
+            }
         }
 
         /// <summary>
@@ -767,11 +844,16 @@ namespace SC11
                     lGuideValue.Text = "Star lost!";
                     break;
                 case 27:
-                    guideWin.Text = "Position Guider";
+                    reposWin.lSelectManually.Visible = false;
+                    reposWin.Show();
+                    displayCalibrate(guideW, guideH, camGuider.getWidthKorr(guideW), padded(), new bool[camGuider.getWidthKorr(guideW) * guideH], reposWin);
+                    reposWin.drawStarRectangle((int)guideStar.X, (int)guideStar.Y);
+                    break;
+                case 28:
                     guideWin.lSelectManually.Visible = false;
                     guideWin.Show();
-                    displayCalibrate(guideW, guideH, camGuider.getWidthKorr(guideW), padded(), new bool[camGuider.getWidthKorr(guideW) * guideH], guideWin);
-                    guideWin.drawStarRectangle((int)guideStar.X, (int)guideStar.Y);
+                    displayCalibrate(camMain.SubWin.width, camMain.SubWin.height, camMain.SubWin.width, posMainMem, new bool[posMainMem.Length], guideWin);
+                    guideWin.drawStarRectangle((int)posMainStar.X, (int)posMainStar.Y);
                     break;
             }
         }

@@ -333,6 +333,8 @@ namespace SC11
             *filterPos = ini.Get("FilterPos", 0);
             calRelay = iniCalibration(ini, "CalRelay", out relCalOk);
             calAO = iniCalibration(ini, "CalAO", out aoCalOk);
+            displaySettings->imgWinWidth = ini.Get("ImgWinWidth", 0);
+            displaySettings->imgWinHeight = ini.Get("ImgWinHeight", 0);
             Left = ini.Get("WinLeft", Left);
             Top = ini.Get("WinTop", Top);
             iniOpened = true;
@@ -396,6 +398,8 @@ namespace SC11
             ini.Set("FilterPos", *filterPos);
             iniCalibration(ini, "CalRelay", calRelay, relCalOk);
             iniCalibration(ini, "CalAO", calAO, aoCalOk);
+            ini.Set("ImgWinWidth", displaySettings->imgWinWidth);
+            ini.Set("ImgWinHeight", displaySettings->imgWinHeight);
             ini.Set("WinLeft", Left);
             ini.Set("WinTop", Top);
             ini.Save();

@@ -52,6 +52,9 @@ namespace SC11
                 Application.DoEvents();
             lastGuideStarX = (int)guideStarEnter.numGuideEnterX.Value;
             lastGuideStarY = (int)guideStarEnter.numGuideEnterY.Value;
+            guideStarX = guideStar.X = lastGuideStarX;
+            guideStarY = guideStar.Y = lastGuideStarY;
+            guideStarSelected = true;
             lGuideStarPosition.Text = "X: " + lastGuideStarX + "  Y: " + lastGuideStarY;
             bgwGuideConditionChanged = true;
             saveIni();

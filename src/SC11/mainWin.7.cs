@@ -37,6 +37,7 @@ namespace SC11
             camGuider.externGuider = rbExternalGuide.Checked;
             camGuider.extraCamera = rbSeperateGuideCamera.Checked;
             camMain.Ip = parseIp(settings.tCameraIp.Text);
+            Camera.LogFile = cbLogFile.Checked ? logPath : null;
             ipLabel.Text = "IP: " + settings.tCameraIp.Text;
             if (rbSeperateGuideCamera.Checked)
                 err = openTwoCameras();

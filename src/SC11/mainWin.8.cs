@@ -270,7 +270,7 @@ namespace SC11
                 case 11:
                     showFocus(msg);
                     break;
-                case 20: case 21: case 22: case 23: case 24: case 25: case 26: case 27:
+                case 20: case 21: case 22: case 23: case 24: case 25: case 26: case 27: case 28:
                     showGuiding(msg);
                     break;
                 case 30:

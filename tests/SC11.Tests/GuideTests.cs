@@ -90,6 +90,18 @@ namespace SC11.Tests
                 Click(w, "bRepos_Click");
                 Assert.True(PumpUntil(() => message() != null, 10));
                 Assert.StartsWith("Guide field found", message());
+
+                // Pos moves the guide star to the typed position
+                Assert.True(PumpUntil(() => !Get<bool>(w, "pulseActive") || !(bool)Call(w, "pulsing"), 15));
+                Get<TextBox>(w, "tPosGuide").Text = "300/230";
+                Get<TextBox>(w, "tPosMain").Text = "";
+                Click(w, "bPos_Click");
+                Assert.True(PumpUntil(() => Get<int>(w, "camPosStatus") == 0 && !Get<bool>(w, "buttonPos"), 15));
+                Assert.True(PumpUntil(() => !(bool)Call(w, "pulsing"), 40));
+                selectStar(w);
+                string[] xy = Get<Label>(w, "lGuideStarPosition").Text.Split(new[] { "X: ", "  Y: " }, StringSplitOptions.RemoveEmptyEntries);
+                Assert.InRange(int.Parse(xy[0]), 297, 307); // the simulated sky drifts 0.05 px/s in X
+                Assert.InRange(int.Parse(xy[1]), 228, 232);
             }
             finally { w.Close(); }
         }
