@@ -109,6 +109,10 @@ namespace SC11
             timer1s.Enabled = autoCloseSeconds > 0;
             Show();
             BringToFront();
+            // Takes the mouse from a menu whose click opened the window, so that its buttons
+            // can be clicked while the caller waits.
+            Capture = true;
+            Capture = false;
             if (!wait)
                 return true;
             while (!answered && Visible && !*exitFlag)
