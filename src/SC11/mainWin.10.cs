@@ -57,19 +57,9 @@ namespace SC11
                         endFocus(worker);
                         break;
                     }
-                    if (focusCam.expStatus == 1)
-                    {
-                        err = focusCam.exposureDone(out done);
-                        if (err == 0 && done)
-                            err = focusCam.endExposure();
-                        break;
-                    }
                     focusWidth = focusCam.SubWin.width;
                     focusHeight = focusCam.SubWin.height;
-                    if (focusMem == null || focusMem.Length != focusWidth * focusHeight)
-                        focusMem = new ushort[focusWidth * focusHeight];
-                    fixed (ushort* p = focusMem)
-                        err = focusCam.readout(p, 256, out done);
+                    err = takeFrame(focusCam, ref focusMem, out done);
                     if (err != 0 || !done)
                         break;
                     if (focusDark != null && focusDark.Length == focusMem.Length && focusCam == camMain)
@@ -102,6 +92,30 @@ namespace SC11
                 endFocus(worker);
                 setGuiError(worker, err, "Focus exposure", bgwStatus);
             }
+        }
+
+        /// <summary>
+        /// Follows an exposure started with startExposure: ends it when its time is up, then
+        /// reads it into mem (sized to the sub-window); ready when the frame is in.
+        /// </summary>
+        private unsafe ushort takeFrame(Camera cam, ref ushort[] mem, out bool ready)
+        {
+            bool done;
+            ushort err;
+            ready = false;
+            if (cam.expStatus == 1)
+            {
+                err = cam.exposureDone(out done);
+                if (err == 0 && done)
+                    err = cam.endExposure();
+                return err;
+            }
+            int n = cam.SubWin.width * cam.SubWin.height;
+            if (mem == null || mem.Length != n)
+                mem = new ushort[n];
+            fixed (ushort* p = mem)
+                err = cam.readout(p, 256, out ready);
+            return err;
         }
 
         private void endFocus(BackgroundWorker worker)

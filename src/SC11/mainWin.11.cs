@@ -50,20 +50,9 @@ namespace SC11
                     shotState = 1;
                     break;
                 case 1:
-                    err = camGuider.exposureDone(out done);
-                    if (err == 0 && done)
-                    {
-                        err = camGuider.endExposure();
-                        shotState = 2;
-                    }
-                    break;
-                case 2:
                     guideW = camGuider.SubWin.width;
                     guideH = camGuider.SubWin.height;
-                    if (guideMem == null || guideMem.Length != guideW * guideH)
-                        guideMem = new ushort[guideW * guideH];
-                    fixed (ushort* p = guideMem)
-                        err = camGuider.readout(p, 256, out done);
+                    err = takeFrame(camGuider, ref guideMem, out done);
                     if (err == 0 && done)
                     {
                         shotState = 0;
@@ -724,20 +713,9 @@ namespace SC11
         private unsafe void positionMainStar(BackgroundWorker worker)
         {
             bool done;
-            ushort err = 0;
-            if (camMain.expStatus == 1)
-            {
-                err = camMain.exposureDone(out done);
-                if (err == 0 && done)
-                    err = camMain.endExposure();
-            }
-            else
+            ushort err = takeFrame(camMain, ref posMainMem, out done);
             {
                 int w = camMain.SubWin.width, h = camMain.SubWin.height;
-                if (posMainMem == null || posMainMem.Length != w * h)
-                    posMainMem = new ushort[w * h];
-                fixed (ushort* p = posMainMem)
-                    err = camMain.readout(p, 256, out done);
                 if (err == 0 && done)
                 {
                     buttonPos = false;

@@ -59,19 +59,9 @@ namespace SC11
                     break;
                 case 7010:
                 case 7030:
-                    if (camMain.expStatus == 1)
-                    {
-                        err = camMain.exposureDone(out done);
-                        if (err == 0 && done)
-                            err = camMain.endExposure();
-                        break;
-                    }
                     focusWidth = camMain.SubWin.width;
                     focusHeight = camMain.SubWin.height;
-                    if (focusMem == null || focusMem.Length != focusWidth * focusHeight)
-                        focusMem = new ushort[focusWidth * focusHeight];
-                    fixed (ushort* p = focusMem)
-                        err = camMain.readout(p, 256, out done);
+                    err = takeFrame(camMain, ref focusMem, out done);
                     if (err != 0 || !done)
                         break;
                     if (afStatus == 7010)
