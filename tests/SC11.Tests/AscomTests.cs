@@ -5,6 +5,7 @@ using static SC11.Tests.TestSupport;
 
 namespace SC11.Tests
 {
+    [Collection("Program")]
     public class AscomTests
     {
         /// <summary>Chooses the stand-in's drivers in the ASCOM settings window, as a user does.</summary>

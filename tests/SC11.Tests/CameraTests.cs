@@ -5,6 +5,7 @@ using static SC11.Tests.TestSupport;
 
 namespace SC11.Tests
 {
+    [Collection("Program")]
     public class CameraTests
     {
         private static mainWin startWith(bool simulate, Action<mainWin> setup = null)

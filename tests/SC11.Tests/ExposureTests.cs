@@ -6,6 +6,7 @@ using static SC11.Tests.TestSupport;
 
 namespace SC11.Tests
 {
+    [Collection("Program")]
     public class ExposureTests
     {
         private static mainWin connected(string dir)

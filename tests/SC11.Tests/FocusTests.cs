@@ -5,6 +5,7 @@ using static SC11.Tests.TestSupport;
 
 namespace SC11.Tests
 {
+    [Collection("Program")]
     public class FocusTests
     {
         [Fact]

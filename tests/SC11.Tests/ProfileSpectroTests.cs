@@ -7,6 +7,7 @@ using static SC11.Tests.TestSupport;
 
 namespace SC11.Tests
 {
+    [Collection("Program")]
     public class ProfileSpectroTests
     {
         /// <summary>Writes a 16-bit FITS image of f(x, y).</summary>

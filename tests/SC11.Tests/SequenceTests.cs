@@ -8,6 +8,7 @@ using static SC11.Tests.TestSupport;
 
 namespace SC11.Tests
 {
+    [Collection("Program")]
     public class SequenceTests
     {
         private static mainWin connected(string dir, int filterWheel)

@@ -10,6 +10,47 @@ using Xunit;
 namespace SC11.Tests
 {
     /// <summary>
+    /// The tests share one program process: the filter symbols are put where the program looks
+    /// for them (StartupPath + "\\filter_*.jpg", in a test run the test host's folder) for the
+    /// run, and the working folders of the tests are removed after it.
+    /// </summary>
+    public class ProgramFixture : IDisposable
+    {
+        public static readonly System.Collections.Generic.List<string> Folders = new System.Collections.Generic.List<string>();
+        private readonly System.Collections.Generic.List<string> copied = new System.Collections.Generic.List<string>();
+
+        public ProgramFixture()
+        {
+            string from = Path.GetDirectoryName(typeof(ProgramFixture).Assembly.Location);
+            foreach (string f in Directory.GetFiles(from, "filter_*.jpg"))
+            {
+                string to = Application.StartupPath + "\\" + Path.GetFileName(f);
+                if (!File.Exists(to))
+                {
+                    File.Copy(f, to);
+                    copied.Add(to);
+                }
+            }
+        }
+
+        public void Dispose()
+        {
+            Environment.CurrentDirectory = Path.GetTempPath();
+            foreach (string f in copied) File.Delete(f);
+            foreach (string d in Folders)
+            {
+                try { Directory.Delete(d, true); }
+                catch (IOException) { }
+            }
+        }
+    }
+
+    [CollectionDefinition("Program")]
+    public class ProgramCollection : ICollectionFixture<ProgramFixture>
+    {
+    }
+
+    /// <summary>
     /// Runs the program's own classes as it joins them: each test starts in a fresh working
     /// folder (the program keeps its ini files there) with the global flags as at start.
     /// </summary>
@@ -17,28 +58,11 @@ namespace SC11.Tests
     {
         private const BindingFlags All = BindingFlags.Instance | BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic;
 
-        /// <summary>
-        /// The program looks for its filter symbols as StartupPath + "\\filter_*.jpg", and in a
-        /// test run StartupPath is the test host's folder: the symbols are put there for the run.
-        /// </summary>
-        static TestSupport()
-        {
-            string from = Path.GetDirectoryName(typeof(TestSupport).Assembly.Location);
-            foreach (string f in Directory.GetFiles(from, "filter_*.jpg"))
-            {
-                string to = Application.StartupPath + "\\" + Path.GetFileName(f);
-                if (!File.Exists(to))
-                {
-                    File.Copy(f, to);
-                    AppDomain.CurrentDomain.ProcessExit += delegate { File.Delete(to); };
-                }
-            }
-        }
-
         public static string FreshFolder()
         {
             string dir = Path.Combine(Path.GetTempPath(), "sc11test-" + Guid.NewGuid().ToString("N"));
             Directory.CreateDirectory(dir);
+            ProgramFixture.Folders.Add(dir);
             Environment.CurrentDirectory = dir;
             Module1.programClosing = false;
             Module1.wincloseFlag = false;
