@@ -330,6 +330,10 @@ public partial class AscomWin : System.Windows.Forms.Form
 		bConnectTelescope.Text = "Disconnect";
 		bConnectTelescope.BackColor = Color.YellowGreen;
 		bGetLastCoordinates.Enabled = true;
+		// The pulse timer and the Guide box work without the internet, so they are on before
+		// the ping, which throws when no name server answers.
+		timer100ms.Enabled = true;
+		cbGuide.Enabled = true;
 		if(NetworkInterface.GetIsNetworkAvailable())
 			{
 			ping = new Ping();
@@ -344,8 +348,6 @@ public partial class AscomWin : System.Windows.Forms.Form
 				bGetActualImage.Enabled = true;
 				}
 			}
-		timer100ms.Enabled = true;
-		cbGuide.Enabled = true;
 		}
 	catch(Exception)
 		{

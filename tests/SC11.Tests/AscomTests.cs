@@ -89,6 +89,33 @@ namespace SC11.Tests
         }
 
         [Fact]
+        public void GuideCorrectionsGoToTheMountWhenItsGuideBoxIsChecked()
+        {
+            FreshFolder();
+            mainWin w = StartProgram();
+            try
+            {
+                Get<CheckBox>(w, "cbSimulate").Checked = true;
+                Click(w, "bConnect_Click");
+                AscomWin a = ascom(w);
+                Func<string> noInternet = AnswerMessage(Get<MsgWin>(a, "mw"));
+                Click(a, "bConnectTelescope_Click");
+                Assert.NotNull(noInternet());
+                Assert.True(a.cbGuide.Enabled, "the Guide box works without the internet");
+                a.cbGuide.Checked = true;
+                Assert.True(PumpUntil(() => a.Dec != 0, 3));
+                double dec = a.Dec;
+                Call(w, "sendCorrection", 0.0, 2.0, false);
+                Assert.True(a.aGuide.YpActive);
+                Assert.True(a.relActive);
+                Assert.True(PumpUntil(() => !a.relActive, 5));
+                // north for two seconds at half the sidereal rate
+                Assert.True(PumpUntil(() => Math.Abs(a.Dec - (dec + 2 * 7.5 / 3600.0)) < 1e-5, 2), a.Dec.ToString());
+            }
+            finally { w.Close(); }
+        }
+
+        [Fact]
         public void AutofocusFindsTheBestFocuserPositionAndGoesThere()
         {
             FreshFolder();
