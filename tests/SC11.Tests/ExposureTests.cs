@@ -22,7 +22,7 @@ namespace SC11.Tests
         {
             Get<TextBox>(w, "tExposure").Text = time;
             Click(w, "bExposure_Click");
-            return PumpUntil(() => !Get<bool>(w, "buttonImaging"), 20);
+            return PumpUntil(() => !Get<bool>(w, "buttonImaging") && Settled(w), 20);
         }
 
         private static unsafe string keyword(string file, string key, out int width, out int height)

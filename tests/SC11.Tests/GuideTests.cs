@@ -22,8 +22,11 @@ namespace SC11.Tests
 
         private static void selectStar(mainWin w)
         {
+            PictureBox display = Get<PictureBox>(w, "pbGuideDisplay");
+            System.Drawing.Image before = display.Image;
             Click(w, "bSelectGuideStar_Click");
-            Assert.True(PumpUntil(() => !Get<bool>(w, "buttonSelectStar"), 10));
+            // the star is shown when the window has taken the engine's report
+            Assert.True(PumpUntil(() => !Get<bool>(w, "buttonSelectStar") && display.Image != before, 10));
         }
 
         private static void calibrate(mainWin w)

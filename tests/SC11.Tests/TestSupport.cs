@@ -102,6 +102,12 @@ namespace SC11.Tests
             return done();
         }
 
+        /// <summary>True when the window has shown all that the engine reported.</summary>
+        public static bool Settled(mainWin w)
+        {
+            return !Get<bool>(w, "bgwGuiBusy") && Array.IndexOf(Get<bool[]>(w, "guiState"), true) < 0;
+        }
+
         /// <summary>Answers the next message window with OK and returns its text.</summary>
         public static Func<string> AnswerMessage(MsgWin mw)
         {
