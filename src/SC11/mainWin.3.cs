@@ -462,6 +462,7 @@ namespace SC11
                 }
             }
             saveIni();
+            fillSequenceFilters();
         }
 
         private void cbFilterWheel_SelectedIndexChanged(System.Object sender, EventArgs e) {
