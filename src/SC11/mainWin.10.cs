@@ -67,14 +67,8 @@ namespace SC11
                     if (camFocusStatus == 210 && buttonFocus)
                     {
                         // The first, full frame: the focus frames follow around its brightest star.
-                        Point star = StarMeasure.Brightest(focusMem, focusWidth, focusHeight, 8);
-                        int size = Math.Min((int)settings.numFocusSize.Value, Math.Min(focusWidth, focusHeight));
-                        focusCam.SubWin.width = size;
-                        focusCam.SubWin.height = size;
-                        focusCam.SubWin.X = Math.Max(0, Math.Min(focusWidth - size, star.X - size / 2));
-                        focusCam.SubWin.Y = Math.Max(0, Math.Min(focusHeight - size, star.Y - size / 2));
-                        Point c = StarMeasure.Brightest(focusMem, focusWidth, focusHeight, 8);
-                        focusStar = StarMeasure.Measure(focusMem, focusWidth, focusHeight, c.X, c.Y, 10);
+                        Point star = focusAroundBrightestStar(focusCam);
+                        focusStar = StarMeasure.Measure(focusMem, focusWidth, focusHeight, star.X, star.Y, 10);
                     }
                     else if (buttonFocus)
                     {
@@ -116,6 +110,21 @@ namespace SC11
             fixed (ushort* p = mem)
                 err = cam.readout(p, 256, out ready);
             return err;
+        }
+
+        /// <summary>
+        /// Finds the brightest star of the full frame in focusMem and sets the camera's
+        /// sub-window to the Settings' focus size around it.
+        /// </summary>
+        private Point focusAroundBrightestStar(Camera cam)
+        {
+            Point star = StarMeasure.Brightest(focusMem, focusWidth, focusHeight, 8);
+            int size = Math.Min((int)settings.numFocusSize.Value, Math.Min(focusWidth, focusHeight));
+            cam.SubWin.width = size;
+            cam.SubWin.height = size;
+            cam.SubWin.X = Math.Max(0, Math.Min(focusWidth - size, star.X - size / 2));
+            cam.SubWin.Y = Math.Max(0, Math.Min(focusHeight - size, star.Y - size / 2));
+            return star;
         }
 
         private void endFocus(BackgroundWorker worker)

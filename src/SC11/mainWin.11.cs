@@ -27,8 +27,6 @@ namespace SC11
         private bool calAo;
         private bool pulseActive;
         private string guideMessage;
-        private Point reposShift;
-        private int posStep;
         private ushort[] guideDark;
 
         /// <summary>
@@ -367,10 +365,7 @@ namespace SC11
             {
                 case 0:
                     if (buttonPos)
-                    {
-                        posStep = 0;
                         camPosStatus = 6000;
-                    }
                     break;
                 case 6000:
                     if (!buttonPos)
@@ -661,7 +656,6 @@ namespace SC11
                 sendReportProgress(worker, 21);
                 return;
             }
-            reposShift = new Point((int)x, (int)y);
             double tx, ty;
             if (calcCorrection(calRelay, x, y, 1.0, 1.0, out tx, out ty))
                 sendCorrection(tx, ty, false);

@@ -66,12 +66,7 @@ namespace SC11
                         break;
                     if (afStatus == 7010)
                     {
-                        Point star = StarMeasure.Brightest(focusMem, focusWidth, focusHeight, 8);
-                        int size = Math.Min((int)settings.numFocusSize.Value, Math.Min(focusWidth, focusHeight));
-                        camMain.SubWin.width = size;
-                        camMain.SubWin.height = size;
-                        camMain.SubWin.X = Math.Max(0, Math.Min(focusWidth - size, star.X - size / 2));
-                        camMain.SubWin.Y = Math.Max(0, Math.Min(focusHeight - size, star.Y - size / 2));
+                        focusAroundBrightestStar(camMain);
                         afStep = 0;
                         afMode = ascomWindow.focuserPosition;
                         afFocuserGoto(afTarget(0), true);
