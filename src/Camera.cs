@@ -95,13 +95,7 @@ internal class Camera
     {
         if (LogFile == null)
             return;
-        try
-        {
-            System.IO.File.AppendAllText(LogFile, System.DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss.fff ") + line + System.Environment.NewLine);
-        }
-        catch (System.IO.IOException)
-        {
-        }
+        System.IO.File.AppendAllText(LogFile, System.DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss.fff ") + line + System.Environment.NewLine);
     }
 
     /// <summary>

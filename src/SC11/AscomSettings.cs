@@ -53,16 +53,9 @@ namespace SC11
             cb.DropDownStyle = ComboBoxStyle.DropDownList;
             cb.Size = new Size(180, 21);
             cb.Items.Add("-");
-            try
-            {
-                ArrayList devices = new ASCOM.Utilities.Profile().RegisteredDevices(deviceType);
-                foreach (KeyValuePair<string, string> d in devices)
-                    cb.Items.Add(d.Key);
-            }
-            catch (Exception)
-            {
-                // Without the platform only "-" can be chosen.
-            }
+            ArrayList devices = new ASCOM.Utilities.Profile().RegisteredDevices(deviceType);
+            foreach (KeyValuePair<string, string> d in devices)
+                cb.Items.Add(d.Key);
             cb.SelectedIndex = 0;
             cb.SelectedIndexChanged += delegate { chosen.Text = (string)cb.SelectedItem; };
             chosen.AutoSize = true;

@@ -205,10 +205,6 @@ namespace SC11
         }
 
         /// <summary>
-        /// Only stores state and does not repaint. The width and height must match the row layout
-        /// of _apt, because the mouse handlers index it with them.
-        /// </summary>
-        /// <summary>
         /// Draws the first vector (a star's path) from s to d; the second likewise.
         /// </summary>
         public void drawVector1(Point s, Point d)
@@ -243,6 +239,10 @@ namespace SC11
             get { return this.mouseXY; }
         }
 
+        /// <summary>
+        /// Only stores state and does not repaint. The width and height must match the row layout
+        /// of _apt, because the mouse handlers index it with them.
+        /// </summary>
         public void initGuideWin(ushort[] _apt, int _width, int _height, [MarshalAs(UnmanagedType.U1)] bool enableMouseMove)
         {
             this.imageWidth = _width;

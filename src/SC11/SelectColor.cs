@@ -422,10 +422,6 @@ namespace SC11
         }
 
         /// <summary>
-        /// Clamps the stored position to 0..maxPos-1 before a button is selected. For example, with
-        /// maxPos 5, a position of 7 becomes 4 and -2 becomes 0.
-        /// </summary>
-        /// <summary>
         /// Shows the wheel's first maxPos slots with their names (ten zero-terminated names of 32
         /// bytes in ResultBufferPtr) and marks slot pos as the current one.
         /// </summary>
@@ -448,6 +444,10 @@ namespace SC11
             *_waitCW = wait;
         }
 
+        /// <summary>
+        /// Clamps the stored position to 0..maxPos-1 before a button is selected. For example, with
+        /// maxPos 5, a position of 7 becomes 4 and -2 becomes 0.
+        /// </summary>
         public void initSelectColor()
         {
             if      ((*_colwPos) >= (*_maxPos))	(*_colwPos) = (*_maxPos - 1);

@@ -2054,18 +2054,14 @@ namespace SC11
     #endregion
 
     #region save values
-    private const string iniPath = "C:\\SbigControl\\Sequence.ini";
-
     /// <summary>
-    /// Copies the six lines into the shared SequenceEntry slots and keeps them in the sequence
-    /// ini for the next start.
+    /// Copies the six lines into the shared SequenceEntry slots.
     /// </summary>
     public void saveSequence()
     {
-      IniFile ini = new IniFile(iniPath);
       for (int i = 0; i < 6; i++)
       {
-        double exposure = 1.0;
+        double exposure;
         Double.TryParse(tExposure[i].Text, out exposure);
         seqPt[i]._use = cbSequ[i].Checked ? 1 : 0;
         seqPt[i]._light = rbLight[i].Checked ? 1 : 0;
@@ -2084,53 +2080,7 @@ namespace SC11
         seqPt[i]._out1 = cbOut1[i].Checked ? 1 : 0;
         seqPt[i]._out2 = cbOut2[i].Checked ? 1 : 0;
         seqPt[i]._st7noGuide = cbNoGuide[i].Checked ? 1 : 0;
-        string k0 = "Line" + (i + 1) + ".";
-        ini.Set(k0 + "Use", cbSequ[i].Checked);
-        ini.Set(k0 + "Type", rbFlat[i].Checked ? 1 : rbDark[i].Checked ? 2 : rbBias[i].Checked ? 3 : 0);
-        ini.Set(k0 + "Bin2x2", rb2x2[i].Checked);
-        ini.Set(k0 + "Filter", seqPt[i]._filter);
-        ini.Set(k0 + "Exposure", tExposure[i].Text);
-        ini.Set(k0 + "Count", numNrOfImages[i].Value);
-        ini.Set(k0 + "Name", name);
-        ini.Set(k0 + "Out1", cbOut1[i].Checked);
-        ini.Set(k0 + "Out2", cbOut2[i].Checked);
-        ini.Set(k0 + "NoGuide", cbNoGuide[i].Checked);
       }
-      ini.Set("LineByLine", cbLineByLine.Checked);
-      ini.Set("Repeat", numRepeat.Value);
-      ini.Save();
-    }
-
-    /// <summary>
-    /// Shows the lines kept by saveSequence and takes them into the shared slots.
-    /// </summary>
-    public void restoreSequence()
-    {
-      IniFile ini = new IniFile(iniPath);
-      for (int i = 0; i < 6; i++)
-      {
-        string k0 = "Line" + (i + 1) + ".";
-        int type = ini.Get(k0 + "Type", 0);
-        cbSequ[i].Checked = ini.Get(k0 + "Use", false);
-        pSequSub[i].Enabled = cbSequ[i].Checked;
-        rbLight[i].Checked = type == 0;
-        rbFlat[i].Checked = type == 1;
-        rbDark[i].Checked = type == 2;
-        rbBias[i].Checked = type == 3;
-        rb2x2[i].Checked = ini.Get(k0 + "Bin2x2", false);
-        rb1x1[i].Checked = !rb2x2[i].Checked;
-        int filter = ini.Get(k0 + "Filter", 0);
-        if (filter < cbFilter[i].Items.Count) cbFilter[i].SelectedIndex = filter;
-        tExposure[i].Text = ini.Get(k0 + "Exposure", "1");
-        numNrOfImages[i].Value = ini.Get(k0 + "Count", numNrOfImages[i]);
-        tName[i].Text = ini.Get(k0 + "Name", "");
-        cbOut1[i].Checked = ini.Get(k0 + "Out1", false);
-        cbOut2[i].Checked = ini.Get(k0 + "Out2", false);
-        cbNoGuide[i].Checked = ini.Get(k0 + "NoGuide", false);
-      }
-      cbLineByLine.Checked = ini.Get("LineByLine", false);
-      numRepeat.Value = ini.Get("Repeat", numRepeat);
-      saveSequence();
     }
     #endregion
 

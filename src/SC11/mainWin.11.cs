@@ -586,28 +586,22 @@ namespace SC11
         /// </summary>
         private unsafe void keepGuideField()
         {
-            try
-            {
-                Directory.CreateDirectory(Path.GetFullPath(guideDataPath).TrimEnd('\\'));
-                List<StarMeasure> stars = findStars(guideMem, guideW, guideH);
-                string name = guideDataPath + tObject.Text;
-                CSBIGImg* img = CSBIGImg.Create();
-                CSBIGImg.AllocateImageBuffer(img, guideH, guideW);
-                for (int i = 0; i < guideMem.Length; i++) img->ImageData[i] = guideMem[i];
-                CSBIGImg.SaveFITS(img, name + "_Light.fit", false);
-                for (int i = 0; i < guideDark.Length && i < guideMem.Length; i++) img->ImageData[i] = guideDark[i];
-                CSBIGImg.SaveFITS(img, name + "_Dark.fit", false);
-                CSBIGImg.Free(img);
-                List<string> lines = new List<string>();
-                lines.Add(guideStarX.ToString(CultureInfo.InvariantCulture) + " " + guideStarY.ToString(CultureInfo.InvariantCulture));
-                for (int i = 0; i < Math.Min(5, stars.Count); i++)
-                    lines.Add(((int)Math.Round(stars[i].X)) + " " + ((int)Math.Round(stars[i].Y)) + " " + stars[i].Peak);
-                File.WriteAllLines(name + ".txt", lines.ToArray());
-                copyGuideData();
-            }
-            catch (IOException)
-            {
-            }
+            Directory.CreateDirectory(Path.GetFullPath(guideDataPath).TrimEnd('\\'));
+            List<StarMeasure> stars = findStars(guideMem, guideW, guideH);
+            string name = guideDataPath + tObject.Text;
+            CSBIGImg* img = CSBIGImg.Create();
+            CSBIGImg.AllocateImageBuffer(img, guideH, guideW);
+            for (int i = 0; i < guideMem.Length; i++) img->ImageData[i] = guideMem[i];
+            CSBIGImg.SaveFITS(img, name + "_Light.fit", false);
+            for (int i = 0; i < guideDark.Length && i < guideMem.Length; i++) img->ImageData[i] = guideDark[i];
+            CSBIGImg.SaveFITS(img, name + "_Dark.fit", false);
+            CSBIGImg.Free(img);
+            List<string> lines = new List<string>();
+            lines.Add(guideStarX.ToString(CultureInfo.InvariantCulture) + " " + guideStarY.ToString(CultureInfo.InvariantCulture));
+            for (int i = 0; i < Math.Min(5, stars.Count); i++)
+                lines.Add(((int)Math.Round(stars[i].X)) + " " + ((int)Math.Round(stars[i].Y)) + " " + stars[i].Peak);
+            File.WriteAllLines(name + ".txt", lines.ToArray());
+            copyGuideData();
         }
 
         /// <summary>
@@ -675,9 +669,8 @@ namespace SC11
                 camPosStatus = 6010;
             else
                 buttonPos = false;
-            string[] p = tPosGuide.Text.Split('/');
             List<StarMeasure> stars = findStars(guideMem, guideW, guideH);
-            if (p.Length != 2 || !double.TryParse(p[0], out px) || !double.TryParse(p[1], out py) || stars.Count == 0 || !relCalOk)
+            if (!position(tPosGuide.Text, out px, out py) || stars.Count == 0 || !relCalOk)
             {
                 guideMessage = !relCalOk ? "Calibrate first!" : stars.Count == 0 ? "No star found!" : "Illegal position!";
                 sendReportProgress(worker, 21);
@@ -690,11 +683,14 @@ namespace SC11
             sendReportProgress(worker, 27);
         }
 
+        /// <summary>
+        /// A position is "X/Y" in pixels, neither negative.
+        /// </summary>
         private static bool position(string text, out double x, out double y)
         {
             string[] p = text.Split('/');
             x = y = 0;
-            return p.Length == 2 && double.TryParse(p[0], out x) && double.TryParse(p[1], out y);
+            return p.Length == 2 && double.TryParse(p[0], out x) && double.TryParse(p[1], out y) && x >= 0 && y >= 0;
         }
 
         private ushort[] posMainMem;

@@ -1,3 +1,4 @@
+using ASCOM.DriverAccess;
 
 using System.Diagnostics.CodeAnalysis;
 using System.Drawing;

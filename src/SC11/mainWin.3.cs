@@ -4,6 +4,9 @@ using System.Drawing;
 using System.Diagnostics.CodeAnalysis;
 using System.Windows.Forms;
 using System.Runtime.InteropServices;
+using ASCOM;
+using ASCOM.Utilities;
+using ASCOM.DeviceInterface;
 
 namespace SC11
 {

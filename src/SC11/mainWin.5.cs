@@ -132,7 +132,6 @@ namespace SC11
             ClientSize = new Size(ClientSize.Width, Math.Max(ClientSize.Height, bottom + 6));
             openIni();
             fillSequenceFilters();
-            sequence.restoreSequence();
             setFilterWheelType();
             InitializeBackgoundWorker();
             openSerialPort();

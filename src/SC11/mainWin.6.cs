@@ -64,16 +64,57 @@ namespace SC11
         // values kept in the ini
         //***********************************************************
 
-        private void numRelayAggress_ValueChanged(object sender, EventArgs e) { saveIni(); }
-        private void numRelayAggressX_ValueChanged(object sender, EventArgs e) { saveIni(); }
-        private void numAoAggress_ValueChanged(object sender, EventArgs e) { saveIni(); }
-        private void numAverage_ValueChanged(object sender, EventArgs e) { bgwGuideConditionChanged = true; saveIni(); }
-        private void numCorr_ValueChanged(object sender, EventArgs e) { saveIni(); }
-        private void numCalX_ValueChanged(object sender, EventArgs e) { saveIni(); }
-        private void numCalY_ValueChanged(object sender, EventArgs e) { saveIni(); }
-        private void numCalExpTime_ValueChanged(object sender, EventArgs e) { saveIni(); }
-        private void cbGuiderBin_CheckedChanged(object sender, EventArgs e) { bgwGuideConditionChanged = true; saveIni(); }
-        private void cbTarget_CheckedChanged(object sender, EventArgs e) { bTarget.Enabled = cbTarget.Checked; }
+        private void numRelayAggress_ValueChanged(object sender, EventArgs e)
+        {
+            saveIni();
+        }
+
+        private void numRelayAggressX_ValueChanged(object sender, EventArgs e)
+        {
+            saveIni();
+        }
+
+        private void numAoAggress_ValueChanged(object sender, EventArgs e)
+        {
+            saveIni();
+        }
+
+        private void numAverage_ValueChanged(object sender, EventArgs e)
+        {
+            bgwGuideConditionChanged = true;
+            saveIni();
+        }
+
+        private void numCorr_ValueChanged(object sender, EventArgs e)
+        {
+            saveIni();
+        }
+
+        private void numCalX_ValueChanged(object sender, EventArgs e)
+        {
+            saveIni();
+        }
+
+        private void numCalY_ValueChanged(object sender, EventArgs e)
+        {
+            saveIni();
+        }
+
+        private void numCalExpTime_ValueChanged(object sender, EventArgs e)
+        {
+            saveIni();
+        }
+
+        private void cbGuiderBin_CheckedChanged(object sender, EventArgs e)
+        {
+            bgwGuideConditionChanged = true;
+            saveIni();
+        }
+
+        private void cbTarget_CheckedChanged(object sender, EventArgs e)
+        {
+            bTarget.Enabled = cbTarget.Checked;
+        }
 
         private void cbAO_CheckedChanged(object sender, EventArgs e)
         {
@@ -96,13 +137,12 @@ namespace SC11
         }
 
         /// <summary>
-        /// A position is "X/Y" in whole pixels; a text that is not is refused and the box focused.
+        /// A position that position() refuses is reported and the box focused.
         /// </summary>
         private bool checkPosition(TextBox t)
         {
-            string[] p = t.Text.Split('/');
-            int x, y;
-            if (p.Length != 2 || !int.TryParse(p[0].Trim(), out x) || !int.TryParse(p[1].Trim(), out y) || x < 0 || y < 0)
+            double x, y;
+            if (!position(t.Text, out x, out y))
             {
                 msgWin.Display("Illegal position! Enter X/Y, e.g. 100/200", true, false, true, 0);
                 t.Focus();

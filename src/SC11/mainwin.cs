@@ -5,6 +5,10 @@ using System.Drawing.Drawing2D;
 using System.Runtime.InteropServices;
 using System.Windows.Forms;
 using System.Threading;
+using ASCOM;
+using ASCOM.DriverAccess;
+using ASCOM.DeviceInterface;
+using ASCOM.Utilities;
 using System.Media;
 using System.IO.Ports;
 

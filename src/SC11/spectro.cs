@@ -3,6 +3,7 @@ using System.Drawing;
 using System.Linq;
 using System.Windows.Forms;
 using System.IO;
+using ASCOM.Astrometry;
 
 namespace SC11
 {
@@ -114,18 +115,37 @@ namespace SC11
             ini.Save();
         }
 
-        private void cbFlatSpec_CheckedChanged(object sender, EventArgs e) { saveIni(); }
-        private void cbFlatRef_CheckedChanged(object sender, EventArgs e) { saveIni(); }
-        private void cbHotDark_CheckedChanged(object sender, EventArgs e) { saveIni(); }
-        private void cbAverageAngle_CheckedChanged(object sender, EventArgs e) { saveIni(); }
-        private void numPoly_ValueChanged(object sender, EventArgs e) { saveIni(); }
+        private void cbFlatSpec_CheckedChanged(object sender, EventArgs e)
+        {
+            saveIni();
+        }
+
+        private void cbFlatRef_CheckedChanged(object sender, EventArgs e)
+        {
+            saveIni();
+        }
+
+        private void cbHotDark_CheckedChanged(object sender, EventArgs e)
+        {
+            saveIni();
+        }
+
+        private void cbAverageAngle_CheckedChanged(object sender, EventArgs e)
+        {
+            saveIni();
+        }
+
+        private void numPoly_ValueChanged(object sender, EventArgs e)
+        {
+            saveIni();
+        }
 
         //------------------------------------------------
         //Reduction of all chosen spectra
         //------------------------------------------------
         private unsafe void bExecute_Click(object sender, EventArgs e)
         {
-            if (fNamesSpec == null || fNamesSpec.Length == 0)
+            if (fNamesSpec == null || fNamesSpec.Length == 0 || !cbSpec.Checked)
                 return;
             bExecute.Enabled = false;
             tProto.Text = "";

@@ -13,8 +13,6 @@ namespace ASCOM.Astrometry.Transform
         public double SiteLatitude { get; set; }
         public double SiteLongitude { get; set; }
         public double SiteTemperature { get; set; }
-        /// <summary>The date the topocentric coordinates refer to; now unless set.</summary>
-        public DateTime Date { get; set; } = DateTime.UtcNow;
 
         public double RAJ2000 { get { return raJ2000; } }
         public double DecJ2000 { get { return decJ2000; } }
@@ -37,7 +35,7 @@ namespace ASCOM.Astrometry.Transform
 
         private double centuries()
         {
-            return (Date - new DateTime(2000, 1, 1, 12, 0, 0, DateTimeKind.Utc)).TotalDays / 36525.0;
+            return (DateTime.UtcNow - new DateTime(2000, 1, 1, 12, 0, 0, DateTimeKind.Utc)).TotalDays / 36525.0;
         }
 
         /// <summary>

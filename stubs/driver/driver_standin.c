@@ -290,9 +290,14 @@ short SBIGUnivDrvCommand(short command, void *params, void *results)
         return CE_NO_ERROR;
     }
     case CC_READ_OFFSET2: {
+        /* mean and rms of a zero-length dark row of the pixel model */
         ReadOffsetResults2 *r = results;
-        r->offset = 1000;
-        r->rms = ((CcdParams *)params)->ccd ? 6.0 : 8.5;
+        int size = ((CcdParams *)params)->ccd ? 1 : 0, n = chipWidth[cam][size];
+        Chip dark = { 0 };
+        double sum = 0, sum2 = 0;
+        for (int x = 0; x < n; x++) { double v = pixel(c, &dark, size, x, 0, 1); sum += v; sum2 += v * v; }
+        r->offset = (uint16_t)(sum / n + 0.5);
+        r->rms = sqrt(sum2 / n - (sum / n) * (sum / n));
         return CE_NO_ERROR;
     }
     case CC_SET_TEMPERATURE_REGULATION2: {

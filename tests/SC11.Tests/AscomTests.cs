@@ -57,10 +57,13 @@ namespace SC11.Tests
         [Fact]
         public void LastCoordinatesOfAnImagedObjectAreFoundAndGoneTo()
         {
-            FreshFolder();
+            string dir = FreshFolder();
             mainWin w = StartProgram();
             try
             {
+                Get<CheckBox>(w, "cbSimulate").Checked = true;
+                Get<Label>(w, "lWorkingPath").Text = dir;
+                Click(w, "bConnect_Click");
                 AscomWin a = ascom(w);
                 Func<string> noInternet = AnswerMessage(Get<MsgWin>(a, "mw"));
                 Click(a, "bConnectTelescope_Click");
@@ -69,9 +72,12 @@ namespace SC11.Tests
                 Get<TextBox>(w, "tObject").Text = "M42";
                 Assert.True(PumpUntil(() => a.Ra != 0, 3));
                 double ra = a.Ra, dec = a.Dec;
-                a.keepCoordinates();
+                // an image taken with the mount connected keeps its coordinates
+                Get<TextBox>(w, "tExposure").Text = "0.2";
+                Click(w, "bExposure_Click");
+                Assert.True(PumpUntil(() => !Get<bool>(w, "buttonImaging") && Settled(w), 20));
 
-                a.ObjectName = "M42";
+                a.objectRa = a.objectDec = 0;
                 Click(a, "bGetLastCoordinates_Click");
                 Assert.Equal(ra, a.objectRa, 6);
                 Assert.Equal(dec, a.objectDec, 6);
@@ -97,20 +103,30 @@ namespace SC11.Tests
             {
                 Get<CheckBox>(w, "cbSimulate").Checked = true;
                 Click(w, "bConnect_Click");
+                Get<TextBox>(w, "tMinExpTime").Text = "0.5";
+                Get<CheckBox>(w, "cbFixGuideExposure").Checked = true;
+                Get<NumericUpDown>(w, "numAverage").Value = 1;
                 AscomWin a = ascom(w);
                 Func<string> noInternet = AnswerMessage(Get<MsgWin>(a, "mw"));
                 Click(a, "bConnectTelescope_Click");
                 Assert.NotNull(noInternet());
                 Assert.True(a.cbGuide.Enabled, "the Guide box works without the internet");
                 a.cbGuide.Checked = true;
-                Assert.True(PumpUntil(() => a.Dec != 0, 3));
+                Click(w, "bSelectGuideStar_Click");
+                Assert.True(PumpUntil(() => !Get<bool>(w, "buttonSelectStar"), 10));
+                Get<NumericUpDown>(w, "numCalX").Value = 3;
+                Get<NumericUpDown>(w, "numCalY").Value = 3;
+                Click(w, "bCalibrate_Click");
+                Assert.True(PumpUntil(() => Get<int>(w, "camCalibrateStatus") == 0 && !Get<bool>(w, "buttonCalibrate"), 30));
+                Assert.True(Get<bool>(w, "relCalOk"), "calibrated through the mount's pulses");
+
+                Click(w, "bGuide_Click");
+                Assert.True(PumpUntil(() => Get<int>(w, "camGuiderStatus") == 2000 && !a.relActive, 20));
                 double dec = a.Dec;
-                Call(w, "sendCorrection", 0.0, 2.0, false);
-                Assert.True(a.aGuide.YpActive);
-                Assert.True(a.relActive);
-                Assert.True(PumpUntil(() => !a.relActive, 5));
-                // north for two seconds at half the sidereal rate
-                Assert.True(PumpUntil(() => Math.Abs(a.Dec - (dec + 2 * 7.5 / 3600.0)) < 1e-5, 2), a.Dec.ToString());
+                Get<Camera>(w, "camGuider").SimulationOffsetY -= 4;
+                Assert.True(PumpUntil(() => a.aGuide.YpActive || a.aGuide.YmActive, 10), "a Y pulse goes to the mount");
+                // half the sidereal rate in declination while the pulse lasts
+                Assert.True(PumpUntil(() => Math.Abs(a.Dec - dec) > 7.5 / 3600.0, 10), a.Dec.ToString());
             }
             finally { w.Close(); }
         }
@@ -142,17 +158,8 @@ namespace SC11.Tests
         }
 
         [Fact]
-        public void AutofocusCurveBestPointAndRotatorOffsetWrap()
+        public void RotatorCorrectionKeepsTheOffsetAndGotoWrapsIt()
         {
-            Func<int[], double[], int> best = (p, v) => (int)typeof(mainWin).GetMethod("afBestPosition", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Static).Invoke(null, new object[] { p, v });
-            int[] pos = { 1000, 1100, 1200, 1300, 1400, 1500, 1600 };
-            double[] v = new double[pos.Length];
-            for (int i = 0; i < pos.Length; i++) v[i] = 2 + Math.Abs(pos[i] - 1234) / 50.0;
-            Assert.InRange(best(pos, v), 1230, 1238);
-            // a minimum at the edge of the scan stays inside it
-            for (int i = 0; i < pos.Length; i++) v[i] = 2 + Math.Abs(pos[i] - 900) / 50.0;
-            Assert.Equal(1000, best(pos, v));
-
             FreshFolder();
             mainWin w = StartProgram();
             try

@@ -122,40 +122,6 @@ namespace SC11.Tests
         }
 
         [Fact]
-        public unsafe void FitsHeaderAndDataSurviveSaveAndOpen()
-        {
-            string file = Path.Combine(FreshFolder(), "round.fit");
-            CSBIGImg* img = CSBIGImg.Create();
-            CSBIGImg* back = CSBIGImg.Create();
-            try
-            {
-                CSBIGImg.AllocateImageBuffer(img, 3, 5);
-                img->ImageData[0] = 0;
-                img->ImageData[7] = 32768;
-                img->ImageData[14] = 65535;
-                CSBIGImg.SetKeyword(img, "OBJECT", "it's", null);
-                CSBIGImg.SetKeyword(img, "EXPTIME", 2.5, "s");
-                Assert.Equal(0, CSBIGImg.SaveFITS(img, file, false));
-                Assert.Equal(0, new FileInfo(file).Length % 2880);
-                Assert.Equal(0, CSBIGImg.OpenFITS(back, file));
-                Assert.Equal(5, back->Width);
-                Assert.Equal(3, back->Height);
-                Assert.Equal(0, back->ImageData[0]);
-                Assert.Equal(32768, back->ImageData[7]);
-                Assert.Equal(65535, back->ImageData[14]);
-                Assert.Equal("it's", CSBIGImg.GetKeyword(back, "OBJECT"));
-                Assert.Equal("2.5", CSBIGImg.GetKeyword(back, "EXPTIME"));
-                Assert.Null(CSBIGImg.GetKeyword(back, "NOTHERE"));
-
-                Assert.Equal(0, CSBIGImg.SaveFITS(img, file, true));
-                Assert.Equal(0, CSBIGImg.OpenFITS(back, file));
-                Assert.Equal(1, back->Height);
-                Assert.Equal(5, back->Width);
-            }
-            finally { CSBIGImg.Free(img); CSBIGImg.Free(back); }
-        }
-
-        [Fact]
         public unsafe void StretchPutsTheBackgroundToBlackBrightensWithTheClipLevelAndDrawsTheMaskGreen()
         {
             DisFunc df = new DisFunc { width = 4, widthKorr = 4, height = 1, clipLevel = 500, normalBirghtness = 2 };

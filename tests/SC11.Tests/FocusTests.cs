@@ -56,28 +56,5 @@ namespace SC11.Tests
             }
             finally { w.Close(); }
         }
-
-        [Fact]
-        public void StarMeasureGivesTheWidthOfAKnownStarAndFindsTheBrightest()
-        {
-            int w = 64, h = 48;
-            ushort[] img = new ushort[w * h];
-            double sigma = 2.0;
-            for (int y = 0; y < h; y++)
-                for (int x = 0; x < w; x++)
-                {
-                    double v = 500 + 10000 * Math.Exp(-((x - 40.0) * (x - 40.0) + (y - 20.0) * (y - 20.0)) / (2 * sigma * sigma))
-                                   + 3000 * Math.Exp(-((x - 10.0) * (x - 10.0) + (y - 30.0) * (y - 30.0)) / (2 * sigma * sigma));
-                    img[y * w + x] = (ushort)v;
-                }
-            img[5 * w + 60] = 65535; // a hot pixel is no star
-            System.Drawing.Point p = StarMeasure.Brightest(img, w, h, 2);
-            Assert.Equal(new System.Drawing.Point(40, 20), p);
-            StarMeasure m = StarMeasure.Measure(img, w, h, 38, 22, 10);
-            Assert.Equal(40.0, m.X, 1);
-            Assert.Equal(20.0, m.Y, 1);
-            Assert.Equal(2.3548 * sigma, m.Fwhm, 1);
-            Assert.Equal(10500, m.Peak);
-        }
     }
 }

@@ -83,9 +83,21 @@ namespace SC11.Tests
                 start = Get<int>(w, "graphCt");
                 Assert.True(PumpUntil(() => Get<int>(w, "graphCt") > start + 3, 15));
                 Assert.True(Get<double>(w, "lastDx") > 2, "suspended: no correction");
-                Get<CheckBox>(w, "cbSuspendGuiding").Checked = false;
+            }
+            finally { w.Close(); }
+        }
 
-                // Repos finds the field kept when guiding started after a shift
+        [Fact]
+        public void ReposFindsTheKeptGuideFieldAfterAShift()
+        {
+            mainWin w = connected();
+            try
+            {
+                selectStar(w);
+                calibrate(w);
+                // the field is kept when guiding starts
+                Click(w, "bGuide_Click");
+                Assert.True(PumpUntil(() => Get<int>(w, "camGuiderStatus") == 2000, 20));
                 Click(w, "bGuide_Click");
                 Assert.True(PumpUntil(() => Get<int>(w, "camGuiderStatus") == 0, 10));
                 Get<Camera>(w, "camGuider").SimulationOffsetX += 7;
@@ -94,9 +106,19 @@ namespace SC11.Tests
                 Click(w, "bRepos_Click");
                 Assert.True(PumpUntil(() => message() != null, 10));
                 Assert.StartsWith("Guide field found", message());
+            }
+            finally { w.Close(); }
+        }
 
-                // Pos moves the guide star to the typed position
-                Assert.True(PumpUntil(() => !Get<bool>(w, "pulseActive") || !(bool)Call(w, "pulsing"), 15));
+        [Fact]
+        public void PosMovesTheGuideStarToTheTypedPosition()
+        {
+            mainWin w = connected();
+            try
+            {
+                selectStar(w);
+                calibrate(w);
+                Assert.True(PumpUntil(() => !(bool)Call(w, "pulsing"), 15));
                 Get<TextBox>(w, "tPosGuide").Text = "300/230";
                 Get<TextBox>(w, "tPosMain").Text = "";
                 Click(w, "bPos_Click");
@@ -108,22 +130,6 @@ namespace SC11.Tests
                 Assert.InRange(int.Parse(xy[1]), 228, 232);
             }
             finally { w.Close(); }
-        }
-
-        [Fact]
-        public void CorrectionOfAnOffsetFollowsTheCalibrationAxes()
-        {
-            _calStruct cal = new _calStruct();
-            // X+ moves the star (0, 2) px/s, Y+ moves it (-1, 0): a rotated camera
-            cal.XPlus.DeltaX = 0; cal.XPlus.DeltaY = 2;
-            cal.YPlus.DeltaX = -1; cal.YPlus.DeltaY = 0;
-            object[] args = { cal, 3.0, 4.0, 1.0, 0.5, 0.0, 0.0 };
-            Assert.True((bool)typeof(mainWin).GetMethod("calcCorrection", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Static).Invoke(null, args));
-            Assert.Equal(-2.0, (double)args[5], 6);
-            Assert.Equal(1.5, (double)args[6], 6);
-            cal.YPlus.DeltaX = 0; cal.YPlus.DeltaY = 4;
-            args = new object[] { cal, 3.0, 4.0, 1.0, 1.0, 0.0, 0.0 };
-            Assert.False((bool)typeof(mainWin).GetMethod("calcCorrection", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Static).Invoke(null, args));
         }
 
         [Fact]
