@@ -314,7 +314,8 @@ namespace SC11
                         sendReportProgress(worker, 25);
                         break;
                     }
-                    if (afGuidingWait || pulsing())
+                    // a pending Repos takes the next frame; guiding goes on after it
+                    if (afGuidingWait || pulsing() || buttonRepos)
                         break;
                     if (bgwGuideConditionChanged)
                     {
@@ -769,6 +770,7 @@ namespace SC11
                     else
                     {
                         _calStruct c = calAo ? calAO : calRelay;
+                        lGuideValue.Visible = true;
                         lGuideValue.Text = "X " + c.PixelPerSecondX.ToString("0.00") + " Y " + c.PixelPerSecondY.ToString("0.00") + (calAo ? " px/step" : " px/s");
                         saveIni();
                     }
@@ -784,14 +786,16 @@ namespace SC11
                     }
                     bGuide.BackColor = Color.YellowGreen;
                     showGuideBox();
-                    lActualCorrX.Text = "X: " + lastCorrX.ToString("0.00");
-                    lActualCorrY.Text = "Y: " + lastCorrY.ToString("0.00");
+                    lActualCorrX.Visible = lActualCorrY.Visible = lMaxCorrX.Visible = lMaxCorrY.Visible = lAvgX.Visible = lAvgY.Visible = true;
+                    lAoX.Visible = lAoY.Visible = lGuideValue.Visible = lExpTime.Visible = lHz.Visible = true;
+                    lActualCorrX.Text = "Actual X:  " + lastCorrX.ToString("0.00");
+                    lActualCorrY.Text = "Y:  " + lastCorrY.ToString("0.00");
                     lMaxCorrX.Text = "Maxim X:  " + Module1.pdx.ToString("0.00");
                     lMaxCorrY.Text = "Y:  " + Module1.pdY.ToString("0.00");
-                    lAvgX.Text = "X: " + lastDx.ToString("0.00");
-                    lAvgY.Text = "Y: " + lastDy.ToString("0.00");
-                    lAoX.Text = "AO X: " + camGuider.Ao.percentX + "%";
-                    lAoY.Text = "Y: " + camGuider.Ao.percentY + "%";
+                    lAvgX.Text = "Averg X:  " + lastDx.ToString("0.00");
+                    lAvgY.Text = "Y:  " + lastDy.ToString("0.00");
+                    lAoX.Text = "AO-X:  " + camGuider.Ao.percentX + "%";
+                    lAoY.Text = "Y:  " + camGuider.Ao.percentY + "%";
                     lGuideValue.Text = guideStar.Peak.ToString();
                     lExpTime.Text = guideExp.ToString("0.00") + " s";
                     lHz.Text = guideHz.ToString("0.00") + " Hz";
@@ -809,6 +813,7 @@ namespace SC11
                         try { alarmSound.Play(); }
                         catch (Exception) { }
                     }
+                    lGuideValue.Visible = true;
                     lGuideValue.Text = "Star lost!";
                     break;
                 case 27:

@@ -132,6 +132,7 @@ namespace SC11
             ClientSize = new Size(ClientSize.Width, Math.Max(ClientSize.Height, bottom + 6));
             openIni();
             fillSequenceFilters();
+            sequence.defaultValues();
             setFilterWheelType();
             InitializeBackgoundWorker();
             openSerialPort();
@@ -334,6 +335,7 @@ namespace SC11
             calAO = iniCalibration(ini, "CalAO", out aoCalOk);
             displaySettings->imgWinWidth = ini.Get("ImgWinWidth", 0);
             displaySettings->imgWinHeight = ini.Get("ImgWinHeight", 0);
+            StartPosition = FormStartPosition.Manual;
             Left = ini.Get("WinLeft", Left);
             Top = ini.Get("WinTop", Top);
             iniOpened = true;

@@ -48,6 +48,8 @@ namespace SC11
             guideStarEnter.lastY = lastGuideStarY;
             waitFlags[3] = true;
             guideStarEnter.Show();
+            // Mono keeps the mouse on the label whose click opened the window
+            lGuideStarPosition.Capture = false;
             while (waitFlags[3] && !Module1.wincloseFlag)
                 Application.DoEvents();
             lastGuideStarX = (int)guideStarEnter.numGuideEnterX.Value;

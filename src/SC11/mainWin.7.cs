@@ -78,6 +78,8 @@ namespace SC11
             camMain.LeaveCoolerOn = cbLeaveCoolerOn1.Checked;
             camGuider.AutoCoolerOn = cbCoolerAutoOn2.Checked;
             camGuider.LeaveCoolerOn = cbLeaveCoolerOn2.Checked;
+            bCooler1.BackColor = camMain.Cooler.active ? Color.YellowGreen : buttonBackColor;
+            bCooler2.BackColor = camGuider.Cooler.active ? Color.YellowGreen : buttonBackColor;
             if (camMain.AutoCoolerOn)
                 setCoolerState(camMain, true);
             if (camGuider.AutoCoolerOn && rbSeperateGuideCamera.Checked)
@@ -254,7 +256,7 @@ namespace SC11
                 imagingBreak = true;
                 return;
             }
-            if (camMainStatus == 0 && camFocusStatus == 0 && camGuiderStatus == 0 && camCalibrateStatus == 0 &&
+            if (camMainStatus == 0 && camFocusStatus == 0 && camCalibrateStatus == 0 &&
                 camSelectStarStatus == 0 && camPosStatus == 0 && camTargetStatus == 0)
             {
                 double t;

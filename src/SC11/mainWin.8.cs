@@ -236,6 +236,7 @@ namespace SC11
             switch (msg)
             {
                 case 2:
+                    progbPercent.Visible = lRestTime.Visible = true;
                     if (camMain.expStatus == 1)
                     {
                         progbPercent.Value = Math.Max(0, Math.Min(100, camMain.PercentExpose));
@@ -250,6 +251,7 @@ namespace SC11
                 case 3:
                     progbPercent.Value = 0;
                     lRestTime.Text = "-";
+                    progbPercent.Visible = lRestTime.Visible = false;
                     bExposure.BackColor = buttonBackColor;
                     break;
                 case 4:

@@ -171,12 +171,12 @@ namespace SC11
         private unsafe void reduce()
         {
             FitsHeader h;
-            imgMasterDarkSpec = master(fNamesDarkSpec, "dark of the spectra", out averageMasterDarkSpec);
-            imgMasterDarkRef = fNamesDarkRef != null ? master(fNamesDarkRef, "dark of the references", out averageMasterDarkRef) : imgMasterDarkSpec;
-            imgMasterFlat = master(fNamesFlat, "flat", out averageMasterFlat);
+            imgMasterDarkSpec = master(cbDarkSpectra.Checked ? fNamesDarkSpec : null, "dark of the spectra", out averageMasterDarkSpec);
+            imgMasterDarkRef = fNamesDarkRef != null && cbDarkRef.Checked ? master(fNamesDarkRef, "dark of the references", out averageMasterDarkRef) : imgMasterDarkSpec;
+            imgMasterFlat = master(cbFlat.Checked ? fNamesFlat : null, "flat", out averageMasterFlat);
             if (imgMasterFlat != null && imgMasterDarkRef != null)
                 subtract(imgMasterFlat, imgMasterDarkRef, out averageMasterFlat);
-            int nRef = fNamesRef != null ? fNamesRef.Length : 0;
+            int nRef = fNamesRef != null && cbRef.Checked ? fNamesRef.Length : 0;
             int nSpec = fNamesSpec.Length;
             specYleft = new double[nSpec + nRef];
             specYcenter = new double[nSpec + nRef];
@@ -399,7 +399,7 @@ namespace SC11
         /// </summary>
         private int pairReference(int i)
         {
-            int n = fNamesRef != null ? fNamesRef.Length : 0;
+            int n = fNamesRef != null && cbRef.Checked ? fNamesRef.Length : 0;
             if (n == 0)
                 return -1;
             if (specDate[i] != null && refDate.All(d => d != null))

@@ -60,6 +60,11 @@ namespace SC11.Tests
                 Label temp = Get<Label>(w, "lChipTemp1");
                 Assert.True(PumpUntil(() => temp.Text == 18.0.ToString("0.0") + "°", 15), temp.Text);
                 Assert.NotEqual("0%", Get<Label>(w, "lCooler1").Text);
+                // left on over a reconnect, the button shows it on
+                Get<CheckBox>(w, "cbLeaveCoolerOn1").Checked = true;
+                Click(w, "bConnect_Click");
+                Click(w, "bConnect_Click");
+                Assert.Equal(System.Drawing.Color.YellowGreen, Get<Button>(w, "bCooler1").BackColor);
             }
             finally { w.Close(); }
         }

@@ -10,8 +10,9 @@ namespace SC11.Tests
     {
         private static mainWin connected()
         {
-            FreshFolder();
+            string dir = FreshFolder();
             mainWin w = StartProgram();
+            Get<Label>(w, "lWorkingPath").Text = dir;
             Get<CheckBox>(w, "cbSimulate").Checked = true;
             Click(w, "bConnect_Click");
             Get<TextBox>(w, "tMinExpTime").Text = "0.5";
@@ -77,6 +78,14 @@ namespace SC11.Tests
                 Assert.True(PumpUntil(() => Get<int>(w, "graphCt") > start && Math.Abs(Get<double>(w, "lastDx")) > 2, 10), "the shift is seen");
                 Assert.True(PumpUntil(() => Math.Abs(Get<double>(w, "lastDx")) < 0.6 && Math.Abs(Get<double>(w, "lastDy")) < 0.6, 20), "and pulled back");
                 Assert.NotEqual(0.0, Module1.pdx);
+
+                // the main camera exposes while guiding goes on
+                Get<TextBox>(w, "tExposure").Text = "2";
+                Click(w, "bExposure_Click");
+                Assert.True(Get<bool>(w, "buttonImaging"), "an exposure starts while guiding");
+                start = Get<int>(w, "graphCt");
+                Assert.True(PumpUntil(() => !Get<bool>(w, "buttonImaging"), 20));
+                Assert.True(Get<int>(w, "graphCt") > start + 2 && Get<int>(w, "camGuiderStatus") == 2000, "guided during the exposure");
 
                 Get<CheckBox>(w, "cbSuspendGuiding").Checked = true;
                 Get<Camera>(w, "camGuider").SimulationOffsetX += 3;

@@ -38,6 +38,7 @@ namespace SC11.Tests
             Get<Label>(w, "lWorkingPath").Text = dir;
             Get<Settings>(w, "settings").numFocusSize.Value = 100;
             Get<CheckBox>(w, "cbSimulate").Checked = true;
+            w.Location = new System.Drawing.Point(60, 50);
             w.Close();
 
             Module1.programClosing = false;
@@ -49,6 +50,7 @@ namespace SC11.Tests
                 Assert.Equal(2, Get<ComboBox>(again, "cbFilterWheel").SelectedIndex);
                 Assert.Equal(dir, Get<Label>(again, "lWorkingPath").Text);
                 Assert.Equal(100, Get<Settings>(again, "settings").numFocusSize.Value);
+                Assert.Equal(new System.Drawing.Point(60, 50), again.Location);
             }
             finally { again.Close(); }
         }

@@ -90,6 +90,8 @@ namespace SC11.Tests
                 typeof(Spectro).GetField("fNamesRef", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).SetValue(s, new[] { Path.Combine(dir, "ref.fit") });
                 typeof(Spectro).GetField("fNamesSpec", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).SetValue(s, new[] { Path.Combine(dir, "spec1.fit"), Path.Combine(dir, "spec2.fit") });
                 Get<Label>(s, "lWorkingPathSpec").Text = dir;
+                // choosing files ticks their groups' boxes
+                foreach (string box in new[] { "cbDarkSpectra", "cbFlat", "cbRef", "cbSpec" }) Get<CheckBox>(s, box).Checked = true;
                 Get<CheckBox>(s, "cbFlatSpec").Checked = true;
                 Get<CheckBox>(s, "cbHotDark").Checked = true;
                 Get<NumericUpDown>(s, "numPoly").Value = 0;
@@ -106,6 +108,10 @@ namespace SC11.Tests
                 Click(s, "bExecute_Click");
                 double[] flat = oneD(Path.Combine(dir, "spec2_1D.fit"));
                 Assert.True(spread(flat) < spread(raw) / 3, "Poly 3 flattens the continuum");
+
+                Get<CheckBox>(s, "cbRef").Checked = false;
+                Click(s, "bExecute_Click");
+                Assert.DoesNotContain("divided by reference", Get<TextBox>(s, "tProto").Text);
             }
             finally { s.Close(); w.Close(); }
         }
