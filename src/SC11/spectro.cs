@@ -352,7 +352,7 @@ namespace SC11
             if (dark != null)
             {
                 subtract(m, dark, out average);
-                steps += " dark subtracted";
+                steps += ", dark subtracted";
             }
             if (flat && imgMasterFlat != null && averageMasterFlat > 0)
             {
@@ -366,7 +366,7 @@ namespace SC11
                 hotDarkPixelRemove(m, m.GetLength(0), m.GetLength(1));
                 steps += ", hot pixels removed";
             }
-            proto(Path.GetFileName(file) + ":" + (steps == "" ? " as read" : steps));
+            proto(Path.GetFileName(file) + ":" + (steps == "" ? " as read" : steps.Substring(1)));
             return m;
         }
 
