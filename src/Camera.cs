@@ -658,11 +658,23 @@ internal class Camera
         simCfwTarget = 1;
         if (Simulation)
             return 0;
+        UnivDriver.CFWResults r;
+        return cfw(UnivDriver.CFWC_INIT, 0, out r);
+    }
+
+    /// <summary>
+    /// One command of the driver's CFW call to the wheel model of cfwInit.
+    /// </summary>
+    private unsafe ushort cfw(ushort command, uint param1, out UnivDriver.CFWResults results)
+    {
         UnivDriver.CFWParams p = new UnivDriver.CFWParams();
         UnivDriver.CFWResults r = new UnivDriver.CFWResults();
-        p.cfwModel = (ushort)model;
-        p.cfwCommand = UnivDriver.CFWC_INIT;
-        return cmd(UnivDriver.CC_CFW, &p, &r);
+        p.cfwModel = (ushort)cfwModel;
+        p.cfwCommand = command;
+        p.cfwParam1 = param1;
+        ushort err = cmd(UnivDriver.CC_CFW, &p, &r);
+        results = r;
+        return err;
     }
 
     /// <summary>
@@ -676,12 +688,8 @@ internal class Camera
             simCfwTarget = slot;
             return 0;
         }
-        UnivDriver.CFWParams p = new UnivDriver.CFWParams();
-        UnivDriver.CFWResults r = new UnivDriver.CFWResults();
-        p.cfwModel = (ushort)cfwModel;
-        p.cfwCommand = UnivDriver.CFWC_GOTO;
-        p.cfwParam1 = (uint)slot;
-        return cmd(UnivDriver.CC_CFW, &p, &r);
+        UnivDriver.CFWResults r;
+        return cfw(UnivDriver.CFWC_GOTO, (uint)slot, out r);
     }
 
     /// <summary>
@@ -697,11 +705,8 @@ internal class Camera
             moving = _cfwPos != simCfwTarget;
             return 0;
         }
-        UnivDriver.CFWParams p = new UnivDriver.CFWParams();
-        UnivDriver.CFWResults r = new UnivDriver.CFWResults();
-        p.cfwModel = (ushort)cfwModel;
-        p.cfwCommand = UnivDriver.CFWC_QUERY;
-        ushort err = cmd(UnivDriver.CC_CFW, &p, &r);
+        UnivDriver.CFWResults r;
+        ushort err = cfw(UnivDriver.CFWC_QUERY, 0, out r);
         moving = r.cfwStatus != UnivDriver.CFWS_IDLE;
         slot = r.cfwPosition;
         if (!moving) _cfwPos = slot;

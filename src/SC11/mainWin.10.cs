@@ -71,10 +71,7 @@ namespace SC11
                         focusStar = StarMeasure.Measure(focusMem, focusWidth, focusHeight, star.X, star.Y, 10);
                     }
                     else if (buttonFocus)
-                    {
-                        Point c = StarMeasure.Brightest(focusMem, focusWidth, focusHeight, 2);
-                        focusStar = StarMeasure.Measure(focusMem, focusWidth, focusHeight, c.X, c.Y, Math.Min(10, focusWidth / 2 - 1));
-                    }
+                        focusStar = focusFrameStar();
                     focusFrameIsSub = camFocusStatus == 240;
                     sendReportProgress(worker, 10);
                     camFocusStatus = buttonTarget ? 200 : 230;
@@ -125,6 +122,15 @@ namespace SC11
             cam.SubWin.X = Math.Max(0, Math.Min(focusWidth - size, star.X - size / 2));
             cam.SubWin.Y = Math.Max(0, Math.Min(focusHeight - size, star.Y - size / 2));
             return star;
+        }
+
+        /// <summary>
+        /// The brightest star of a focus frame (the sub-window in focusMem), measured.
+        /// </summary>
+        private StarMeasure focusFrameStar()
+        {
+            Point c = StarMeasure.Brightest(focusMem, focusWidth, focusHeight, 2);
+            return StarMeasure.Measure(focusMem, focusWidth, focusHeight, c.X, c.Y, Math.Min(10, focusWidth / 2 - 1));
         }
 
         private void endFocus(BackgroundWorker worker)

@@ -73,8 +73,7 @@ namespace SC11
                         afStatus = 7020;
                         break;
                     }
-                    Point c = StarMeasure.Brightest(focusMem, focusWidth, focusHeight, 2);
-                    StarMeasure m = StarMeasure.Measure(focusMem, focusWidth, focusHeight, c.X, c.Y, Math.Min(10, focusWidth / 2 - 1));
+                    StarMeasure m = focusFrameStar();
                     afFwhmAverage += m.Fwhm;
                     afValAverage += m.Peak;
                     if (++afToAverage < (int)numAverage.Value)
