@@ -57,13 +57,9 @@ namespace SC11.Tests
         [Fact]
         public void LastCoordinatesOfAnImagedObjectAreFoundAndGoneTo()
         {
-            string dir = FreshFolder();
-            mainWin w = StartProgram();
+            mainWin w = StartConnected(FreshFolder());
             try
             {
-                Get<CheckBox>(w, "cbSimulate").Checked = true;
-                Get<Label>(w, "lWorkingPath").Text = dir;
-                Click(w, "bConnect_Click");
                 AscomWin a = ascom(w);
                 Func<string> noInternet = AnswerMessage(Get<MsgWin>(a, "mw"));
                 Click(a, "bConnectTelescope_Click");
@@ -97,14 +93,9 @@ namespace SC11.Tests
         [Fact]
         public void GuideCorrectionsGoToTheMountWhenItsGuideBoxIsChecked()
         {
-            FreshFolder();
-            mainWin w = StartProgram();
+            mainWin w = GuideTests.connected();
             try
             {
-                Get<CheckBox>(w, "cbSimulate").Checked = true;
-                Click(w, "bConnect_Click");
-                Get<TextBox>(w, "tMinExpTime").Text = "0.5";
-                Get<CheckBox>(w, "cbFixGuideExposure").Checked = true;
                 Get<NumericUpDown>(w, "numAverage").Value = 1;
                 AscomWin a = ascom(w);
                 Func<string> noInternet = AnswerMessage(Get<MsgWin>(a, "mw"));
@@ -112,12 +103,8 @@ namespace SC11.Tests
                 Assert.NotNull(noInternet());
                 Assert.True(a.cbGuide.Enabled, "the Guide box works without the internet");
                 a.cbGuide.Checked = true;
-                Click(w, "bSelectGuideStar_Click");
-                Assert.True(PumpUntil(() => !Get<bool>(w, "buttonSelectStar"), 10));
-                Get<NumericUpDown>(w, "numCalX").Value = 3;
-                Get<NumericUpDown>(w, "numCalY").Value = 3;
-                Click(w, "bCalibrate_Click");
-                Assert.True(PumpUntil(() => Get<int>(w, "camCalibrateStatus") == 0 && !Get<bool>(w, "buttonCalibrate"), 30));
+                GuideTests.selectStar(w);
+                GuideTests.calibrate(w);
                 Assert.True(Get<bool>(w, "relCalOk"), "calibrated through the mount's pulses");
 
                 Click(w, "bGuide_Click");
@@ -134,12 +121,9 @@ namespace SC11.Tests
         [Fact]
         public void AutofocusFindsTheBestFocuserPositionAndGoesThere()
         {
-            FreshFolder();
-            mainWin w = StartProgram();
+            mainWin w = StartConnected(FreshFolder());
             try
             {
-                Get<CheckBox>(w, "cbSimulate").Checked = true;
-                Click(w, "bConnect_Click");
                 Get<NumericUpDown>(w, "numAverage").Value = 1;
                 Get<FocusWin>(w, "focusWindow").numExpTime.Value = 0.1m;
                 AscomWin a = ascom(w);

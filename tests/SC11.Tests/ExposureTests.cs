@@ -9,15 +9,6 @@ namespace SC11.Tests
     [Collection("Program")]
     public class ExposureTests
     {
-        private static mainWin connected(string dir)
-        {
-            mainWin w = StartProgram();
-            Get<CheckBox>(w, "cbSimulate").Checked = true;
-            Get<Label>(w, "lWorkingPath").Text = dir;
-            Click(w, "bConnect_Click");
-            return w;
-        }
-
         private static bool expose(mainWin w, string time)
         {
             Get<TextBox>(w, "tExposure").Text = time;
@@ -42,7 +33,7 @@ namespace SC11.Tests
         public void ExposureWritesANumberedFitsFileWithItsHeaderAndShowsIt()
         {
             string dir = FreshFolder();
-            mainWin w = connected(dir);
+            mainWin w = StartConnected(dir);
             try
             {
                 Get<TextBox>(w, "tObject").Text = "M42";
@@ -81,7 +72,7 @@ namespace SC11.Tests
         public void FlatAutoSetsTheTimeThatReachesTheFlatLevelAndASecondClickStops()
         {
             string dir = FreshFolder();
-            mainWin w = connected(dir);
+            mainWin w = StartConnected(dir);
             try
             {
                 Get<RadioButton>(w, "rbFlat").Checked = true;
@@ -106,7 +97,7 @@ namespace SC11.Tests
         public void ExposureTimeThatIsNoNumberOrOutOfRangeIsRefused()
         {
             string dir = FreshFolder();
-            mainWin w = connected(dir);
+            mainWin w = StartConnected(dir);
             try
             {
                 foreach (string bad in new[] { "abc", "5000" })

@@ -11,12 +11,9 @@ namespace SC11.Tests
         [Fact]
         public void FocusMeasuresTheStarEachFrameUntilClickedAgain()
         {
-            FreshFolder();
-            mainWin w = StartProgram();
+            mainWin w = StartConnected(FreshFolder());
             try
             {
-                Get<CheckBox>(w, "cbSimulate").Checked = true;
-                Click(w, "bConnect_Click");
                 Get<NumericUpDown>(w, "numAverage").Value = 1;
                 FocusWin fw = Get<FocusWin>(w, "focusWindow");
                 fw.numExpTime.Value = 0.2m;
@@ -37,12 +34,9 @@ namespace SC11.Tests
         [Fact]
         public void TargetShowsGuiderFramesWithTheCrossHair()
         {
-            FreshFolder();
-            mainWin w = StartProgram();
+            mainWin w = StartConnected(FreshFolder());
             try
             {
-                Get<CheckBox>(w, "cbSimulate").Checked = true;
-                Click(w, "bConnect_Click");
                 Get<CheckBox>(w, "cbTarget").Checked = true;
                 FocusWin target = Get<FocusWin>(w, "fwTarget");
                 target.numExpTime.Value = 0.2m;

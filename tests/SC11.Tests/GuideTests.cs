@@ -8,20 +8,16 @@ namespace SC11.Tests
     [Collection("Program")]
     public class GuideTests
     {
-        private static mainWin connected()
+        internal static mainWin connected()
         {
-            string dir = FreshFolder();
-            mainWin w = StartProgram();
-            Get<Label>(w, "lWorkingPath").Text = dir;
-            Get<CheckBox>(w, "cbSimulate").Checked = true;
-            Click(w, "bConnect_Click");
+            mainWin w = StartConnected(FreshFolder());
             Get<TextBox>(w, "tMinExpTime").Text = "0.5";
             Get<CheckBox>(w, "cbFixGuideExposure").Checked = true;
             Get<TextBox>(w, "tObject").Text = "Field";
             return w;
         }
 
-        private static void selectStar(mainWin w)
+        internal static void selectStar(mainWin w)
         {
             PictureBox display = Get<PictureBox>(w, "pbGuideDisplay");
             System.Drawing.Image before = display.Image;
@@ -30,7 +26,7 @@ namespace SC11.Tests
             Assert.True(PumpUntil(() => !Get<bool>(w, "buttonSelectStar") && display.Image != before, 10));
         }
 
-        private static void calibrate(mainWin w)
+        internal static void calibrate(mainWin w)
         {
             Get<NumericUpDown>(w, "numCalX").Value = 3;
             Get<NumericUpDown>(w, "numCalY").Value = 3;

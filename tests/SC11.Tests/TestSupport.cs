@@ -148,5 +148,15 @@ namespace SC11.Tests
             Application.DoEvents();
             return w;
         }
+
+        /// <summary>Starts the program with dir as its working path and connects the simulated camera.</summary>
+        public static mainWin StartConnected(string dir)
+        {
+            mainWin w = StartProgram();
+            Get<CheckBox>(w, "cbSimulate").Checked = true;
+            Get<Label>(w, "lWorkingPath").Text = dir;
+            Click(w, "bConnect_Click");
+            return w;
+        }
     }
 }
