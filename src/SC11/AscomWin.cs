@@ -347,6 +347,7 @@ public partial class AscomWin : System.Windows.Forms.Form
 				tObject.Enabled = true;
 				bGetActualImage.Enabled = true;
 				}
+			ping.Dispose();
 			}
 		}
 	catch(Exception)
@@ -457,9 +458,9 @@ public partial class AscomWin : System.Windows.Forms.Form
 		bFocusMinus.Enabled = true;
 		bFocusPlus.Enabled = true;
 		bAFstart.Enabled = true;
-		// The numeric box maximum is taken from the driver's MaxIncrement so that the entered
+		// The numeric box maximum is taken from the driver's MaxStep so that the entered
 		// targets stay within the range the driver accepts.
-		var v = (int)objFocuser.MaxIncrement;
+		var v = (int)objFocuser.MaxStep;
 		numFocusPos.Maximum = v;
 		var i = (int)objFocuser.Position;
 		numFocusPos.Value = i;
@@ -974,7 +975,7 @@ public partial class AscomWin : System.Windows.Forms.Form
 	transformT = new ASCOM.Astrometry.Transform.Transform();
 	util = new ASCOM.Utilities.Util();
 	var functionReturnValue = false;
-	stm = tObject.Text.Replace(" ", "%20");
+	stm = Uri.EscapeDataString(tObject.Text);
 	stm = "simbad.u-strasbg.fr/simbad/sim-id?Ident=" + stm + "&output.format=ASCII&obj.bibsel=off&obj.notesel=off&obj.messel=off";
 	webSimbad.DocumentText = "";
 	webWait = true;

@@ -156,7 +156,7 @@ namespace SC11
             {
                 point = this._pS1;
                 point2 = this._pD1;
-                e.Graphics.DrawLine(new Pen(Color.Orange), point, point2);
+                e.Graphics.DrawLine(Pens.Orange, point, point2);
                 // Drawing again one pixel down and right makes the vector line two pixels thick.
                 int num13 = point.X;
                 num13++;
@@ -170,13 +170,13 @@ namespace SC11
                 int num15 = point2.Y;
                 num15++;
                 point2.Y = num15;
-                e.Graphics.DrawLine(new Pen(Color.Orange), point, point2);
+                e.Graphics.DrawLine(Pens.Orange, point, point2);
             }
             if (this.drawVecEnable2)
             {
                 point = this._pS2;
                 point2 = this._pD2;
-                e.Graphics.DrawLine(new Pen(Color.Orange), point, point2);
+                e.Graphics.DrawLine(Pens.Orange, point, point2);
                 x = point.X;
                 x++;
                 point.X = x;
@@ -189,18 +189,18 @@ namespace SC11
                 num6 = point2.Y;
                 num6++;
                 point2.Y = num6;
-                e.Graphics.DrawLine(new Pen(Color.Orange), point, point2);
+                e.Graphics.DrawLine(Pens.Orange, point, point2);
             }
             if (this.drawRectangleEnable)
             {
-                e.Graphics.DrawRectangle(new Pen(Color.Cyan), this._pR1.X, this._pR1.Y, this._pR2.X - this._pR1.X, this._pR2.Y - this._pR1.Y);
+                e.Graphics.DrawRectangle(Pens.Cyan, this._pR1.X, this._pR1.Y, this._pR2.X - this._pR1.X, this._pR2.Y - this._pR1.Y);
             }
             if (this.drawStarRectangleEnable)
             {
-                e.Graphics.DrawRectangle(new Pen(Color.DarkCyan), this._pStar1.X, this._pStar1.Y, this._pStar2.X - this._pStar1.X, this._pStar2.Y - this._pStar1.Y);
+                e.Graphics.DrawRectangle(Pens.DarkCyan, this._pStar1.X, this._pStar1.Y, this._pStar2.X - this._pStar1.X, this._pStar2.Y - this._pStar1.Y);
                 // The second box is inset by 2 pixels on every side, so the 10-pixel marker draws
                 // as a 6-pixel inner box inside it.
-                e.Graphics.DrawRectangle(new Pen(Color.DarkCyan), this._pStar1.X + 2, this._pStar1.Y + 2, (this._pStar2.X - this._pStar1.X) - 4, (this._pStar2.Y - this._pStar1.Y) - 4);
+                e.Graphics.DrawRectangle(Pens.DarkCyan, this._pStar1.X + 2, this._pStar1.Y + 2, (this._pStar2.X - this._pStar1.X) - 4, (this._pStar2.Y - this._pStar1.Y) - 4);
             }
         }
 
@@ -256,15 +256,15 @@ namespace SC11
             if (this.mouseMoveEnable)
             {
                 int num;
-                // Mouse positions past the image are pulled back to its last column and row so the
-                // pixel index stays inside the image.
+                // Mouse positions past the image are pulled back to its first or last column and
+                // row so the pixel index stays inside the image.
                 if (e.X >= this.imageWidth)
                 {
                     num = this.imageWidth - 1;
                 }
                 else
                 {
-                    num = e.X;
+                    num = System.Math.Max(0, e.X);
                 }
                 int num2;
                 if (e.Y >= this.imageHeight)
@@ -273,11 +273,11 @@ namespace SC11
                 }
                 else
                 {
-                    num2 = e.Y;
+                    num2 = System.Math.Max(0, e.Y);
                 }
                 // The title's ADU value reads apt in row-major order, index y*imageWidth+x; e.g.
-                // width 640, pixel (10,2) reads apt[1290]. Only the upper edges are clamped, so
-                // apt must hold at least imageWidth*imageHeight values.
+                // width 640, pixel (10,2) reads apt[1290], so apt must hold at least
+                // imageWidth*imageHeight values.
                 string str = ("Select Star: X: " + num.ToString()) + "   Y: " + num2.ToString() + "   ADU: " + this.apt[(num2 * this.imageWidth) + num].ToString();
                 this.Text = str;
             }
@@ -294,7 +294,7 @@ namespace SC11
                 }
                 else
                 {
-                    x = e.X;
+                    x = System.Math.Max(0, e.X);
                 }
                 int y;
                 if (e.Y >= this.imageHeight)
@@ -303,7 +303,7 @@ namespace SC11
                 }
                 else
                 {
-                    y = e.Y;
+                    y = System.Math.Max(0, e.Y);
                 }
                 this.mouseXY.X = x;
                 this.mouseXY.Y = y;

@@ -145,12 +145,18 @@ namespace SC11
                 System.Drawing.Image pImg = System.Drawing.Image.FromHbitmap(hBitmap);
                 // A 32-bit copy is shown: under Mono, libgdiplus draws no 24-bit image on screen.
                 pictureBox1.Image = new Bitmap(pImg);
+                if (prevImage != null) prevImage.Dispose();
+                pImg.Dispose();
+                bmp.Dispose();
                 DeleteObject(hBitmap);
 
                 hBitmapHisto = bmpHisto.GetHbitmap();
                 prevImageHisto = pbHisto.Image;
                 System.Drawing.Image pImgHisto = System.Drawing.Image.FromHbitmap(hBitmapHisto);
                 pbHisto.Image = new Bitmap(pImgHisto);
+                if (prevImageHisto != null) prevImageHisto.Dispose();
+                pImgHisto.Dispose();
+                bmpHisto.Dispose();
                 DeleteObject(hBitmapHisto);
             }
         }
@@ -324,6 +330,8 @@ namespace SC11
 			        gr.InterpolationMode = System.Drawing.Drawing2D.InterpolationMode.HighQualityBicubic;
 			        gr.DrawImage(img1, newRect, r1, System.Drawing.GraphicsUnit.Pixel);
 			        pictureBox1.Image = new Bitmap(tempBitmap);
+			        img1.Dispose();
+			        gr.Dispose();
 			        pictureBox1.Height = tempBitmap.Height;
 			        pictureBox1.Width = tempBitmap.Width;
 
@@ -331,6 +339,7 @@ namespace SC11
                     System.Drawing.Point p = Module1.bcq(df, tempBitmap.Width, tempBitmap.Height,
 						        panel1.Width, panel1.Height);
                     panel1.AutoScrollPosition = p;
+                    tempBitmap.Dispose();
                 }
 
                 Cursor currentCursor2 = pictureBox1.Cursor;
@@ -375,7 +384,7 @@ namespace SC11
                 xPt = (*(int*)df) - 1;
 
             yPt = (int)((float)e.Y / (*((float*)df + 7)));
-            if (yPt < *((int*)df + 2) && xPt < *(int*)df)
+            if (yPt >= 0 && xPt >= 0 && yPt < *((int*)df + 2) && xPt < *(int*)df)
                 pixelInt = imgMem[yPt * (*(int*)df) + xPt];
             else
                 pixelInt = 0;

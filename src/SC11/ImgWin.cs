@@ -237,8 +237,8 @@ namespace SC11
         {
             if (imgMem == null || df->width == 0)
                 return;
-            int x = Math.Min(df->width - 1, (int)(e.X / df->zoom));
-            int y = Math.Min(df->height - 1, (int)(e.Y / df->zoom));
+            int x = Math.Max(0, Math.Min(df->width - 1, (int)(e.X / df->zoom)));
+            int y = Math.Max(0, Math.Min(df->height - 1, (int)(e.Y / df->zoom)));
             if (cbProfile.Checked)
             {
                 if (pf.setSlant)

@@ -596,6 +596,7 @@ namespace SC11
         /// </summary>
         public void drawFilter(PictureBox pbPt, int colorIndex)
         {
+            Image old = pbPt.Image;
             if ((colorIndex == 0))
             {
                 string path = Application.StartupPath + "\\filter_r.jpg";
@@ -641,6 +642,7 @@ namespace SC11
                 string path = Application.StartupPath + "\\filter_x.jpg";
                 pbPt.Image = Image.FromFile(path);
             }
+            if (old != null) old.Dispose();
         }
 
         /// <summary>
@@ -880,13 +882,12 @@ namespace SC11
             }
 
             // The names end up in image file names, so they must pass
-            // Path.GetInvalidFileNameChars. Only the last character is removed, which covers
-            // normal typing one key at a time.
+            // Path.GetInvalidFileNameChars. The first such character is removed wherever it stands.
             if (tPt.Text.IndexOfAny(Path.GetInvalidFileNameChars()) >= 0)
             {
                 // Setting Text raises TextChanged again, so checkText runs once more on the
-                // shortened text. With one bad character, the second pass finds nothing and stops.
-                tPt.Text = tPt.Text.Remove(tPt.Text.Length - 1);
+                // shortened text, until no bad character is left.
+                tPt.Text = tPt.Text.Remove(tPt.Text.IndexOfAny(Path.GetInvalidFileNameChars()), 1);
                 // Puts the caret back at the end after the text is replaced, so typing carries on
                 // where it was.
                 tPt.SelectionStart = tPt.Text.Length;

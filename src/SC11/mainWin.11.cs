@@ -420,6 +420,8 @@ namespace SC11
             sendReportProgress(worker, 22);
             if (cbManual.Checked && calStep > 0)
             {
+                // the window awaits the click before the engine looks for it
+                reposWin.initGuideWin(padded(), camGuider.getWidthKorr(guideW), guideH, true);
                 camCalibrateStatus = 4001;
                 sendReportProgress(worker, 24);
                 return;
@@ -781,7 +783,6 @@ namespace SC11
                         reposWin.lSelectManually.Visible = true;
                         reposWin.Show();
                         displayCalibrate(guideW, guideH, camGuider.getWidthKorr(guideW), padded(), new bool[camGuider.getWidthKorr(guideW) * guideH], reposWin);
-                        reposWin.initGuideWin(padded(), camGuider.getWidthKorr(guideW), guideH, true);
                         break;
                     }
                     bGuide.BackColor = Color.YellowGreen;
@@ -867,7 +868,9 @@ namespace SC11
             ptrGuide = bmpDataGuide.Scan0;
             System.Runtime.InteropServices.Marshal.Copy(aptGuide, 0, ptrGuide, bytesGuide);
             bmpGuide.UnlockBits(bmpDataGuide);
+            Image shown = pbGuideDisplay.Image;
             pbGuideDisplay.Image = new Bitmap(bmpGuide);
+            if (shown != null) shown.Dispose();
         }
     }
 }

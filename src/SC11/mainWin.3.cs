@@ -208,8 +208,12 @@ namespace SC11
             hBitmap = ip;
 
             Image img = Image.FromHbitmap(hBitmap);
+            Image old = gwPt.pbGuide.Image;
             // A 32-bit copy is shown: under Mono, libgdiplus draws no 24-bit image on screen.
             gwPt.pbGuide.Image = new Bitmap(img);
+            if (old != null) old.Dispose();
+            img.Dispose();
+            bmp.Dispose();
             // The Image built from the HBITMAP is an independent copy, so the GDI handle can be
             // released straight away.
             DeleteObject(hBitmap);
@@ -250,7 +254,11 @@ namespace SC11
             hBitmap = ip;
 
             Image img = Image.FromHbitmap(hBitmap);
+            Image old = focusWindow.pbFocus.Image;
             focusWindow.pbFocus.Image = new Bitmap(img);
+            if (old != null) old.Dispose();
+            img.Dispose();
+            bmp.Dispose();
             DeleteObject(hBitmap);
         }
 
@@ -287,7 +295,11 @@ namespace SC11
             hBitmap = ip;
 
             Image img = Image.FromHbitmap(hBitmap);
+            Image old = focusWindow1.pbFocus.Image;
             focusWindow1.pbFocus.Image = new Bitmap(img);
+            if (old != null) old.Dispose();
+            img.Dispose();
+            bmp.Dispose();
             DeleteObject(hBitmap);
         }
 
@@ -346,7 +358,11 @@ namespace SC11
             hBitmap = ip;
 
             Image img = Image.FromHbitmap(hBitmap);
+            Image old = focusWindowPoint.pbFocus.Image;
             focusWindowPoint.pbFocus.Image = new Bitmap(img);
+            if (old != null) old.Dispose();
+            img.Dispose();
+            bmp.Dispose();
             DeleteObject(hBitmap);
         }
 
@@ -428,8 +444,10 @@ namespace SC11
                     if (guiState[i] == true)
                         break;
 
-                if (i < 60)
+                if (i < 60) {
+                    bgwGuiBusy = true;
                     worker.ReportProgress(i);
+                }
             }
         }
 

@@ -125,11 +125,6 @@ namespace SC11
             ScreenHeight = Screen.PrimaryScreen.Bounds.Height;
 
             Text = "SC11";
-            // The window is as high as its lowest control (the working path row) needs.
-            int bottom = 0;
-            foreach (Control c in Controls)
-                bottom = Math.Max(bottom, c.Bottom);
-            ClientSize = new Size(ClientSize.Width, Math.Max(ClientSize.Height, bottom + 6));
             openIni();
             fillSequenceFilters();
             sequence.defaultValues();

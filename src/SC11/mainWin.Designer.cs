@@ -2090,7 +2090,7 @@ namespace SC11
             // 
             this.AutoScaleDimensions = new System.Drawing.SizeF(9F, 20F);
             this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
-            this.ClientSize = new System.Drawing.Size(1254, 735);
+            this.ClientSize = new System.Drawing.Size(1254, 771);
             this.Controls.Add(this.bUserManual);
             this.Controls.Add(this.pMainCamera);
             this.Controls.Add(this.pGuideCamera);

@@ -604,11 +604,11 @@ namespace SC11
         private void sigmaCalc()
         {
             int sTotal;
-            int sZaehler = 0;
+            long sZaehler = 0;
             int i, j,n,p;
             int iNo = 0;
             int temp;
-            int[] array = null;
+            long[] array = null;
 
 
             memSigma = new ushort[iWidth];
@@ -628,7 +628,7 @@ namespace SC11
             n = Convert.ToInt16(numHeight.Value) * 2 + 1;
 
             arraySigma = new ushort[iWidth, n];
-            array = new int[n];
+            array = new long[n];
             for (i = 0; i < iWidth; i++)
             {
                 iNo = 0;
@@ -637,23 +637,24 @@ namespace SC11
                     double p1, p2, s1, s2;
                     if (slantX1 != 0 && slantX2 != 0)
                     {
-                        // Horizontal shift per row of the band. With slantX1 = 10, slantX2 = 24
-                        // and h = 3, v = 14/7 = 2 px per row.
-                        double v = (double)(slantX2 - slantX1)/((double)numHeight.Value*2+1);
+                        // Horizontal shift per row of the band: slantX1 lies on its first row and
+                        // slantX2 on its last, 2*h rows below. With slantX1 = 10, slantX2 = 24
+                        // and h = 7, v = 14/14 = 1 px per row.
+                        double v = (double)(slantX2 - slantX1)/((double)numHeight.Value*2);
                         // Shift for row j, centred on the band: the first row gets
                         // (slantX1-slantX2)/2 = -7 and each later row moves by v, so the middle
-                        // row gets -1.
+                        // row gets 0 and the last row +7.
                         double s =  v * (j - (CenterY - Convert.ToInt32(numHeight.Value))) + (slantX1 - slantX2)/2.0;
 
                         // Linear interpolation between the two neighbouring pixels. With s = 3.25,
-                        // 75 % comes from column i+3 and 25 % from column i+4. A negative s gives
-                        // a negative fraction because the int cast truncates toward zero.
-                        p2 = s - (int)s;
+                        // 75 % comes from column i+3 and 25 % from column i+4; with s = -3.25,
+                        // 25 % from column i-4 and 75 % from column i-3.
+                        int k = (int)Math.Floor(s);
+                        p2 = s - k;
                         p1 = 1 - p2;
-                        // Reads iMem with no bounds check, so a column near either edge plus the
-                        // shift must still stay inside the image buffer.
-                        s1 = iMem[j * iWidth + i + (int)s];
-                        s2 = iMem[j * iWidth + i + (int)s + 1];
+                        // A column shifted past either edge of the row reads the edge pixel.
+                        s1 = iMem[j * iWidth + Math.Min(Math.Max(i + k, 0), iWidth - 1)];
+                        s2 = iMem[j * iWidth + Math.Min(Math.Max(i + k + 1, 0), iWidth - 1)];
                         arraySigma[i, iNo] = (ushort)(s1*p1+s2*p2);
                     }
                     else
@@ -702,9 +703,8 @@ namespace SC11
                         sTotal = sTotal / n;
                     }
                     sZaehler = 0;
-                    // Sum of squared deviations from the centre (median or mean). It is
-                    // accumulated in int, so very large spreads over many rows can exceed the int
-                    // range.
+                    // Sum of squared deviations from the centre (median or mean), in long: one
+                    // 16-bit deviation squared can exceed the int range.
                     for (j = 0; j < n; j++)
                     {
                         array[j] = arraySigma[i, j] - sTotal;
@@ -769,11 +769,11 @@ namespace SC11
             int i, j;
             if (iWidth == 0)
                 return;
-            // An out-of-range centre, or a half-height reaching past it (Y1 >= CenterY), resets
-            // the band to row 0, height 0 and no slant, both here and in the shared settings
-            // struct. Setting numHeight here fires numHeight_ValueChanged, which calls drawProfile
-            // again.
-            if (CenterY >= iHeight || (int)iws->Y1 >= CenterY)
+            // A band reaching past the last row, or a half-height reaching past the centre
+            // (numHeight >= CenterY), resets the band to row 0, height 0 and no slant, both here and
+            // in the shared settings struct. Setting numHeight here fires numHeight_ValueChanged,
+            // which calls drawProfile again.
+            if (CenterY + (int)numHeight.Value >= iHeight || (int)numHeight.Value >= CenterY)
             {
                 int l = 0;
                 CenterY = lowY;
@@ -863,11 +863,11 @@ namespace SC11
                 bZoomUp.Enabled = true;
                 for (j = 0; j < w; j++)
                 {
-                    // Manual scaling: value·zoomY/256 gives the bar height in pixels, shifted down
-                    // by offsetY pixels. The top label shows the largest value at full height.
-                    i = memSigma[j] * zoomY;
+                    // Manual scaling: (value - offsetY)·zoomY/256 gives the bar height in pixels,
+                    // offsetY being in ADU like the zero label. The top label shows the largest
+                    // value at full height.
+                    i = (memSigma[j] - offsetY) * zoomY;
                     i = i / 256;
-                    i = i - offsetY;
                     if (i < 0) i = 0;
                     if (i > 255) i = 255;
                     int row = i;
@@ -884,7 +884,7 @@ namespace SC11
                         column--;
                     }
                 }
-                lFlux.Text = (65536 / zoomY - 1).ToString();
+                lFlux.Text = (offsetY + 65536 / zoomY - 1).ToString();
                 lZero.Text = (offsetY).ToString();
             }
             bmpPro = new Bitmap(w, 256, PixelFormat.Format24bppRgb);
@@ -931,8 +931,12 @@ namespace SC11
             IntPtr ptr = bmpPro.GetHbitmap();
             hBitmapPro = ptr;
             Image imgHelp = Image.FromHbitmap(hBitmapPro);
+            Image old = pbGraph.Image;
             // A 32-bit copy is shown: under Mono, libgdiplus draws no 24-bit image on screen.
             pbGraph.Image = new Bitmap(imgHelp);
+            if (old != null) old.Dispose();
+            imgHelp.Dispose();
+            bmpPro.Dispose();
             DeleteObject(hBitmapPro);
             int y = (int)CenterY;
             CenterYLabel.Text = "Y = " + y;

@@ -142,7 +142,8 @@ namespace ASCOM.DriverAccess
         }
     }
 
-    /// <summary>An absolute focuser of 0..50000 steps that moves 2000 steps per second.</summary>
+    /// <summary>An absolute focuser of 0..50000 steps, reporting 10000 steps as its largest move, that
+    /// moves 2000 steps per second.</summary>
     public class Focuser : Device
     {
         private const double Rate = 2000.0;
@@ -161,7 +162,7 @@ namespace ASCOM.DriverAccess
             lastUpdate = now;
         }
 
-        public int MaxIncrement { get { return 50000; } }
+        public int MaxIncrement { get { return 10000; } }
         public int MaxStep { get { return 50000; } }
         public bool Absolute { get { return true; } }
         public int Position { get { lock (sync) { CheckConnected(); update(); return (int)Math.Round(position); } } }

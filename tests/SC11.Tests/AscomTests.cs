@@ -35,8 +35,11 @@ namespace SC11.Tests
             {
                 AscomWin a = ascom(w);
                 Assert.Equal("ASCOM.Simulator.Focuser", Get<Label>(a, "lFocuser").Text);
+                Func<string> message = AnswerMessage(Get<MsgWin>(w, "msgWin"));
                 Click(a, "bConnectFocuser_Click");
                 Assert.True(a.focuserActive);
+                // a position above the focuser's largest single move is shown
+                Assert.True(PumpUntil(() => a.numFocusPos.Value == a.focuserPosition, 2), message());
                 int start = a.focuserPosition;
                 a.numFocusPos.Value = 23000;
                 Click(a, "bGotoFocusPos_Click");

@@ -50,6 +50,26 @@ namespace SC11.Tests
         }
 
         [Fact]
+        public void ManualCalibrationWaitsForTheStarClickedInItsWindow()
+        {
+            mainWin w = connected();
+            try
+            {
+                selectStar(w);
+                Get<CheckBox>(w, "cbManual").Checked = true;
+                Get<NumericUpDown>(w, "numCalX").Value = 3;
+                Get<NumericUpDown>(w, "numCalY").Value = 3;
+                Click(w, "bCalibrate_Click");
+                Guide window = Get<Guide>(w, "reposWin");
+                Assert.True(PumpUntil(() => window.Selecting && window.Visible, 30));
+                // a drag past the picture's top-left corner reads its first pixel
+                Call(window, "pbGuide_MouseMove", null, new MouseEventArgs(MouseButtons.Left, 0, -5, -5, 0));
+                Assert.StartsWith("Select Star: X: 0   Y: 0", window.Text);
+            }
+            finally { w.Close(); }
+        }
+
+        [Fact]
         public void CalibrationYieldsTheRatesAndGuidingPullsBackAShift()
         {
             mainWin w = connected();

@@ -70,6 +70,69 @@ namespace SC11.Tests
         }
 
         [Fact]
+        public void ProfileBandStaysInTheImageFollowsTheSlantAndClipsASaturatedPixel()
+        {
+            string dir = FreshFolder();
+            string file = Path.Combine(dir, "line.fit");
+            // a dark line x = 15 + y and a saturated pixel at 100/20
+            fits(file, 120, 80, (x, y) => x == 100 && y == 20 ? 65535 : x == 15 + y ? 100 : 1000);
+            mainWin w = StartProgram();
+            try
+            {
+                ImgWin iw = Get<ImgWin>(w, "imageWindow");
+                iw.openImage(file, false);
+                iw.Show();
+                // a drag past the picture's top-left corner reads and measures no pixel outside it
+                Call(iw, "pictureBox1_MouseMove", null, new MouseEventArgs(MouseButtons.Left, 0, -30, -30, 0));
+                Call(iw, "pictureBox1_MouseClick", null, new MouseEventArgs(MouseButtons.Left, 1, -30, -30, 0));
+                System.Drawing.Image shown = Get<PictureBox>(iw, "pictureBox1").Image;
+                iw.zoom(1);
+                Assert.Throws<ArgumentException>(() => shown.Width);
+                iw.zoom(-1);
+
+                Get<CheckBox>(iw, "cbProfile").Checked = true;
+                Profile pf = Get<Profile>(iw, "pf");
+                Action<int, int> click = (x, y) => Call(iw, "pictureBox1_MouseClick", null, new MouseEventArgs(MouseButtons.Left, 1, x, y, 0));
+                Func<ushort[]> profile = () => Get<ushort[]>(pf, "memSigma");
+                // a band raised past the first or the last row goes back to one row
+                click(10, 3);
+                pf.numHeight.Value = 5;
+                Assert.Equal(0, pf.numHeight.Value);
+                click(10, 77);
+                pf.numHeight.Value = 5;
+                Assert.Equal(0, pf.numHeight.Value);
+
+                click(10, 20);
+                pf.numHeight.Value = 5;
+                Get<RadioButton>(pf, "rbSigma1").Checked = true;
+                Assert.Equal(1000, profile()[100]);
+                Get<RadioButton>(pf, "rbSigma0").Checked = true;
+
+                // slant points on the line at the band's top and bottom rows straighten it
+                click(10, 40);
+                Click(pf, "bSlant_Click");
+                click(50, 35);
+                click(60, 45);
+                Assert.Equal(100, profile()[55]);
+                // half-pixel shifts interpolate between the two pixels they fall on
+                Click(pf, "bSlant_Click");
+                click(50, 35);
+                click(55, 45);
+                Assert.All(profile(), v => Assert.InRange(v, 100, 1000));
+                click(10, 74);
+                Assert.Equal(74, pf.CenterY);
+                Assert.Equal(1000, profile()[119]);
+
+                // the zero offset is in ADU: 1000 - 16 ADU stand 3 px high at zoom 1
+                Click(pf, "bResetSlant_Click");
+                Click(pf, "bZeroUp_Click");
+                System.Drawing.Bitmap graph = (System.Drawing.Bitmap)Get<PictureBox>(pf, "pbGraph").Image;
+                Assert.Equal(4, Enumerable.Range(0, 256).Count(r => graph.GetPixel(10, r).B == 255 && graph.GetPixel(10, r).R == 0));
+            }
+            finally { w.Close(); }
+        }
+
+        [Fact]
         public void SpectroReductionWritesTwoAndOneDimensionalFitsAndAProtocol()
         {
             string dir = FreshFolder();
