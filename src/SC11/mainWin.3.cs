@@ -168,6 +168,7 @@ namespace SC11
         private void initDisplayZoomGuiding(int width, int height) {
             widthGuide = width * 2;
             heightGuide = height * 2;
+            if (bmpGuide != null) bmpGuide.Dispose();
             bmpGuide = new Bitmap(widthGuide, heightGuide, System.Drawing.Imaging.PixelFormat.Format24bppRgb);
             recGuide = new Rectangle(0, 0, widthGuide, heightGuide);
             bytesGuide = widthGuide * heightGuide * 3;
