@@ -138,6 +138,17 @@ internal static unsafe class Module1
     }
 
     /// <summary>
+    /// Shows a 32-bit copy of image in box (under Mono, libgdiplus draws no 24-bit image on
+    /// screen) and releases the image it replaces; image stays the caller's.
+    /// </summary>
+    public static void showCopy(System.Windows.Forms.PictureBox box, Image image)
+    {
+        Image old = box.Image;
+        box.Image = new Bitmap(image);
+        if (old != null) old.Dispose();
+    }
+
+    /// <summary>
     /// Keeps the width of the panel the image is scrolled in.
     /// </summary>
     public static void bcp(DisFunc* df, int panelWidth)

@@ -329,8 +329,8 @@ namespace SC11
 			        gr.Clear(backColor);
 			        gr.InterpolationMode = System.Drawing.Drawing2D.InterpolationMode.HighQualityBicubic;
 			        gr.DrawImage(img1, newRect, r1, System.Drawing.GraphicsUnit.Pixel);
-			        pictureBox1.Image = new Bitmap(tempBitmap);
-			        img1.Dispose();
+			        // img1, the image shown so far, is released here.
+			        Module1.showCopy(pictureBox1, tempBitmap);
 			        gr.Dispose();
 			        pictureBox1.Height = tempBitmap.Height;
 			        pictureBox1.Width = tempBitmap.Width;

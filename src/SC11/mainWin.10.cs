@@ -238,9 +238,7 @@ namespace SC11
             b.UnlockBits(d);
             fwTarget.pbFocus.Width = widthKorr;
             fwTarget.pbFocus.Height = height;
-            Image shown = fwTarget.pbFocus.Image;
-            fwTarget.pbFocus.Image = new Bitmap(b);
-            if (shown != null) shown.Dispose();
+            Module1.showCopy(fwTarget.pbFocus, b);
             b.Dispose();
         }
     }

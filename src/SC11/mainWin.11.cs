@@ -868,9 +868,7 @@ namespace SC11
             ptrGuide = bmpDataGuide.Scan0;
             System.Runtime.InteropServices.Marshal.Copy(aptGuide, 0, ptrGuide, bytesGuide);
             bmpGuide.UnlockBits(bmpDataGuide);
-            Image shown = pbGuideDisplay.Image;
-            pbGuideDisplay.Image = new Bitmap(bmpGuide);
-            if (shown != null) shown.Dispose();
+            Module1.showCopy(pbGuideDisplay, bmpGuide);
         }
     }
 }

@@ -209,10 +209,7 @@ namespace SC11
             hBitmap = ip;
 
             Image img = Image.FromHbitmap(hBitmap);
-            Image old = gwPt.pbGuide.Image;
-            // A 32-bit copy is shown: under Mono, libgdiplus draws no 24-bit image on screen.
-            gwPt.pbGuide.Image = new Bitmap(img);
-            if (old != null) old.Dispose();
+            Module1.showCopy(gwPt.pbGuide, img);
             img.Dispose();
             bmp.Dispose();
             // The Image built from the HBITMAP is an independent copy, so the GDI handle can be
@@ -255,9 +252,7 @@ namespace SC11
             hBitmap = ip;
 
             Image img = Image.FromHbitmap(hBitmap);
-            Image old = focusWindow.pbFocus.Image;
-            focusWindow.pbFocus.Image = new Bitmap(img);
-            if (old != null) old.Dispose();
+            Module1.showCopy(focusWindow.pbFocus, img);
             img.Dispose();
             bmp.Dispose();
             DeleteObject(hBitmap);
@@ -296,9 +291,7 @@ namespace SC11
             hBitmap = ip;
 
             Image img = Image.FromHbitmap(hBitmap);
-            Image old = focusWindow1.pbFocus.Image;
-            focusWindow1.pbFocus.Image = new Bitmap(img);
-            if (old != null) old.Dispose();
+            Module1.showCopy(focusWindow1.pbFocus, img);
             img.Dispose();
             bmp.Dispose();
             DeleteObject(hBitmap);
@@ -359,9 +352,7 @@ namespace SC11
             hBitmap = ip;
 
             Image img = Image.FromHbitmap(hBitmap);
-            Image old = focusWindowPoint.pbFocus.Image;
-            focusWindowPoint.pbFocus.Image = new Bitmap(img);
-            if (old != null) old.Dispose();
+            Module1.showCopy(focusWindowPoint.pbFocus, img);
             img.Dispose();
             bmp.Dispose();
             DeleteObject(hBitmap);

@@ -931,10 +931,7 @@ namespace SC11
             IntPtr ptr = bmpPro.GetHbitmap();
             hBitmapPro = ptr;
             Image imgHelp = Image.FromHbitmap(hBitmapPro);
-            Image old = pbGraph.Image;
-            // A 32-bit copy is shown: under Mono, libgdiplus draws no 24-bit image on screen.
-            pbGraph.Image = new Bitmap(imgHelp);
-            if (old != null) old.Dispose();
+            Module1.showCopy(pbGraph, imgHelp);
             imgHelp.Dispose();
             bmpPro.Dispose();
             DeleteObject(hBitmapPro);
