@@ -1,8 +1,7 @@
 using System.Runtime.InteropServices;
 
 /// <summary>
-/// Display parameters shared with Module1's display functions. ImgWin reads it by raw offsets:
-/// width at +0, widthKorr at +4, height at +8 and the zoom factor (float) at +28.
+/// Display parameters shared with Module1's display functions and the image windows.
 /// </summary>
 [StructLayout(LayoutKind.Sequential)]
 public struct DisFunc

@@ -46,8 +46,8 @@ namespace SC11
             int i, Y, j, w = 0;
             bool[] mask = null;
 
-            w = *(int*)df;
-            int h = *((int*)df + 2);
+            w = df->width;
+            int h = df->height;
             mask = this.mask;
 
             if (pf.CenterY - (int)pf.numHeight.Value < 0 || pf.CenterY + (int)pf.numHeight.Value >= h)
@@ -117,8 +117,8 @@ namespace SC11
             int j, Y;
             bool[] mask = null;
 
-            int w = *(int*)df;
-            int h = *((int*)df + 2);
+            int w = df->width;
+            int h = df->height;
             mask = this.mask;
 
             Y = (h / 2) * w;
@@ -241,7 +241,7 @@ namespace SC11
             ptr = bD.Scan0;
             bytes = Math.Abs(bD.Stride) * 128;
 
-            Module1.bct(df, memCopy, (*((int*)df + 2)) * (*(int*)df), histo16bit, histo16bitDisplay);
+            Module1.bct(df, memCopy, df->height * df->width, histo16bit, histo16bitDisplay);
 
             System.Runtime.InteropServices.Marshal.Copy(histo16bitDisplay, 0, ptr, bytes);
             bmpHisto.UnlockBits(bD);
@@ -257,11 +257,11 @@ namespace SC11
             gr = null;
             newRect = new System.Drawing.Rectangle();
 
-	        if (*(int*)df != 0)
+	        if (df->width != 0)
 	        {
 		        if (cbProfile.Checked == true)
 		        {
-                    initBoolArray(mask, (*(int*)df) * (*((int*)df + 2)), false);
+                    initBoolArray(mask, df->width * df->height, false);
                     drawY();
 		        }
 
@@ -269,57 +269,57 @@ namespace SC11
                 System.Windows.Forms.Cursor.Current = System.Windows.Forms.Cursors.WaitCursor;
 		    
                 Korr = iZoom + val;
-		        if ((Korr >= 0 && (*((int*)df + 1) * (Korr + 1)) < 9557 
-                        && (*((int*)df + 2) * (Korr + 1)) < 9557) 
-                     || (Korr < 0 && ((*((int*)df + 1) / ((0 - Korr) + 1) > 5)
-                     && ((*((int*)df + 2) / ((0 - Korr) + 1)) > 5))))
+		        if ((Korr >= 0 && (df->widthKorr * (Korr + 1)) < 9557 
+                        && (df->height * (Korr + 1)) < 9557) 
+                     || (Korr < 0 && ((df->widthKorr / ((0 - Korr) + 1) > 5)
+                     && ((df->height / ((0 - Korr) + 1)) > 5))))
 		        {
                    
-		            displayImage(*(int*)df, *((int*)df + 2), *((int*)df + 1), imgMem);
+		            displayImage(df->width, df->height, df->widthKorr, imgMem);
 
-			        r1 = new System.Drawing.Rectangle(0, 0, *((int*)df + 1), *((int*)df + 2));
+			        r1 = new System.Drawing.Rectangle(0, 0, df->widthKorr, df->height);
 			        iZoom = Korr;
 
 			        if (val > 0)
 			        {
-				        if (*((float*)df + 7) >= 1)
-					        *((float*)df + 7) = (float)(*((float*)df + 7) + 1.0);
+				        if (df->zoom >= 1)
+					        df->zoom = (float)(df->zoom + 1.0);
 				        else
-					        *((float*)df + 7) = (float)(1.0 / (1.0 / *((float*)df + 7) - 1.0));
+					        df->zoom = (float)(1.0 / (1.0 / df->zoom - 1.0));
 			        }
 			        else if (val < 0)
 			        {
-				        if (*((float*)df + 7) <= 1)
-					        *((float*)df + 7) = (float)(1.0 / (1.0 / *((float*)df + 7) + 1.0));
+				        if (df->zoom <= 1)
+					        df->zoom = (float)(1.0 / (1.0 / df->zoom + 1.0));
 				        else
-					        *((float*)df + 7) = (float)(*((float*)df + 7) - 1.0);
+					        df->zoom = (float)(df->zoom - 1.0);
 			        }
 
 			        if (iZoom >= 0)
 			        {
 				        Text = title + string.Format(" [{0}:1]", iZoom + 1);
 
-				        newRect = new System.Drawing.Rectangle(0, 0, *((int*)df + 1) * (iZoom + 1),
-					        *((int*)df + 2) * (iZoom + 1));
+				        newRect = new System.Drawing.Rectangle(0, 0, df->widthKorr * (iZoom + 1),
+					        df->height * (iZoom + 1));
 				        i = 0;
 
-				        if ((*(int*)df * (iZoom + 1)) % 4 != 0)
-					        i = 4 - ((*(int*)df * (iZoom + 1)) % 4);
-				        tempBitmap = new Bitmap((*(int*)df * (iZoom + 1)) + i, *((int*)df + 2) * (iZoom + 1),
+				        if ((df->width * (iZoom + 1)) % 4 != 0)
+					        i = 4 - ((df->width * (iZoom + 1)) % 4);
+				        tempBitmap = new Bitmap((df->width * (iZoom + 1)) + i, df->height * (iZoom + 1),
 					        System.Drawing.Imaging.PixelFormat.Format24bppRgb);
 			        }
 			        else
 			        {
 				        Text = title + string.Format(" [1:{0}]", 0 - iZoom + 1);
 
-				        newRect = new System.Drawing.Rectangle(0, 0, *(int*)df / (0 - iZoom + 1),
-					        *((int*)df + 2) / (0 - iZoom + 1));
+				        newRect = new System.Drawing.Rectangle(0, 0, df->width / (0 - iZoom + 1),
+					        df->height / (0 - iZoom + 1));
 
 				        i = 0;
-				        if ((*(int*)df / (0 - iZoom + 1)) % 4 != 0)
-					        i = 4 - ((*(int*)df / (0 - iZoom + 1)) % 4);
+				        if ((df->width / (0 - iZoom + 1)) % 4 != 0)
+					        i = 4 - ((df->width / (0 - iZoom + 1)) % 4);
 
-				        tempBitmap = new Bitmap((*(int*)df / (0 - iZoom + 1)) + i, *((int*)df + 2) / (0 - iZoom + 1),
+				        tempBitmap = new Bitmap((df->width / (0 - iZoom + 1)) + i, df->height / (0 - iZoom + 1),
 					        System.Drawing.Imaging.PixelFormat.Format24bppRgb);
 			        }
 			        img1 = pictureBox1.Image;
@@ -376,16 +376,16 @@ namespace SC11
         {
             int pixelInt, yPt, xPt;
 
-            if (*((float*)df + 7) == 0)
+            if (df->zoom == 0)
                 MessageBox.Show("ERROR: Division through 0: ImgWin.h (571)");
 
-            xPt = (int)((float)e.X / (*((float*)df + 7)));
-            if (xPt >= *(int*)df)
-                xPt = (*(int*)df) - 1;
+            xPt = (int)((float)e.X / df->zoom);
+            if (xPt >= df->width)
+                xPt = df->width - 1;
 
-            yPt = (int)((float)e.Y / (*((float*)df + 7)));
-            if (yPt >= 0 && xPt >= 0 && yPt < *((int*)df + 2) && xPt < *(int*)df)
-                pixelInt = imgMem[yPt * (*(int*)df) + xPt];
+            yPt = (int)((float)e.Y / df->zoom);
+            if (yPt >= 0 && xPt >= 0 && yPt < df->height && xPt < df->width)
+                pixelInt = imgMem[yPt * df->width + xPt];
             else
                 pixelInt = 0;
 
