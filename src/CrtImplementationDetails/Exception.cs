@@ -1,11 +1,11 @@
 using System;
 using System.Runtime.Serialization;
 
-namespace b
+namespace CrtImplementationDetails
 {
 	/// <summary>
-	/// This type is defined in namespace b and hides System.Exception within that namespace, so the
-	/// base class must be fully qualified.
+	/// This type is defined in namespace CrtImplementationDetails and hides System.Exception
+	/// within that namespace, so the base class must be fully qualified.
 	/// </summary>
 	[Serializable]
 	internal class Exception : System.Exception

@@ -1,7 +1,7 @@
 using System;
 using System.Runtime.Serialization;
 
-namespace b
+namespace CrtImplementationDetails
 {
 	/// <summary>
 	/// Mixed-Mode assembly failed to load exception

@@ -1,5 +1,3 @@
-using msclr.interop;
-using std;
 using System;
 using System.Collections.Generic;
 using System.Runtime.CompilerServices;
