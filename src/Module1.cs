@@ -19,7 +19,7 @@ internal static unsafe class Module1
         return p;
     }
 
-    public static ref bool are => ref flags[0];
+    public static ref bool connectActive => ref flags[0];
     public static ref bool connectFlag => ref flags[1];
     public static ref bool programActive => ref flags[2];
     public static ref bool programClosing => ref flags[3];
@@ -29,8 +29,8 @@ internal static unsafe class Module1
     public static ref bool global_setFilterWin => ref flags[7];
     public static ref bool global_setFilterWinChangeImage => ref flags[8];
     public static ref bool showMainCamera => ref flags[9];
-    public static ref double pdx => ref values[0];
-    public static ref double pdY => ref values[1];
+    public static ref double maxCorrX => ref values[0];
+    public static ref double maxCorrY => ref values[1];
 
     public static string asbigErrorString = "";
 
@@ -56,7 +56,7 @@ internal static unsafe class Module1
         return Math.Pow(x, n);
     }
 
-    public static double bex(int x, int n)
+    public static double pow(int x, int n)
     {
         return Math.Pow(x, n);
     }
@@ -67,7 +67,7 @@ internal static unsafe class Module1
     /// faint parts. Mask pixels are drawn green. Rows are widthKorr pixels long, the padding
     /// first, as ImgWin lays them out. The histogram of the 16-bit values is filled as well.
     /// </summary>
-    public static void bcs(DisFunc* df, byte[] apt, int bytes, ushort[] mem, bool[] mask, int[] histo16bit, byte[] histoDisplay)
+    public static void logStretch(DisFunc* df, byte[] apt, int bytes, ushort[] mem, bool[] mask, int[] histo16bit, byte[] histoDisplay)
     {
         int width = df->width, height = df->height, widthKorr = df->widthKorr;
         int count = width * height;
@@ -116,7 +116,7 @@ internal static unsafe class Module1
     /// Fills histo16bit from count values and draws the histogram as a 256x128 24-bit picture:
     /// one column per 256 ADU, heights scaled to the fullest column.
     /// </summary>
-    public static void bct(DisFunc* df, ushort[] mem, int count, int[] histo16bit, byte[] histoDisplay)
+    public static void histogram(DisFunc* df, ushort[] mem, int count, int[] histo16bit, byte[] histoDisplay)
     {
         Array.Clear(histo16bit, 0, histo16bit.Length);
         for (int i = 0; i < count; i++) histo16bit[mem[i]]++;
@@ -151,7 +151,7 @@ internal static unsafe class Module1
     /// <summary>
     /// Keeps the width of the panel the image is scrolled in.
     /// </summary>
-    public static void bcp(DisFunc* df, int panelWidth)
+    public static void setPanelWidth(DisFunc* df, int panelWidth)
     {
         df->panelWidth = panelWidth;
     }
@@ -159,7 +159,7 @@ internal static unsafe class Module1
     /// <summary>
     /// Keeps the scroll position in image pixels: the centre column of the panel and the top row.
     /// </summary>
-    public static void bcr(DisFunc* df, Point p, int panelWidth)
+    public static void keepScrollPosition(DisFunc* df, Point p, int panelWidth)
     {
         float zoom = df->zoom > 0 ? df->zoom : 1.0f;
         df->panelWidth = panelWidth;
@@ -170,7 +170,7 @@ internal static unsafe class Module1
     /// <summary>
     /// The scroll position that shows the kept position at the current zoom.
     /// </summary>
-    public static Point bcq(DisFunc* df, int bmpWidth, int bmpHeight, int panelWidth, int panelHeight)
+    public static Point scrollPosition(DisFunc* df, int bmpWidth, int bmpHeight, int panelWidth, int panelHeight)
     {
         float zoom = df->zoom > 0 ? df->zoom : 1.0f;
         int x = (int)(df->scrollX * zoom) - panelWidth / 2;
@@ -180,17 +180,17 @@ internal static unsafe class Module1
         return new Point(x, y);
     }
 
-    public static ushort* avw(CSBIGImg* img)
+    public static ushort* imageData(CSBIGImg* img)
     {
         return img->ImageData;
     }
 
-    public static int ayz(CSBIGImg* img)
+    public static int imageHeight(CSBIGImg* img)
     {
         return img->Height;
     }
 
-    public static int aza(CSBIGImg* img)
+    public static int imageWidth(CSBIGImg* img)
     {
         return img->Width;
     }
@@ -198,7 +198,7 @@ internal static unsafe class Module1
     /// <summary>
     /// Saves the image as a 16-bit FITS file at the zero-terminated path.
     /// </summary>
-    public static int bba(CSBIGImg* img, sbyte* path)
+    public static int saveFits(CSBIGImg* img, sbyte* path)
     {
         return CSBIGImg.SaveFITS(img, new string(path), false);
     }
@@ -206,7 +206,7 @@ internal static unsafe class Module1
     /// <summary>
     /// Saves the first row of the image as a one-dimensional FITS file.
     /// </summary>
-    public static int bbb(CSBIGImg* img, sbyte* path)
+    public static int saveFits1D(CSBIGImg* img, sbyte* path)
     {
         return CSBIGImg.SaveFITS(img, new string(path), true);
     }
@@ -214,17 +214,17 @@ internal static unsafe class Module1
     /// <summary>
     /// Frees a buffer allocated in unmanaged memory.
     /// </summary>
-    public static void bik(void* p)
+    public static void freeBuffer(void* p)
     {
         if (p != null) Marshal.FreeHGlobal((IntPtr)p);
     }
 
-    public static void awj(std.NativeValue* dest, std.NativeValue* src)
+    public static void copyNativeValue(std.NativeValue* dest, std.NativeValue* src)
     {
         Buffer.MemoryCopy(src, dest, sizeof(std.NativeValue), sizeof(std.NativeValue));
     }
 
-    public static void awk(std.NativeValue* value)
+    public static void destroyNativeValue(std.NativeValue* value)
     {
         byte* p = (byte*)value;
         for (int i = 0; i < sizeof(std.NativeValue); i++) p[i] = 0;

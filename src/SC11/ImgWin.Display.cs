@@ -227,7 +227,7 @@ namespace SC11
             }
 
             if (cbLog.Checked == true)
-                Module1.bcs(df, rgbValues, bytes, memCopy, mask, histo16bit, histo16bitDisplay);
+                Module1.logStretch(df, rgbValues, bytes, memCopy, mask, histo16bit, histo16bitDisplay);
 
 
             System.Runtime.InteropServices.Marshal.Copy(rgbValues, 0, ptr, bytes);
@@ -241,7 +241,7 @@ namespace SC11
             ptr = bD.Scan0;
             bytes = Math.Abs(bD.Stride) * 128;
 
-            Module1.bct(df, memCopy, df->height * df->width, histo16bit, histo16bitDisplay);
+            Module1.histogram(df, memCopy, df->height * df->width, histo16bit, histo16bitDisplay);
 
             System.Runtime.InteropServices.Marshal.Copy(histo16bitDisplay, 0, ptr, bytes);
             bmpHisto.UnlockBits(bD);
@@ -335,8 +335,8 @@ namespace SC11
 			        pictureBox1.Height = tempBitmap.Height;
 			        pictureBox1.Width = tempBitmap.Width;
 
-			        Module1.bcp(df, panel1.Width);
-                    System.Drawing.Point p = Module1.bcq(df, tempBitmap.Width, tempBitmap.Height,
+			        Module1.setPanelWidth(df, panel1.Width);
+                    System.Drawing.Point p = Module1.scrollPosition(df, tempBitmap.Width, tempBitmap.Height,
 						        panel1.Width, panel1.Height);
                     panel1.AutoScrollPosition = p;
                     tempBitmap.Dispose();
@@ -395,12 +395,12 @@ namespace SC11
         private unsafe void panel1_Scroll(object sender, System.Windows.Forms.ScrollEventArgs e)
         {
             Point p = panel1.AutoScrollPosition;
-            Module1.bcr(df, p, panel1.Width);
+            Module1.keepScrollPosition(df, p, panel1.Width);
         }
 
         private unsafe void panel1_Resize(object sender, System.EventArgs e)
         {
-            Module1.bcp(df, panel1.Width);
+            Module1.setPanelWidth(df, panel1.Width);
         }
 
         private void deleteToolStripMenuItem_Click(object sender, System.EventArgs e)

@@ -84,7 +84,7 @@ namespace SC11
             }
             FileName = file;
             title = System.IO.Path.GetFileName(file);
-            showImage(Module1.aza(ipt), Module1.ayz(ipt), Module1.avw(ipt));
+            showImage(Module1.imageWidth(ipt), Module1.imageHeight(ipt), Module1.imageData(ipt));
         }
 
         /// <summary>

@@ -168,7 +168,7 @@ namespace SC11
 					bTarget.BackColor = (Color)buttonBackColor;
 				tPosGuide.BackColor = (Color)textBackColor;
 				tPosMain.BackColor = (Color)textBackColor;
-				if (!Module1.are) bConnect.BackColor = (Color)buttonBackColor;
+				if (!Module1.connectActive) bConnect.BackColor = (Color)buttonBackColor;
 				bAscom.BackColor = (Color)buttonBackColor;
 				bFocus.BackColor = (Color)buttonBackColor;
 				bFocusGuider.BackColor = (Color)buttonBackColor;

@@ -69,7 +69,7 @@ namespace SC11
                 drawAllFilterImages();
             }
             Module1.connectFlag = true;
-            Module1.are = true;
+            Module1.connectActive = true;
             bConnect.Text = "Disconnect";
             bConnect.BackColor = Color.YellowGreen;
             ipLabel.Visible = cbEthernet.Checked;
@@ -148,7 +148,7 @@ namespace SC11
             camMain.close();
             camGuider.close();
             Module1.connectFlag = false;
-            Module1.are = false;
+            Module1.connectActive = false;
             bConnect.Text = connectText;
             lFilterWheel.Text = "Filter Wheel";
             bConnect.BackColor = buttonBackColor;

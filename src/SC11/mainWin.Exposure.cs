@@ -62,7 +62,7 @@ namespace SC11
                 case 100:
                     camMain.FlatField = expFrameType == 2;
                     camMain.setBinning(expBinning);
-                    if (Module1.avw(iptMain) == null || Module1.aza(iptMain) != camMain.SubWin.width || Module1.ayz(iptMain) != camMain.SubWin.height)
+                    if (Module1.imageData(iptMain) == null || Module1.imageWidth(iptMain) != camMain.SubWin.width || Module1.imageHeight(iptMain) != camMain.SubWin.height)
                         CSBIGImg.AllocateImageBuffer(iptMain, camMain.SubWin.height, camMain.SubWin.width);
                     err = camMain.startExposure(startExpTime, expFrameType == 0 || expFrameType == 2);
                     if (err != 0)
@@ -108,7 +108,7 @@ namespace SC11
                         endImaging(worker);
                         break;
                     }
-                    err = camMain.readout(Module1.avw(iptMain), 64, out done);
+                    err = camMain.readout(Module1.imageData(iptMain), 64, out done);
                     if (err != 0)
                     {
                         camMain.shutDown();
@@ -134,12 +134,12 @@ namespace SC11
                     {
                         // A dark of the main camera is subtracted from its focus frames.
                         focusDark = new ushort[camMain.SubWin.width * camMain.SubWin.height];
-                        ushort* d = Module1.avw(iptMain);
+                        ushort* d = Module1.imageData(iptMain);
                         for (int i = 0; i < focusDark.Length; i++) focusDark[i] = d[i];
                     }
                     if (autoFlatCalcTime)
                     {
-                        flatNextExpTime = flatExposureTime(Module1.avw(iptMain), Module1.aza(iptMain), Module1.ayz(iptMain), startExpTime);
+                        flatNextExpTime = flatExposureTime(Module1.imageData(iptMain), Module1.imageWidth(iptMain), Module1.imageHeight(iptMain), startExpTime);
                         sendReportProgress(worker, 5);
                     }
                     sendReportProgress(worker, 4);

@@ -231,7 +231,7 @@ namespace SC11
             dfunc->width = width;
             dfunc->height = height;
             dfunc->widthKorr = widthKorr;
-            Module1.bcs(dfunc, apt, bytes, pt, ptMask, histo16bit, null);
+            Module1.logStretch(dfunc, apt, bytes, pt, ptMask, histo16bit, null);
             Bitmap b = new Bitmap(widthKorr, height, System.Drawing.Imaging.PixelFormat.Format24bppRgb);
             System.Drawing.Imaging.BitmapData d = b.LockBits(new Rectangle(0, 0, widthKorr, height), System.Drawing.Imaging.ImageLockMode.WriteOnly, b.PixelFormat);
             System.Runtime.InteropServices.Marshal.Copy(apt, 0, d.Scan0, bytes);

@@ -201,7 +201,7 @@ namespace SC11
             dfunc -> clipLevel = 500;
             dfunc -> normalBirghtness = 2;
 
-            Module1.bcs(dfunc, apt, bytes, mpt, _mask, histo16bit, null);
+            Module1.logStretch(dfunc, apt, bytes, mpt, _mask, histo16bit, null);
 
             System.Runtime.InteropServices.Marshal.Copy(apt, 0, ptr, bytes);
             bmp.UnlockBits(bmpData);
@@ -244,7 +244,7 @@ namespace SC11
             dfunc -> height = height;
             dfunc -> widthKorr = widthKorr;
 
-            Module1.bcs(dfunc, apt, bytes, pt, ptMask, histo16bit, null);
+            Module1.logStretch(dfunc, apt, bytes, pt, ptMask, histo16bit, null);
 
             System.Runtime.InteropServices.Marshal.Copy(apt, 0, ptr, bytes);
             bmp.UnlockBits(bmpData);
@@ -283,7 +283,7 @@ namespace SC11
             dfunc -> height = height;
             dfunc -> widthKorr = widthKorr;
 
-            Module1.bcs(dfunc, apt, bytes, pt, ptMask, histo16bit, null);
+            Module1.logStretch(dfunc, apt, bytes, pt, ptMask, histo16bit, null);
 
             System.Runtime.InteropServices.Marshal.Copy(apt, 0, ptr, bytes);
             bmp.UnlockBits(bmpData);
@@ -340,7 +340,7 @@ namespace SC11
             dfunc -> width = width * 2;
             dfunc -> widthKorr = width * 2;
             dfunc -> height = height * 2;
-            Module1.bcs(dfunc, apt, bytes, zoom2Mem, zoom2Mask, histo16bitGuide, null);
+            Module1.logStretch(dfunc, apt, bytes, zoom2Mem, zoom2Mask, histo16bitGuide, null);
             // dfunc is shared state, so the unzoomed dimensions are restored for later callers.
             dfunc -> width = width;
             dfunc -> widthKorr = width;

@@ -571,8 +571,8 @@ namespace SC11
                     sendCorrection(tx, ty, ao);
                     lastCorrX = tx;
                     lastCorrY = ty;
-                    if (Math.Abs(tx) > Math.Abs(Module1.pdx)) Module1.pdx = tx;
-                    if (Math.Abs(ty) > Math.Abs(Module1.pdY)) Module1.pdY = ty;
+                    if (Math.Abs(tx) > Math.Abs(Module1.maxCorrX)) Module1.maxCorrX = tx;
+                    if (Math.Abs(ty) > Math.Abs(Module1.maxCorrY)) Module1.maxCorrY = ty;
                 }
             }
             if (!cbFixGuideExposure.Checked && s.Peak > 0)
@@ -791,8 +791,8 @@ namespace SC11
                     lAoX.Visible = lAoY.Visible = lGuideValue.Visible = lExpTime.Visible = lHz.Visible = true;
                     lActualCorrX.Text = "Actual X:  " + lastCorrX.ToString("0.00");
                     lActualCorrY.Text = "Y:  " + lastCorrY.ToString("0.00");
-                    lMaxCorrX.Text = "Maxim X:  " + Module1.pdx.ToString("0.00");
-                    lMaxCorrY.Text = "Y:  " + Module1.pdY.ToString("0.00");
+                    lMaxCorrX.Text = "Maxim X:  " + Module1.maxCorrX.ToString("0.00");
+                    lMaxCorrY.Text = "Y:  " + Module1.maxCorrY.ToString("0.00");
                     lAvgX.Text = "Averg X:  " + lastDx.ToString("0.00");
                     lAvgY.Text = "Y:  " + lastDy.ToString("0.00");
                     lAoX.Text = "AO-X:  " + camGuider.Ao.percentX + "%";
@@ -863,7 +863,7 @@ namespace SC11
             dfunc->height = heightGuide;
             dfunc->clipLevel = dfunc_guideClip;
             dfunc->normalBirghtness = 2;
-            Module1.bcs(dfunc, aptGuide, bytesGuide, z, new bool[z.Length], histo16bitGuide, null);
+            Module1.logStretch(dfunc, aptGuide, bytesGuide, z, new bool[z.Length], histo16bitGuide, null);
             bmpDataGuide = bmpGuide.LockBits(recGuide, System.Drawing.Imaging.ImageLockMode.WriteOnly, bmpGuide.PixelFormat);
             ptrGuide = bmpDataGuide.Scan0;
             System.Runtime.InteropServices.Marshal.Copy(aptGuide, 0, ptrGuide, bytesGuide);

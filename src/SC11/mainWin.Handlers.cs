@@ -500,16 +500,12 @@ namespace SC11
 
         private void bClrMax_Click(object sender, EventArgs e)
         {
-            Module1.pdY = 0.0;
+            Module1.maxCorrY = 0.0;
             // Both accumulated maximum corrections are reset to 0 and the labels are refreshed
             // from the cleared values.
-            Module1.pdx = Module1.pdY;
-            double dxKum;
-            dxKum = Module1.pdx;
-            lMaxCorrX.Text = "Maxim X:  " + dxKum.ToString("0.00");
-            double dyKum;
-            dyKum = Module1.pdY;
-            lMaxCorrY.Text = "Y:  " + dyKum.ToString("0.00");
+            Module1.maxCorrX = Module1.maxCorrY;
+            lMaxCorrX.Text = "Maxim X:  " + Module1.maxCorrX.ToString("0.00");
+            lMaxCorrY.Text = "Y:  " + Module1.maxCorrY.ToString("0.00");
         }
 
         private void cbNightView_CheckedChanged(object sender, EventArgs e)

@@ -255,7 +255,7 @@ namespace SC11
 
         private unsafe void writeFits(uint[,] mpt, string file, bool oneD)
         {
-            if (!oneD && (Module1.aza(ipt) != mpt.GetLength(0) || Module1.ayz(ipt) != mpt.GetLength(1)))
+            if (!oneD && (Module1.imageWidth(ipt) != mpt.GetLength(0) || Module1.imageHeight(ipt) != mpt.GetLength(1)))
                 CSBIGImg.AllocateImageBuffer(ipt, mpt.GetLength(1), mpt.GetLength(0));
             byte[] b = System.Text.Encoding.UTF8.GetBytes(file + "\0");
             fixed (byte* p = b)
@@ -273,8 +273,8 @@ namespace SC11
             h = new FitsHeader();
             if (CSBIGImg.OpenFITS(ipt, file) != 0)
                 throw new IOException("Cannot read " + file);
-            int w = Module1.aza(ipt), hh = Module1.ayz(ipt);
-            ushort* ad = Module1.avw(ipt);
+            int w = Module1.imageWidth(ipt), hh = Module1.imageHeight(ipt);
+            ushort* ad = Module1.imageData(ipt);
             uint[,] m = new uint[w, hh];
             for (int y = 0; y < hh; y++)
                 for (int x = 0; x < w; x++)
@@ -503,33 +503,33 @@ namespace SC11
             int x, y, w, h;
             UInt16* ad;
 
-            ad = Module1.avw(ipt);
-            w = Module1.ayz(ipt);
-            h = Module1.aza(ipt);
+            ad = Module1.imageData(ipt);
+            h = Module1.imageHeight(ipt);
+            w = Module1.imageWidth(ipt);
 
-            for (y = 0; y < w; y++)
-                for (x = 0; x < h; x++)
+            for (y = 0; y < h; y++)
+                for (x = 0; x < w; x++)
                 {
-                    *(ad+y*h+x) = (UInt16)mpt[x, y];
+                    *(ad+y*w+x) = (UInt16)mpt[x, y];
                 }
 
             
-            Module1.bba(ipt, buff);      //save as Fits
+            Module1.saveFits(ipt, buff);      //save as Fits
         }
         private unsafe void saveFits_1D(uint[,] mpt, SByte* buff)
         {
             int y = 0;
             int x, w;
             UInt16* ad;
-            ad = Module1.avw(ipt);
-            w = Module1.aza(ipt);
+            ad = Module1.imageData(ipt);
+            w = Module1.imageWidth(ipt);
 
             for (x = 0; x < w; x++)
             {
                 *(ad + x) = (UInt16)mpt[x, y];
             }
 
-            Module1.bbb(ipt, buff);    //save FITS width heigth 1
+            Module1.saveFits1D(ipt, buff);    //save FITS width heigth 1
         }
         //------------------------------------------------
         //Devides two arrays spectrum and calibration ref.
@@ -661,7 +661,7 @@ namespace SC11
                     if (cy == 0)
                         p = tmp;
                     else
-                        p += tmp * Module1.bex(cx, cy);
+                        p += tmp * Module1.pow(cx, cy);
                 }
                 polyWorkSpec[cx] = p;
             }

@@ -11,18 +11,18 @@ namespace std
     internal struct NativeValue
     {
         /// <summary>
-        /// Assigns the value at A_1 into A_0 through the native helper.
+        /// Assigns the value at source into dest through the native helper.
         /// </summary>
         [SpecialName]
-        unsafe public static void CopyAssign(NativeValue* A_0, NativeValue* A_1)
+        unsafe public static void CopyAssign(NativeValue* dest, NativeValue* source)
         {
-            Module1.awj(A_0, A_1);
+            Module1.copyNativeValue(dest, source);
         }
 
         [SpecialName]
-        unsafe public static void Destroy(NativeValue* A_0)
+        unsafe public static void Destroy(NativeValue* value)
         {
-            Module1.awk(A_0);
+            Module1.destroyNativeValue(value);
         }
     }
 }

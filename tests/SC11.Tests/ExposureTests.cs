@@ -120,14 +120,14 @@ namespace SC11.Tests
             bool[] mask = { false, true, false, false };
             byte[] rgb = new byte[12];
             int[] histo = new int[65536];
-            Module1.bcs(&df, rgb, 12, mem, mask, histo, null);
+            Module1.logStretch(&df, rgb, 12, mem, mask, histo, null);
             Assert.Equal(new byte[] { 0, 0, 0 }, new[] { rgb[0], rgb[1], rgb[2] });
             Assert.Equal(new byte[] { 0, 255, 0 }, new[] { rgb[3], rgb[4], rgb[5] });
             Assert.True(rgb[6] > 0 && rgb[9] > rgb[6]);
             Assert.Equal(2, histo[1000]);
             byte dim = rgb[6];
             df.clipLevel = 5000;
-            Module1.bcs(&df, rgb, 12, mem, null, histo, null);
+            Module1.logStretch(&df, rgb, 12, mem, null, histo, null);
             Assert.True(rgb[6] > dim, "a higher clip level brightens the faint part");
         }
     }

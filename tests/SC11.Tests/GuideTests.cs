@@ -93,7 +93,7 @@ namespace SC11.Tests
                 int start = Get<int>(w, "graphCt");
                 Assert.True(PumpUntil(() => Get<int>(w, "graphCt") > start && Math.Abs(Get<double>(w, "lastDx")) > 2, 10), "the shift is seen");
                 Assert.True(PumpUntil(() => Math.Abs(Get<double>(w, "lastDx")) < 0.6 && Math.Abs(Get<double>(w, "lastDy")) < 0.6, 20), "and pulled back");
-                Assert.NotEqual(0.0, Module1.pdx);
+                Assert.NotEqual(0.0, Module1.maxCorrX);
 
                 // the main camera exposes while guiding goes on
                 Get<TextBox>(w, "tExposure").Text = "2";

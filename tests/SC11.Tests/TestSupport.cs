@@ -67,7 +67,7 @@ namespace SC11.Tests
             Module1.programClosing = false;
             Module1.wincloseFlag = false;
             Module1.connectFlag = false;
-            Module1.are = false;
+            Module1.connectActive = false;
             return dir;
         }
 

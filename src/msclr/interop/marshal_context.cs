@@ -65,7 +65,7 @@ namespace msclr.interop
     }
 
     /// <summary>
-    /// Wraps a native buffer pointer that is released through Module1.bik on dispose.
+    /// Wraps a native buffer pointer that is released through Module1.freeBuffer on dispose.
     /// </summary>
     internal class NativeBuffer : context_node_base, IDisposable
     {
@@ -78,7 +78,7 @@ namespace msclr.interop
 
         unsafe private void FreeBuffer()
         {
-            Module1.bik((void *)_ptr);
+            Module1.freeBuffer((void *)_ptr);
         }
 
         [HandleProcessCorruptedStateExceptions]
