@@ -460,9 +460,9 @@ public partial class AscomWin : System.Windows.Forms.Form
 		bAFstart.Enabled = true;
 		// The numeric box maximum is taken from the driver's MaxStep so that the entered
 		// targets stay within the range the driver accepts.
-		var v = (int)objFocuser.MaxStep;
+		var v = objFocuser.MaxStep;
 		numFocusPos.Maximum = v;
-		var i = (int)objFocuser.Position;
+		var i = objFocuser.Position;
 		numFocusPos.Value = i;
 		}
 	catch(Exception)
@@ -731,9 +731,9 @@ public partial class AscomWin : System.Windows.Forms.Form
 			var t0 = t;
 			lFocuserTemp.Text = t0.ToString("0.##") + "°";
 			}
-		var p = (int)objFocuser.Position;
+		var p = objFocuser.Position;
 		focuserPosition = p;
-		var pp = (int)focuserPosition;
+		var pp = focuserPosition;
 		lFocusPos.Text = pp.ToString();
 		if(objFocuser.IsMoving)
 			{

@@ -35,7 +35,7 @@ namespace SC11
             {
 
                 {
-                    ((System.IDisposable)(components)).Dispose();
+                    components.Dispose();
                 }
             }
 
@@ -379,11 +379,11 @@ namespace SC11
             if (df->zoom == 0)
                 MessageBox.Show("ERROR: Division through 0: ImgWin.h (571)");
 
-            xPt = (int)((float)e.X / df->zoom);
+            xPt = (int)(e.X / df->zoom);
             if (xPt >= df->width)
                 xPt = df->width - 1;
 
-            yPt = (int)((float)e.Y / df->zoom);
+            yPt = (int)(e.Y / df->zoom);
             if (yPt >= 0 && xPt >= 0 && yPt < df->height && xPt < df->width)
                 pixelInt = imgMem[yPt * df->width + xPt];
             else
@@ -416,9 +416,9 @@ namespace SC11
         {
             if (Help)
             {
-                toolTip1.AutomaticDelay = (int)1000;
-                toolTip1.AutoPopDelay = (int)10000;
-                toolTip1.ReshowDelay = (int)500;
+                toolTip1.AutomaticDelay = 1000;
+                toolTip1.AutoPopDelay = 10000;
+                toolTip1.ReshowDelay = 500;
                 toolTip1.SetToolTip(numClip, "If 'Log' is checked: Brightness of display (logarithmic): Higher value = brighter"
                         + "\nChange it with arrows or enter direct the number and press Enter");
                 toolTip1.SetToolTip(cbLog, "Activate logarithmic stretch of display");

@@ -143,61 +143,61 @@ namespace SC11
 			if (setColorFlag)
 			{
 				this.BackColor = formBackColor;
-				cbAO.BackColor = (Color)formBackColor;
-				cbSuspendGuiding.BackColor = (Color)formBackColor;
-				tObject.BackColor = (Color)textBackColor;
-				tExposure.BackColor = (Color)textBackColor;
-				tMinExpTime.BackColor = (Color)textBackColor;
-				cbFilterWheel.BackColor = (Color)textBackColor;
-				numAoAggress.BackColor = (Color)textBackColor;
-				numRelayAggress.BackColor = (Color)textBackColor;
-				numRelayAggressX.BackColor = (Color)textBackColor;
-				cbXY.BackColor = (Color)textBackColor;
-				numAverage.BackColor = (Color)textBackColor;
-				numCalX.BackColor = (Color)textBackColor;
-				numCalY.BackColor = (Color)textBackColor;
-				tName.BackColor = (Color)textBackColor;
-				numCalExpTime.BackColor = (Color)textBackColor;
+				cbAO.BackColor = formBackColor;
+				cbSuspendGuiding.BackColor = formBackColor;
+				tObject.BackColor = textBackColor;
+				tExposure.BackColor = textBackColor;
+				tMinExpTime.BackColor = textBackColor;
+				cbFilterWheel.BackColor = textBackColor;
+				numAoAggress.BackColor = textBackColor;
+				numRelayAggress.BackColor = textBackColor;
+				numRelayAggressX.BackColor = textBackColor;
+				cbXY.BackColor = textBackColor;
+				numAverage.BackColor = textBackColor;
+				numCalX.BackColor = textBackColor;
+				numCalY.BackColor = textBackColor;
+				tName.BackColor = textBackColor;
+				numCalExpTime.BackColor = textBackColor;
 				// Output, target and connect buttons that are currently active keep their own
 				// colour and are not overwritten.
 				if(!out1Active)
-					bOut1.BackColor = (Color)buttonBackColor;
+					bOut1.BackColor = buttonBackColor;
 				if(!out2Active)
-					bOut2.BackColor = (Color)buttonBackColor;
+					bOut2.BackColor = buttonBackColor;
 				if (!targetActive)
-					bTarget.BackColor = (Color)buttonBackColor;
-				tPosGuide.BackColor = (Color)textBackColor;
-				tPosMain.BackColor = (Color)textBackColor;
-				if (!Module1.connectActive) bConnect.BackColor = (Color)buttonBackColor;
-				bAscom.BackColor = (Color)buttonBackColor;
-				bFocus.BackColor = (Color)buttonBackColor;
-				bFocusGuider.BackColor = (Color)buttonBackColor;
-				bExposure.BackColor = (Color)buttonBackColor;
-				bGuide.BackColor = (Color)buttonBackColor;
-				bRepos.BackColor = (Color)buttonBackColor;
-				bSelectGuideStar.BackColor = (Color)buttonBackColor;
-				bCalibrate.BackColor = (Color)buttonBackColor;
-				bCalibrateAO.BackColor = (Color)buttonBackColor;
-				bXp.BackColor = (Color)buttonBackColor;
-				bXm.BackColor = (Color)buttonBackColor;
-				bYp.BackColor = (Color)buttonBackColor;
-				bYm.BackColor = (Color)buttonBackColor;
-				bClrMax.BackColor = (Color)buttonBackColor;
-				bCCDInfo.BackColor = (Color)buttonBackColor;
-				bOpenImage.BackColor = (Color)buttonBackColor;
-				bSettings.BackColor = (Color)buttonBackColor;
-				bFilterSet.BackColor = (Color)buttonBackColor;
-				bSetWorkingPath.BackColor = (Color)buttonBackColor;
-				bOptions.BackColor = (Color)buttonBackColor;
-				bSetSequence.BackColor = (Color)buttonBackColor;
-				bColor.BackColor = (Color)buttonBackColor;
-				bUserManual.BackColor = (Color)buttonBackColor;
-				tabMainCooler.BackColor = (Color)formBackColor;
-				tabGuiderCooler.BackColor = (Color)formBackColor;
-				bSetTemp1.BackColor = (Color)buttonBackColor;
-				bSetTemp2.BackColor = (Color)buttonBackColor;
-				bCooler1.BackColor = (Color)buttonBackColor;
-				bCooler2.BackColor = (Color)buttonBackColor;
+					bTarget.BackColor = buttonBackColor;
+				tPosGuide.BackColor = textBackColor;
+				tPosMain.BackColor = textBackColor;
+				if (!Module1.connectActive) bConnect.BackColor = buttonBackColor;
+				bAscom.BackColor = buttonBackColor;
+				bFocus.BackColor = buttonBackColor;
+				bFocusGuider.BackColor = buttonBackColor;
+				bExposure.BackColor = buttonBackColor;
+				bGuide.BackColor = buttonBackColor;
+				bRepos.BackColor = buttonBackColor;
+				bSelectGuideStar.BackColor = buttonBackColor;
+				bCalibrate.BackColor = buttonBackColor;
+				bCalibrateAO.BackColor = buttonBackColor;
+				bXp.BackColor = buttonBackColor;
+				bXm.BackColor = buttonBackColor;
+				bYp.BackColor = buttonBackColor;
+				bYm.BackColor = buttonBackColor;
+				bClrMax.BackColor = buttonBackColor;
+				bCCDInfo.BackColor = buttonBackColor;
+				bOpenImage.BackColor = buttonBackColor;
+				bSettings.BackColor = buttonBackColor;
+				bFilterSet.BackColor = buttonBackColor;
+				bSetWorkingPath.BackColor = buttonBackColor;
+				bOptions.BackColor = buttonBackColor;
+				bSetSequence.BackColor = buttonBackColor;
+				bColor.BackColor = buttonBackColor;
+				bUserManual.BackColor = buttonBackColor;
+				tabMainCooler.BackColor = formBackColor;
+				tabGuiderCooler.BackColor = formBackColor;
+				bSetTemp1.BackColor = buttonBackColor;
+				bSetTemp2.BackColor = buttonBackColor;
+				bCooler1.BackColor = buttonBackColor;
+				bCooler2.BackColor = buttonBackColor;
 				focusWindow.BackColor = formBackColor;
 				focusWindow.menuStrip1.BackColor = formBackColor;
 				focusWindow.numClip.BackColor = textBackColor;
@@ -303,25 +303,25 @@ namespace SC11
 				// Autofocus and focuser buttons are skipped while those functions are running, so
 				// their state colour is kept.
 				if(!ascomWindow.autofocusActive)
-					ascomWindow.bAFstart.BackColor = (Color)buttonBackColor;
-				if (!ascomWindow.focuserActive) ascomWindow.bConnectFocuser.BackColor = (Color)buttonBackColor;
-				ascomWindow.bGotoRotatorPos.BackColor = (Color)buttonBackColor;
-				ascomWindow.bConnectRotator.BackColor = (Color)buttonBackColor;
-				ascomWindow.bCorrRotatorPos.BackColor = (Color)buttonBackColor;
-				ascomWindow.bGotoTelescope.BackColor = (Color)buttonBackColor;
-				ascomWindow.bQueryTelescope.BackColor = (Color)buttonBackColor;
-				ascomWindow.bGetActualImage.BackColor = (Color)buttonBackColor;
-				ascomWindow.bGetImage.BackColor = (Color)buttonBackColor;
-				ascomWindow.bGetLastCoordinates.BackColor = (Color)buttonBackColor;
-				ascomWindow.bConnectTelescope.BackColor = (Color)buttonBackColor;
-				ascomWindow.bClose.BackColor = (Color)buttonBackColor;
-				ascomWindow.bSettings.BackColor = (Color)buttonBackColor;
-				ascomWindow.numAutoFocusMinutes.BackColor = (Color)textBackColor;
-				ascomWindow.numFocusDefaultFilter.BackColor = (Color)textBackColor;
-				ascomWindow.numFocusPos.BackColor = (Color)textBackColor;
-				ascomWindow.numRotatorCorrPos.BackColor = (Color)textBackColor;
-				ascomWindow.numRotatorPos.BackColor = (Color)textBackColor;
-				ascomWindow.tObject.BackColor = (Color)textBackColor;
+					ascomWindow.bAFstart.BackColor = buttonBackColor;
+				if (!ascomWindow.focuserActive) ascomWindow.bConnectFocuser.BackColor = buttonBackColor;
+				ascomWindow.bGotoRotatorPos.BackColor = buttonBackColor;
+				ascomWindow.bConnectRotator.BackColor = buttonBackColor;
+				ascomWindow.bCorrRotatorPos.BackColor = buttonBackColor;
+				ascomWindow.bGotoTelescope.BackColor = buttonBackColor;
+				ascomWindow.bQueryTelescope.BackColor = buttonBackColor;
+				ascomWindow.bGetActualImage.BackColor = buttonBackColor;
+				ascomWindow.bGetImage.BackColor = buttonBackColor;
+				ascomWindow.bGetLastCoordinates.BackColor = buttonBackColor;
+				ascomWindow.bConnectTelescope.BackColor = buttonBackColor;
+				ascomWindow.bClose.BackColor = buttonBackColor;
+				ascomWindow.bSettings.BackColor = buttonBackColor;
+				ascomWindow.numAutoFocusMinutes.BackColor = textBackColor;
+				ascomWindow.numFocusDefaultFilter.BackColor = textBackColor;
+				ascomWindow.numFocusPos.BackColor = textBackColor;
+				ascomWindow.numRotatorCorrPos.BackColor = textBackColor;
+				ascomWindow.numRotatorPos.BackColor = textBackColor;
+				ascomWindow.tObject.BackColor = textBackColor;
 			}
 
 		}

@@ -399,7 +399,7 @@ namespace SC11
                         if (_dark[pt] > c)
                             _dis[pt] = 0;
                         else {
-                            _dis[pt] = (ushort) (((ushort) c) - _dark[pt]);
+                            _dis[pt] = (ushort) (c - _dark[pt]);
                         }
                     }
                     pt ++;

@@ -30,18 +30,18 @@ namespace SC11
 
             // Only the first readout mode, index 0, is shown, so readoutInfo must hold at least
             // one entry.
-            pixelWidth = ((_camera)camMain.Info.mainChip).readoutInfo[0].pixelWidth;
+            pixelWidth = camMain.Info.mainChip.readoutInfo[0].pixelWidth;
             infoW.rtbInfo.AppendText("Pixel-Width: " + pixelWidth.ToString("0.##") + " um\n");
-            pixelHeight = ((_camera)camMain.Info.mainChip).readoutInfo[0].pixelHeight;
+            pixelHeight = camMain.Info.mainChip.readoutInfo[0].pixelHeight;
             infoW.rtbInfo.AppendText("Pixel-Height: " + pixelHeight.ToString("0.##") + " um\n");
 
-            Gain = ((_camera)camMain.Info.mainChip).readoutInfo[0].gain;
+            Gain = camMain.Info.mainChip.readoutInfo[0].gain;
             infoW.rtbInfo.AppendText("Gain: " + Gain.ToString("0.####") + " e-/ADU\n");
 
-            Offset = ((_camera)camMain.Info.mainChip).offset;
+            Offset = camMain.Info.mainChip.offset;
             infoW.rtbInfo.AppendText("Ofset: " + Offset.ToString() + "\n");
 
-            NoiseRms = ((_camera)camMain.Info.mainChip).noiseRms;
+            NoiseRms = camMain.Info.mainChip.noiseRms;
             infoW.rtbInfo.AppendText("Noise: " + NoiseRms.ToString() + "\n");
 
             Err = camMain.Info.badColumns;
@@ -57,48 +57,48 @@ namespace SC11
             // Each capability flag is one bit of capabilitiesBits, tested by masking; a result of
             // 0 means the feature is absent. For example, a value of 0x0006 reports an electronic
             // shutter and remote guide support, and nothing else.
-            if ((((_camera)camMain.Info.mainChip).capabilitiesBits & 0x0001) == 0)
+            if ((camMain.Info.mainChip.capabilitiesBits & 0x0001) == 0)
                 infoW.rtbInfo.AppendText("CCD: Full Frame Device\n");
             else
                 infoW.rtbInfo.AppendText("CCD: Frame Transfer Device\n");
-            if ((((_camera)camMain.Info.mainChip).capabilitiesBits & 0x0002) == 0)
+            if ((camMain.Info.mainChip.capabilitiesBits & 0x0002) == 0)
                 infoW.rtbInfo.AppendText("Electronic Shutter: No\n");
             else
                 infoW.rtbInfo.AppendText("Electronic Shutter: Yes (interline imaging CCD)\n");
-            if ((((_camera)camMain.Info.mainChip).capabilitiesBits & 0x0004) == 0)
+            if ((camMain.Info.mainChip.capabilitiesBits & 0x0004) == 0)
                 infoW.rtbInfo.AppendText("External Remote Guide support: No\n");
             else
                 infoW.rtbInfo.AppendText("External Remote Guide support: Yes\n");
-            if ((((_camera)camMain.Info.mainChip).capabilitiesBits & 0x0008) == 0)
+            if ((camMain.Info.mainChip.capabilitiesBits & 0x0008) == 0)
                 infoW.rtbInfo.AppendText("Biorad TDI acquisition support: No\n");
             else
                 infoW.rtbInfo.AppendText("Biorad TDI acquisition support: Yes\n");
-            if ((((_camera)camMain.Info.mainChip).capabilitiesBits & 0x0010) == 0)
+            if ((camMain.Info.mainChip.capabilitiesBits & 0x0010) == 0)
                 infoW.rtbInfo.AppendText("AO8 dedected: No\n");
             else
                 infoW.rtbInfo.AppendText("AO8 dedected: Yes\n");
-            if ((((_camera)camMain.Info.mainChip).capabilitiesBits & 0x0020) == 0)
+            if ((camMain.Info.mainChip.capabilitiesBits & 0x0020) == 0)
                 infoW.rtbInfo.AppendText("Internal Frame Buffer: No\n");
             else
                 infoW.rtbInfo.AppendText("Internal Frame Buffer: Yes\n");
-            if ((((_camera)camMain.Info.mainChip).capabilitiesBits & 0x0040) == 0)
+            if ((camMain.Info.mainChip.capabilitiesBits & 0x0040) == 0)
                 infoW.rtbInfo.AppendText("StartExposure2 required: No\n");
             else
                 infoW.rtbInfo.AppendText("StartExposure2 required: Yes\n");
             // Bit 0x0002 is read again here with the opposite sense: clear means a mechanical
             // shutter, set means only the electronic shutter reported above.
-            if ((((_camera)camMain.Info.mainChip).capabilitiesBits & 0x0002) == 0)
+            if ((camMain.Info.mainChip.capabilitiesBits & 0x0002) == 0)
                 infoW.rtbInfo.AppendText("Mechanical Shutter: Yes\n");
             else
                 infoW.rtbInfo.AppendText("Mechanical Shutter: No, only an electronic shutter\n");
             // Bit 0 of ccdBits selects mono or colour. Bit 1 is looked at only for a colour
             // sensor, where it picks Bayer or Truesense.
-            if (((((CameraInfo)camMain.Info).ccdBits) & 0x0001u) == 0)
+            if (((camMain.Info.ccdBits) & 0x0001u) == 0)
                 infoW.rtbInfo.AppendText("Imaging: Mono CCD\n");
             else
             {
                 infoW.rtbInfo.AppendText("Imaging: Color CCD\n");
-                if (((((CameraInfo)camMain.Info).ccdBits) & 0x0002u) == 0)
+                if (((camMain.Info.ccdBits) & 0x0002u) == 0)
                     infoW.rtbInfo.AppendText("Color Matrix: Bayer\n");
                 else
                     infoW.rtbInfo.AppendText("Color Matrix: Truesense\n");
@@ -123,18 +123,18 @@ namespace SC11
 
             // Same layout as the main camera report, but every value is read from the guider's
             // mainChip.
-            pixelWidth = ((_camera)camGuider.Info.mainChip).readoutInfo[0].pixelWidth;
+            pixelWidth = camGuider.Info.mainChip.readoutInfo[0].pixelWidth;
             infoW.rtbInfo.AppendText("Pixel-Width: " + pixelWidth.ToString("0.##") + " um\n");
-            pixelHeight = ((_camera)camGuider.Info.mainChip).readoutInfo[0].pixelHeight;
+            pixelHeight = camGuider.Info.mainChip.readoutInfo[0].pixelHeight;
             infoW.rtbInfo.AppendText("Pixel-Height: " + pixelHeight.ToString("0.##") + " um\n");
 
-            Gain = ((_camera)camGuider.Info.mainChip).readoutInfo[0].gain;
+            Gain = camGuider.Info.mainChip.readoutInfo[0].gain;
             infoW.rtbInfo.AppendText("Gain: " + Gain.ToString("0.####") + " e-/ADU\n");
 
-            Offset = ((_camera)camGuider.Info.mainChip).offset;
+            Offset = camGuider.Info.mainChip.offset;
             infoW.rtbInfo.AppendText("Ofset: " + Offset.ToString() + "\n");
 
-            NoiseRms = ((_camera)camGuider.Info.mainChip).noiseRms;
+            NoiseRms = camGuider.Info.mainChip.noiseRms;
             infoW.rtbInfo.AppendText("Noise: " + NoiseRms.ToString() + "\n");
 
             Err = camGuider.Info.badColumns;
@@ -145,44 +145,44 @@ namespace SC11
             else
                 infoW.rtbInfo.AppendText("ABG\n");
 
-            if ((((_camera)camGuider.Info.mainChip).capabilitiesBits & 0x0001) == 0)
+            if ((camGuider.Info.mainChip.capabilitiesBits & 0x0001) == 0)
                 infoW.rtbInfo.AppendText("CCD: Full Frame Device\n");
             else
                 infoW.rtbInfo.AppendText("CCD: Frame Transfer Device\n");
-            if ((((_camera)camGuider.Info.mainChip).capabilitiesBits & 0x0002) == 0)
+            if ((camGuider.Info.mainChip.capabilitiesBits & 0x0002) == 0)
                 infoW.rtbInfo.AppendText("Electronic Shutter: No\n");
             else
                 infoW.rtbInfo.AppendText("Electronic Shutter: Yes (interline imaging CCD)\n");
-            if ((((_camera)camGuider.Info.mainChip).capabilitiesBits & 0x0004) == 0)
+            if ((camGuider.Info.mainChip.capabilitiesBits & 0x0004) == 0)
                 infoW.rtbInfo.AppendText("External Remote Guide support: No\n");
             else
                 infoW.rtbInfo.AppendText("External Remote Guide support: Yes\n");
-            if ((((_camera)camGuider.Info.mainChip).capabilitiesBits & 0x0008) == 0)
+            if ((camGuider.Info.mainChip.capabilitiesBits & 0x0008) == 0)
                 infoW.rtbInfo.AppendText("Biorad TDI acquisition support: No\n");
             else
                 infoW.rtbInfo.AppendText("Biorad TDI acquisition support: Yes\n");
-            if ((((_camera)camGuider.Info.mainChip).capabilitiesBits & 0x0010) == 0)
+            if ((camGuider.Info.mainChip.capabilitiesBits & 0x0010) == 0)
                 infoW.rtbInfo.AppendText("AO8 dedected: No\n");
             else
                 infoW.rtbInfo.AppendText("AO8 dedected: Yes\n");
-            if ((((_camera)camGuider.Info.mainChip).capabilitiesBits & 0x0020) == 0)
+            if ((camGuider.Info.mainChip.capabilitiesBits & 0x0020) == 0)
                 infoW.rtbInfo.AppendText("Internal Frame Buffer: No\n");
             else
                 infoW.rtbInfo.AppendText("Internal Frame Buffer: Yes\n");
-            if ((((_camera)camGuider.Info.mainChip).capabilitiesBits & 0x0040) == 0)
+            if ((camGuider.Info.mainChip.capabilitiesBits & 0x0040) == 0)
                 infoW.rtbInfo.AppendText("StartExposure2 required: No\n");
             else
                 infoW.rtbInfo.AppendText("StartExposure2 required: Yes\n");
-            if ((((_camera)camGuider.Info.mainChip).capabilitiesBits & 0x0002) == 0)
+            if ((camGuider.Info.mainChip.capabilitiesBits & 0x0002) == 0)
                 infoW.rtbInfo.AppendText("Mechanical Shutter: Yes\n");
             else
                 infoW.rtbInfo.AppendText("Mechanical Shutter: No, only an electronic shutter\n");
-            if (((((CameraInfo)camGuider.Info).ccdBits) & 0x0001u) == 0)
+            if (((camGuider.Info.ccdBits) & 0x0001u) == 0)
                 infoW.rtbInfo.AppendText("Imaging: Mono CCD\n");
             else
             {
                 infoW.rtbInfo.AppendText("Imaging: Color CCD\n");
-                if (((((CameraInfo)camGuider.Info).ccdBits) & 0x0002u) == 0)
+                if (((camGuider.Info.ccdBits) & 0x0002u) == 0)
                     infoW.rtbInfo.AppendText("Color Matrix: Bayer\n");
                 else
                     infoW.rtbInfo.AppendText("Color Matrix: Truesense\n");
@@ -206,56 +206,56 @@ namespace SC11
 
             // The dimensions above come from the guider camera as a whole, while pixel size, gain,
             // offset and noise come from its guideChip.
-            pixelWidth = ((_camera)camGuider.Info.guideChip).readoutInfo[0].pixelWidth;
+            pixelWidth = camGuider.Info.guideChip.readoutInfo[0].pixelWidth;
             infoW.rtbInfo.AppendText("Pixel-Width: " + pixelWidth.ToString("0.##") + " um\n");
-            pixelHeight = ((_camera)camGuider.Info.guideChip).readoutInfo[0].pixelHeight;
+            pixelHeight = camGuider.Info.guideChip.readoutInfo[0].pixelHeight;
             infoW.rtbInfo.AppendText("Pixel-Height: " + pixelHeight.ToString("0.##") + " um\n");
 
-            Gain = ((_camera)camGuider.Info.guideChip).readoutInfo[0].gain;
+            Gain = camGuider.Info.guideChip.readoutInfo[0].gain;
             infoW.rtbInfo.AppendText("Gain: " + Gain.ToString("0.####") + " e-/ADU\n");
 
-            Offset = ((_camera)camGuider.Info.guideChip).offset;
+            Offset = camGuider.Info.guideChip.offset;
             infoW.rtbInfo.AppendText("Ofset: " + Offset.ToString() + "\n");
 
-            NoiseRms = ((_camera)camGuider.Info.guideChip).noiseRms;
+            NoiseRms = camGuider.Info.guideChip.noiseRms;
             infoW.rtbInfo.AppendText("Noise: " + NoiseRms.ToString() + "\n");
 
             // The AO8 bit (0x0010) is not reported for the guide chip. The colour test further
             // down reads ccdBits from the camera info, not from the chip.
-            if ((((_camera)camGuider.Info.guideChip).capabilitiesBits & 0x0001) == 0)
+            if ((camGuider.Info.guideChip.capabilitiesBits & 0x0001) == 0)
                 infoW.rtbInfo.AppendText("CCD: Full Frame Device\n");
             else
                 infoW.rtbInfo.AppendText("CCD: Frame Transfer Device\n");
-            if ((((_camera)camGuider.Info.guideChip).capabilitiesBits & 0x0002) == 0)
+            if ((camGuider.Info.guideChip.capabilitiesBits & 0x0002) == 0)
                 infoW.rtbInfo.AppendText("Electronic Shutter: No\n");
             else
                 infoW.rtbInfo.AppendText("Electronic Shutter: Yes (interline imaging CCD)\n");
-            if ((((_camera)camGuider.Info.guideChip).capabilitiesBits & 0x0004) == 0)
+            if ((camGuider.Info.guideChip.capabilitiesBits & 0x0004) == 0)
                 infoW.rtbInfo.AppendText("External Remote Guide support: No\n");
             else
                 infoW.rtbInfo.AppendText("External Remote Guide support: Yes\n");
-            if ((((_camera)camGuider.Info.guideChip).capabilitiesBits & 0x0008) == 0)
+            if ((camGuider.Info.guideChip.capabilitiesBits & 0x0008) == 0)
                 infoW.rtbInfo.AppendText("Biorad TDI acquisition support: No\n");
             else
                 infoW.rtbInfo.AppendText("Biorad TDI acquisition support: Yes\n");
-            if ((((_camera)camGuider.Info.guideChip).capabilitiesBits & 0x0020) == 0)
+            if ((camGuider.Info.guideChip.capabilitiesBits & 0x0020) == 0)
                 infoW.rtbInfo.AppendText("Internal Frame Buffer: No\n");
             else
                 infoW.rtbInfo.AppendText("Internal Frame Buffer: Yes\n");
-            if ((((_camera)camGuider.Info.guideChip).capabilitiesBits & 0x0040) == 0)
+            if ((camGuider.Info.guideChip.capabilitiesBits & 0x0040) == 0)
                 infoW.rtbInfo.AppendText("StartExposure2 required: No\n");
             else
                 infoW.rtbInfo.AppendText("StartExposure2 required: Yes\n");
-            if ((((_camera)camGuider.Info.guideChip).capabilitiesBits & 0x0002) == 0)
+            if ((camGuider.Info.guideChip.capabilitiesBits & 0x0002) == 0)
                 infoW.rtbInfo.AppendText("Mechanical Shutter: Yes\n");
             else
                 infoW.rtbInfo.AppendText("Mechanical Shutter: No, only an electronic shutter\n");
-            if (((((CameraInfo)camGuider.Info).ccdBits) & 0x0001u) == 0)
+            if (((camGuider.Info.ccdBits) & 0x0001u) == 0)
                 infoW.rtbInfo.AppendText("Imaging: Mono CCD\n");
             else
             {
                 infoW.rtbInfo.AppendText("Imaging: Color CCD\n");
-                if (((((CameraInfo)camGuider.Info).ccdBits) & 0x0002u) == 0)
+                if (((camGuider.Info.ccdBits) & 0x0002u) == 0)
                     infoW.rtbInfo.AppendText("Color Matrix: Bayer\n");
                 else
                     infoW.rtbInfo.AppendText("Color Matrix: Truesense\n");

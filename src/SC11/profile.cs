@@ -640,7 +640,7 @@ namespace SC11
                         // Horizontal shift per row of the band: slantX1 lies on its first row and
                         // slantX2 on its last, 2*h rows below. With slantX1 = 10, slantX2 = 24
                         // and h = 7, v = 14/14 = 1 px per row.
-                        double v = (double)(slantX2 - slantX1)/((double)numHeight.Value*2);
+                        double v = (slantX2 - slantX1) / ((double)numHeight.Value*2);
                         // Shift for row j, centred on the band: the first row gets
                         // (slantX1-slantX2)/2 = -7 and each later row moves by v, so the middle
                         // row gets 0 and the last row +7.
@@ -779,7 +779,7 @@ namespace SC11
                 CenterY = lowY;
                 iws->Y = lowY;
                 iws->Y2 = 0;
-                numHeight.Value = (decimal)l;
+                numHeight.Value = l;
                 slantX2 = 0;
                 slantX1 = 0;
                 iws->slantX1 = 0;
@@ -798,7 +798,7 @@ namespace SC11
             // 1020 px wide and the last 3 columns are not drawn.
             int mod = w % 4;
             w = w - mod;
-            pbGraph.Width = (int)(w);
+            pbGraph.Width = w;
 
             // Graph mask of w columns by 256 levels, row-major, with row 0 at the top.
             bool[] matrixBig = new bool[w * 256];
@@ -830,7 +830,7 @@ namespace SC11
                 for (j = 0; j < w; j++)
                 {
                     i = memSigma[j] - min;
-                    i = (int)((double)i * faktor);
+                    i = (int)(i * faktor);
 
                     i = i / 256;
                     if (i < 0) i = 0;
@@ -935,9 +935,9 @@ namespace SC11
             imgHelp.Dispose();
             bmpPro.Dispose();
             DeleteObject(hBitmapPro);
-            int y = (int)CenterY;
+            int y = CenterY;
             CenterYLabel.Text = "Y = " + y;
-            int s = (int)(slantX2 - slantX1);
+            int s = slantX2 - slantX1;
             lSlant.Text = "Slant = " + s + " px";
 
         }
@@ -950,7 +950,7 @@ namespace SC11
             if (CenterY > (int)l)
                 CenterY--;
 
-            int y = (int)CenterY;
+            int y = CenterY;
             CenterYLabel.Text = y.ToString();
             refresh = true;
             drawProfile();
@@ -966,7 +966,7 @@ namespace SC11
             if (CenterY < iHeight - (int)l - 1)
                 CenterY++;
 
-            int y = (int)CenterY;
+            int y = CenterY;
             CenterYLabel.Text = y.ToString();
             refresh = true;
             drawProfile();

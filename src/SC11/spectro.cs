@@ -953,7 +953,7 @@ namespace SC11
                 while (i < specSpan[idx])  //    Loop to sum up the values across the width of the spectrum
                 {
                     temp = y - (int)y;
-                    y1 = (1 - temp) * (double)mpt[x, (int)y];
+                    y1 = (1 - temp) * mpt[x, (int)y];
                     y2 = temp * mpt[x, (int)y + 1];
                     ycnt += (y1 + y2);
                     y++;

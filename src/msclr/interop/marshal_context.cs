@@ -78,7 +78,7 @@ namespace msclr.interop
 
         unsafe private void FreeBuffer()
         {
-            Module1.freeBuffer((void *)_ptr);
+            Module1.freeBuffer(_ptr);
         }
 
         [HandleProcessCorruptedStateExceptions]
