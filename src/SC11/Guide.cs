@@ -87,23 +87,23 @@ namespace SC11
         public void drawCenterRectangle(int _borderPixel, int width, int height)
         {
             this.drawRectangleEnable = true;
-            int num = _borderPixel;
+            int borderX = _borderPixel;
             // The border is capped at half the size minus 50 so the frame keeps at least 100
             // pixels each way; e.g. width 300 with border 120 gives 100, so the frame spans x
             // 100..200.
-            if (((width / 2) - 50) < num)
+            if (((width / 2) - 50) < borderX)
             {
-                num = (width / 2) - 50;
+                borderX = (width / 2) - 50;
             }
-            int num2 = _borderPixel;
-            if (((height / 2) - 50) < num2)
+            int borderY = _borderPixel;
+            if (((height / 2) - 50) < borderY)
             {
-                num2 = (height / 2) - 50;
+                borderY = (height / 2) - 50;
             }
-            this._pR1.X = num;
-            this._pR1.Y = num2;
-            this._pR2.X = width - num;
-            this._pR2.Y = height - num2;
+            this._pR1.X = borderX;
+            this._pR1.Y = borderY;
+            this._pR2.X = width - borderX;
+            this._pR2.Y = height - borderY;
             this.pbGuide.Refresh();
         }
 
@@ -148,28 +148,16 @@ namespace SC11
         {
             Point point2;
             Point point = new Point();
-            int x = 0;
-            int num3 = 0;
-            int num6 = 0;
-            int num7 = 0;
             if (this.drawVecEnable1)
             {
                 point = this._pS1;
                 point2 = this._pD1;
                 e.Graphics.DrawLine(Pens.Orange, point, point2);
                 // Drawing again one pixel down and right makes the vector line two pixels thick.
-                int num13 = point.X;
-                num13++;
-                point.X = num13;
-                int num14 = point.Y;
-                num14++;
-                point.Y = num14;
-                int num12 = point2.X;
-                num12++;
-                point2.X = num12;
-                int num15 = point2.Y;
-                num15++;
-                point2.Y = num15;
+                point.X++;
+                point.Y++;
+                point2.X++;
+                point2.Y++;
                 e.Graphics.DrawLine(Pens.Orange, point, point2);
             }
             if (this.drawVecEnable2)
@@ -177,18 +165,10 @@ namespace SC11
                 point = this._pS2;
                 point2 = this._pD2;
                 e.Graphics.DrawLine(Pens.Orange, point, point2);
-                x = point.X;
-                x++;
-                point.X = x;
-                num3 = point.Y;
-                num3++;
-                point.Y = num3;
-                num7 = point2.X;
-                num7++;
-                point2.X = num7;
-                num6 = point2.Y;
-                num6++;
-                point2.Y = num6;
+                point.X++;
+                point.Y++;
+                point2.X++;
+                point2.Y++;
                 e.Graphics.DrawLine(Pens.Orange, point, point2);
             }
             if (this.drawRectangleEnable)
@@ -255,31 +235,30 @@ namespace SC11
         {
             if (this.mouseMoveEnable)
             {
-                int num;
+                int x;
                 // Mouse positions past the image are pulled back to its first or last column and
                 // row so the pixel index stays inside the image.
                 if (e.X >= this.imageWidth)
                 {
-                    num = this.imageWidth - 1;
+                    x = this.imageWidth - 1;
                 }
                 else
                 {
-                    num = System.Math.Max(0, e.X);
+                    x = System.Math.Max(0, e.X);
                 }
-                int num2;
+                int y;
                 if (e.Y >= this.imageHeight)
                 {
-                    num2 = this.imageHeight - 1;
+                    y = this.imageHeight - 1;
                 }
                 else
                 {
-                    num2 = System.Math.Max(0, e.Y);
+                    y = System.Math.Max(0, e.Y);
                 }
                 // The title's ADU value reads apt in row-major order, index y*imageWidth+x; e.g.
                 // width 640, pixel (10,2) reads apt[1290], so apt must hold at least
                 // imageWidth*imageHeight values.
-                string str = ("Select Star: X: " + num.ToString()) + "   Y: " + num2.ToString() + "   ADU: " + this.apt[(num2 * this.imageWidth) + num].ToString();
-                this.Text = str;
+                this.Text = "Select Star: X: " + x.ToString() + "   Y: " + y.ToString() + "   ADU: " + this.apt[(y * this.imageWidth) + x].ToString();
             }
         }
 

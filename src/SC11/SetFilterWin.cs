@@ -91,7 +91,7 @@ namespace SC11
         /// </summary>
         public SetFilterWin(sbyte* pt, bool* wait, bool* _click, int* _idxPt)
         {
-            bool flag = default(bool);
+            bool constructed = false;
             try
             {
                 _pt = pt;
@@ -101,11 +101,11 @@ namespace SC11
                 InitializeComponent();
                 // The flag is set only once InitializeComponent has finished. If construction
                 // throws, the finally block disposes the half-built form.
-                flag = true;
+                constructed = true;
             }
             finally
             {
-                if (!flag)
+                if (!constructed)
                 {
                     base.Dispose(true);
                 }
@@ -656,121 +656,111 @@ namespace SC11
             *click = true;
             // The handler for filter N reads and writes idxPt[N-1], so idxPt must point to at
             // least ten ints.
-            int num = *idxPt;
-            num = num + 1;
-            if ((num > 8))
+            int symbol = *idxPt + 1;
+            if (symbol > 8)
             {
-                num = 0;
+                symbol = 0;
             }
-            *idxPt = num;
+            *idxPt = symbol;
         }
 
         private void pbFilterImage2_Click(object sender, EventArgs e)
         {
             *click = true;
-            int num = idxPt[1];
-            num = num + 1;
-            if ((num > 8))
+            int symbol = idxPt[1] + 1;
+            if (symbol > 8)
             {
-                num = 0;
+                symbol = 0;
             }
-            idxPt[1] = num;
+            idxPt[1] = symbol;
         }
 
         private void pbFilterImage3_Click(object sender, EventArgs e)
         {
             *click = true;
-            int num = idxPt[2];
-            num = num + 1;
-            if ((num > 8))
+            int symbol = idxPt[2] + 1;
+            if (symbol > 8)
             {
-                num = 0;
+                symbol = 0;
             }
-            idxPt[2] = num;
+            idxPt[2] = symbol;
         }
 
         private void pbFilterImage4_Click(object sender, EventArgs e)
         {
             *click = true;
-            int num = idxPt[3];
-            num = num + 1;
-            if ((num > 8))
+            int symbol = idxPt[3] + 1;
+            if (symbol > 8)
             {
-                num = 0;
+                symbol = 0;
             }
-            idxPt[3] = num;
+            idxPt[3] = symbol;
         }
 
         private void pbFilterImage5_Click(object sender, EventArgs e)
         {
             *click = true;
-            int num = idxPt[4];
-            num = num + 1;
-            if ((num > 8))
+            int symbol = idxPt[4] + 1;
+            if (symbol > 8)
             {
-                num = 0;
+                symbol = 0;
             }
-            idxPt[4] = num;
+            idxPt[4] = symbol;
         }
 
         private void pbFilterImage6_Click(object sender, EventArgs e)
         {
             *click = true;
-            int num = idxPt[5];
-            num = num + 1;
-            if ((num > 8))
+            int symbol = idxPt[5] + 1;
+            if (symbol > 8)
             {
-                num = 0;
+                symbol = 0;
             }
-            idxPt[5] = num;
+            idxPt[5] = symbol;
         }
 
         private void pbFilterImage7_Click(object sender, EventArgs e)
         {
             *click = true;
-            int num = idxPt[6];
-            num = num + 1;
-            if ((num > 8))
+            int symbol = idxPt[6] + 1;
+            if (symbol > 8)
             {
-                num = 0;
+                symbol = 0;
             }
-            idxPt[6] = num;
+            idxPt[6] = symbol;
         }
 
         private void pbFilterImage8_Click(object sender, EventArgs e)
         {
             *click = true;
-            int num = idxPt[7];
-            num = num + 1;
-            if ((num > 8))
+            int symbol = idxPt[7] + 1;
+            if (symbol > 8)
             {
-                num = 0;
+                symbol = 0;
             }
-            idxPt[7] = num;
+            idxPt[7] = symbol;
         }
 
         private void pbFilterImage9_Click(object sender, EventArgs e)
         {
             *click = true;
-            int num = idxPt[8];
-            num = num + 1;
-            if ((num > 8))
+            int symbol = idxPt[8] + 1;
+            if (symbol > 8)
             {
-                num = 0;
+                symbol = 0;
             }
-            idxPt[8] = num;
+            idxPt[8] = symbol;
         }
 
         private void pbFilterImage10_Click(object sender, EventArgs e)
         {
             *click = true;
-            int num = idxPt[9];
-            num = num + 1;
-            if ((num > 8))
+            int symbol = idxPt[9] + 1;
+            if (symbol > 8)
             {
-                num = 0;
+                symbol = 0;
             }
-            idxPt[9] = num;
+            idxPt[9] = symbol;
         }
 
         /// <summary>
