@@ -438,7 +438,7 @@ namespace SC11
             {
                 rb[i].Visible = i < maxPos;
                 pb[i].Visible = i < maxPos;
-                rb[i].Text = (i + 1) + ": " + new string(ResultBufferPtr + i * 32);
+                rb[i].Text = (i + 1) + ": " + new string(ResultBufferPtr + i * mainWin.filterNameLength);
                 rb[i].Checked = i == pos;
             }
             *_waitCW = wait;

@@ -112,8 +112,6 @@ namespace SC11
             }
         }
 
-        private const int nameLength = 32;
-
         /// <summary>
         /// Fills the ten name boxes from the names buffer (ten zero-terminated names of 32 bytes).
         /// </summary>
@@ -121,7 +119,7 @@ namespace SC11
         {
             TextBox[] t = { tFilter1, tFilter2, tFilter3, tFilter4, tFilter5, tFilter6, tFilter7, tFilter8, tFilter9, tFilter10 };
             for (int i = 0; i < 10; i++)
-                t[i].Text = new string(_pt + i * nameLength);
+                t[i].Text = new string(_pt + i * mainWin.filterNameLength);
         }
 
         /// <summary>
@@ -132,8 +130,8 @@ namespace SC11
             TextBox[] t = { tFilter1, tFilter2, tFilter3, tFilter4, tFilter5, tFilter6, tFilter7, tFilter8, tFilter9, tFilter10 };
             for (int i = 0; i < 10; i++)
             {
-                sbyte* p = _pt + i * nameLength;
-                int n = Math.Min(t[i].Text.Length, nameLength - 1);
+                sbyte* p = _pt + i * mainWin.filterNameLength;
+                int n = Math.Min(t[i].Text.Length, mainWin.filterNameLength - 1);
                 for (int k = 0; k < n; k++) p[k] = (sbyte)t[i].Text[k];
                 p[n] = 0;
             }

@@ -24,7 +24,7 @@ namespace SC11
         private unsafe int* filterSymbols;
         private unsafe int* filterPos;
         private unsafe int* filterMaxPos;
-        private const int filterNameLength = 32;
+        internal const int filterNameLength = 32;
         private int lastGuideStarX, lastGuideStarY;
         private double[] graphErrX = new double[200];
         private double[] graphErrY = new double[200];
