@@ -223,7 +223,7 @@ namespace SC11
         /// Only stores state and does not repaint. The width and height must match the row layout
         /// of _apt, because the mouse handlers index it with them.
         /// </summary>
-        public void initGuideWin(ushort[] _apt, int _width, int _height, [MarshalAs(UnmanagedType.U1)] bool enableMouseMove)
+        public void initGuideWin(ushort[] _apt, int _width, int _height, bool enableMouseMove)
         {
             this.imageWidth = _width;
             this.imageHeight = _height;
@@ -297,7 +297,7 @@ namespace SC11
         /// still reaches base.Dispose.
         /// </summary>
         [HandleProcessCorruptedStateExceptions]
-        protected override void Dispose([MarshalAs(UnmanagedType.U1)] bool disposing)
+        protected override void Dispose(bool disposing)
         {
             if (disposing)
             {

@@ -347,7 +347,7 @@ namespace SC11
 	        }
         }
         
-        public void initBoolArray(bool[] bpt, int ct, [System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)] bool val)
+        public void initBoolArray(bool[] bpt, int ct, bool val)
         {
             int i;
 
@@ -412,7 +412,7 @@ namespace SC11
             }
         }
         
-        public void initToolTip([System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)] bool Help)
+        public void initToolTip(bool Help)
         {
             if (Help)
             {

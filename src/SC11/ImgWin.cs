@@ -269,7 +269,7 @@ namespace SC11
          * Räumt alle verwendeten Ressourcen auf.
          */
         [System.Runtime.ExceptionServices.HandleProcessCorruptedStateExceptions]
-        protected override void Dispose([System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)] bool disposing)
+        protected override void Dispose(bool disposing)
         {
             // Only an explicit Dispose may touch managed child components; a finalizer call must
             // not reach them.

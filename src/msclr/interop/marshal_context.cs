@@ -47,7 +47,7 @@ namespace msclr.interop
             }
         }
 
-        protected virtual void Dispose([MarshalAs(UnmanagedType.U1)] bool disposing)
+        protected virtual void Dispose(bool disposing)
         {
             if (disposing)
             {
@@ -82,7 +82,7 @@ namespace msclr.interop
         }
 
         [HandleProcessCorruptedStateExceptions]
-        protected virtual void Dispose([MarshalAs(UnmanagedType.U1)] bool disposing)
+        protected virtual void Dispose(bool disposing)
         {
             if (disposing)
             {
@@ -130,7 +130,7 @@ namespace msclr.interop
         }
 
         [HandleProcessCorruptedStateExceptions]
-        protected virtual void Dispose([MarshalAs(UnmanagedType.U1)] bool disposing)
+        protected virtual void Dispose(bool disposing)
         {
             if (disposing)
             {
