@@ -14,7 +14,7 @@ public partial class AscomWin : System.Windows.Forms.Form
 	private GuideDirections guideXm;
 	private GuideDirections guideYp;
 	private GuideDirections guideYm;
-	private AscomSettings @as;
+	private AscomSettings ascomSettings;
 	private bool initFinished;
 	private MsgWin mw;
 	private ImgWin iw;
@@ -111,7 +111,7 @@ public partial class AscomWin : System.Windows.Forms.Form
 		}
 	autofocusActive = false;
 	mw = new MsgWin(_exitFlag);
-	@as = new AscomSettings();
+	ascomSettings = new AscomSettings();
 	iw = new ImgWin(_setPt, _exitFlag, 2);
 	iw.initToolTip(true);
 	openIni();
@@ -126,15 +126,13 @@ public partial class AscomWin : System.Windows.Forms.Form
 		numFocusDefaultFilter.Visible = false;
 		}
 	focuserFilterChange = false;
-	var i = (int)(numAutoFocusMinutes.Value);
 	// The 500 ms timer decrements autofocusCountdown once per tick, so 120 ticks make one minute;
 	// the default of 60 minutes gives a start value of 7200.
-	autofocusCountdown = i * 120;
+	autofocusCountdown = (int)numAutoFocusMinutes.Value * 120;
 	telescopeActive = false;
 	rotatorActive = false;
 	focuserActive = false;
-	var su = bGotoFocusPos.BackColor;
-	buttonBackColor = su;
+	buttonBackColor = bGotoFocusPos.BackColor;
 	bGotoFocusPos.Enabled = false;
 	bFocusMinus.Enabled = false;
 	bFocusPlus.Enabled = false;
@@ -146,12 +144,9 @@ public partial class AscomWin : System.Windows.Forms.Form
 		}
 	lFocuserTemp.Visible = false;
 	focuserTempAvailable = false;
-	var sFocusHigh = @as.numFocusHigh.Value;
-	rbFocusHigh.Text = sFocusHigh.ToString();
-	var sFocusMiddle = @as.numFocusMiddle.Value;
-	rbFocusMiddle.Text = sFocusMiddle.ToString();
-	var sFocusLow = @as.numFocusLow.Value;
-	rbFocusLow.Text = sFocusLow.ToString();
+	rbFocusHigh.Text = ascomSettings.numFocusHigh.Value.ToString();
+	rbFocusMiddle.Text = ascomSettings.numFocusMiddle.Value.ToString();
+	rbFocusLow.Text = ascomSettings.numFocusLow.Value.ToString();
 	if(cbAutoFocusTime.Checked)
 		{
 		numAutoFocusMinutes.Enabled = true;
@@ -219,13 +214,13 @@ public partial class AscomWin : System.Windows.Forms.Form
 	lTelescope.Text = ini.Get("Telescope", "-");
 	lFocuser.Text = ini.Get("Focuser", "-");
 	lRotator.Text = ini.Get("Rotator", "-");
-	@as.selectDrivers(lTelescope.Text, lFocuser.Text, lRotator.Text);
-	@as.numFocusHigh.Value = ini.Get("FocusHigh", @as.numFocusHigh);
-	@as.numFocusMiddle.Value = ini.Get("FocusMiddle", @as.numFocusMiddle);
-	@as.numFocusLow.Value = ini.Get("FocusLow", @as.numFocusLow);
-	@as.numImageWidth.Value = ini.Get("ImageWidth", @as.numImageWidth);
-	@as.numImageHeight.Value = ini.Get("ImageHeight", @as.numImageHeight);
-	@as.cbConvertTopo.Checked = ini.Get("ConvertTopo", false);
+	ascomSettings.selectDrivers(lTelescope.Text, lFocuser.Text, lRotator.Text);
+	ascomSettings.numFocusHigh.Value = ini.Get("FocusHigh", ascomSettings.numFocusHigh);
+	ascomSettings.numFocusMiddle.Value = ini.Get("FocusMiddle", ascomSettings.numFocusMiddle);
+	ascomSettings.numFocusLow.Value = ini.Get("FocusLow", ascomSettings.numFocusLow);
+	ascomSettings.numImageWidth.Value = ini.Get("ImageWidth", ascomSettings.numImageWidth);
+	ascomSettings.numImageHeight.Value = ini.Get("ImageHeight", ascomSettings.numImageHeight);
+	ascomSettings.cbConvertTopo.Checked = ini.Get("ConvertTopo", false);
 	var step = ini.Get("FocusStep", 1);
 	rbFocusHigh.Checked = step == 0;
 	rbFocusMiddle.Checked = step == 1;
@@ -251,12 +246,12 @@ public partial class AscomWin : System.Windows.Forms.Form
 	ini.Set("Telescope", lTelescope.Text);
 	ini.Set("Focuser", lFocuser.Text);
 	ini.Set("Rotator", lRotator.Text);
-	ini.Set("FocusHigh", @as.numFocusHigh.Value);
-	ini.Set("FocusMiddle", @as.numFocusMiddle.Value);
-	ini.Set("FocusLow", @as.numFocusLow.Value);
-	ini.Set("ImageWidth", @as.numImageWidth.Value);
-	ini.Set("ImageHeight", @as.numImageHeight.Value);
-	ini.Set("ConvertTopo", @as.cbConvertTopo.Checked);
+	ini.Set("FocusHigh", ascomSettings.numFocusHigh.Value);
+	ini.Set("FocusMiddle", ascomSettings.numFocusMiddle.Value);
+	ini.Set("FocusLow", ascomSettings.numFocusLow.Value);
+	ini.Set("ImageWidth", ascomSettings.numImageWidth.Value);
+	ini.Set("ImageHeight", ascomSettings.numImageHeight.Value);
+	ini.Set("ConvertTopo", ascomSettings.cbConvertTopo.Checked);
 	ini.Set("FocusStep", rbFocusHigh.Checked ? 0 : (rbFocusMiddle.Checked ? 1 : 2));
 	ini.Set("AutoFocusTime", cbAutoFocusTime.Checked);
 	ini.Set("AutoFocusMinutes", numAutoFocusMinutes.Value);
@@ -408,9 +403,7 @@ public partial class AscomWin : System.Windows.Forms.Form
 		lRotatorPos.Visible = true;
 		lRotatorPosInternal.Visible = true;
 		calculateRotator();
-		var v = 0;
-		v = (int)rotatorPosition;
-		numRotatorPos.Value = v;
+		numRotatorPos.Value = (int)rotatorPosition;
 		}
 	catch(Exception)
 		{
@@ -460,10 +453,8 @@ public partial class AscomWin : System.Windows.Forms.Form
 		bAFstart.Enabled = true;
 		// The numeric box maximum is taken from the driver's MaxStep so that the entered
 		// targets stay within the range the driver accepts.
-		var v = objFocuser.MaxStep;
-		numFocusPos.Maximum = v;
-		var i = objFocuser.Position;
-		numFocusPos.Value = i;
+		numFocusPos.Maximum = objFocuser.MaxStep;
+		numFocusPos.Value = objFocuser.Position;
 		}
 	catch(Exception)
 		{
@@ -563,72 +554,61 @@ public partial class AscomWin : System.Windows.Forms.Form
 		{
 		rotatorPosition -= 360.0;
 		}
-	var rp = rotatorPosition;
-	lRotatorPos.Text = rp.ToString("0.#") + "°";
-	var rpi = internalRotatorPosition;
-	lRotatorPosInternal.Text = rpi.ToString("0.#") + "°";
+	lRotatorPos.Text = rotatorPosition.ToString("0.#") + "°";
+	lRotatorPosInternal.Text = internalRotatorPosition.ToString("0.#") + "°";
 	}
 
 	private void bSettings_Click(object sender, EventArgs e)
 	{
     // Blocks in a message-pumping loop until the settings window clears its wait flag, so the
     // values copied after the loop are the ones the user confirmed.
-    @as.setWait() ;
-    @as.Show() ;
+    ascomSettings.setWait() ;
+    ascomSettings.Show() ;
     while(true)
 		{
-      if(!@as.getWait())
+      if(!ascomSettings.getWait())
 			{
 			break;
 			}
 		System.Windows.Forms.Application.DoEvents();
 		} 
-	lFocuser.Text = @as.lFocuser.Text;
-	lRotator.Text = @as.lRotator.Text;
-	lTelescope.Text = @as.lTelescope.Text;
+	lFocuser.Text = ascomSettings.lFocuser.Text;
+	lRotator.Text = ascomSettings.lRotator.Text;
+	lTelescope.Text = ascomSettings.lTelescope.Text;
 	saveIni();
 	checkPanels();
 	if(rbFocusHigh.Checked)
 		{
-		var i = @as.numFocusHigh.Value;
-		numFocusPos.Increment = i;
+		numFocusPos.Increment = ascomSettings.numFocusHigh.Value;
 		}
 	else if(rbFocusMiddle.Checked)
 		{
-		var i = @as.numFocusMiddle.Value;
-		numFocusPos.Increment = i;
+		numFocusPos.Increment = ascomSettings.numFocusMiddle.Value;
 		}
 	else
 		{
-		var i = @as.numFocusLow.Value;
-		numFocusPos.Increment = i;
+		numFocusPos.Increment = ascomSettings.numFocusLow.Value;
 		}
-	var stm = @as.numFocusHigh.Value;
-	rbFocusHigh.Text = stm.ToString();
-	stm = @as.numFocusMiddle.Value;
-	rbFocusMiddle.Text = stm.ToString();
-	stm = @as.numFocusLow.Value;
-	rbFocusLow.Text = stm.ToString();
+	rbFocusHigh.Text = ascomSettings.numFocusHigh.Value.ToString();
+	rbFocusMiddle.Text = ascomSettings.numFocusMiddle.Value.ToString();
+	rbFocusLow.Text = ascomSettings.numFocusLow.Value.ToString();
 	}
 
 	private void rbFocusHigh_CheckedChanged(object sender, EventArgs e)
 	{
-	var i = @as.numFocusHigh.Value;
-	numFocusPos.Increment = i;
+	numFocusPos.Increment = ascomSettings.numFocusHigh.Value;
 	saveIni();
 	}
 
 	private void rbFocusMiddle_CheckedChanged(object sender, EventArgs e)
 	{
-	var i = @as.numFocusMiddle.Value;
-	numFocusPos.Increment = i;
+	numFocusPos.Increment = ascomSettings.numFocusMiddle.Value;
 	saveIni();
 	}
 
 	private void rbFocusLow_CheckedChanged(object sender, EventArgs e)
 	{
-	var i = @as.numFocusLow.Value;
-	numFocusPos.Increment = i;
+	numFocusPos.Increment = ascomSettings.numFocusLow.Value;
 	saveIni();
 	}
 
@@ -727,14 +707,10 @@ public partial class AscomWin : System.Windows.Forms.Form
 		{
 		if(focuserTempAvailable)
 			{
-			var t = objFocuser.Temperature;
-			var t0 = t;
-			lFocuserTemp.Text = t0.ToString("0.##") + "°";
+			lFocuserTemp.Text = objFocuser.Temperature.ToString("0.##") + "°";
 			}
-		var p = objFocuser.Position;
-		focuserPosition = p;
-		var pp = focuserPosition;
-		lFocusPos.Text = pp.ToString();
+		focuserPosition = objFocuser.Position;
+		lFocusPos.Text = focuserPosition.ToString();
 		if(objFocuser.IsMoving)
 			{
 			bGotoFocusPos.BackColor = Color.YellowGreen;
@@ -764,8 +740,7 @@ public partial class AscomWin : System.Windows.Forms.Form
 			// limit rather than running on from the older, larger value.
 			if(autofocusCountdown > (int)m*120)
 				{
-				var i = numAutoFocusMinutes.Value;
-				autofocusCountdown = (int)i*120;
+				autofocusCountdown = (int)numAutoFocusMinutes.Value*120;
 				}
 			else if(autofocusCountdown > 0)
 				{
@@ -773,8 +748,7 @@ public partial class AscomWin : System.Windows.Forms.Form
 				}
 			else
 				{
-				var i = numAutoFocusMinutes.Value;
-				autofocusCountdown = (int)i*120;
+				autofocusCountdown = (int)numAutoFocusMinutes.Value*120;
 				autofocusActive = true;
 				focuserFilterChange = true;
 				}
@@ -799,8 +773,7 @@ public partial class AscomWin : System.Windows.Forms.Form
 		{
 		if(!objFocuser.IsMoving)
 			{
-			var i = numFocusPos.Value;
-			focuserMove((int)i);
+			focuserMove((int)numFocusPos.Value);
 			}
 		else
 			{
@@ -834,8 +807,7 @@ public partial class AscomWin : System.Windows.Forms.Form
 	public bool isFocuserMoving()
 	{
 	focuserPosition = objFocuser.Position;
-	var b = objFocuser.IsMoving;
-	return b;
+	return objFocuser.IsMoving;
 	}
 
 	private void bClose_Click(object sender, EventArgs e)
@@ -891,14 +863,11 @@ public partial class AscomWin : System.Windows.Forms.Form
 
 	private void bCorrRotatorPos_Click(object sender, EventArgs e)
 	{
-	var i = numRotatorCorrPos.Value;
 	// Sets the offset so that the current driver angle reads as the entered value from now on. For
 	// example, internal 100 with entered 90 gives an offset of 10.
-	rotatorOffset = internalRotatorPosition-(double)i;
+	rotatorOffset = internalRotatorPosition-(double)numRotatorCorrPos.Value;
 	calculateRotator();
-	var v = 0;
-	v = (int)rotatorPosition;
-	numRotatorPos.Value = v;
+	numRotatorPos.Value = (int)rotatorPosition;
 	saveIni();
 	}
 
@@ -909,8 +878,7 @@ public partial class AscomWin : System.Windows.Forms.Form
 		numAutoFocusMinutes.Enabled = true;
 		numFocusDefaultFilter.Visible = true;
 		lAfTime.Visible = true;
-		var i = (int)numAutoFocusMinutes.Value;
-		autofocusCountdown =  i*120;
+		autofocusCountdown = (int)numAutoFocusMinutes.Value*120;
 		}
 	else
 		{
@@ -934,8 +902,7 @@ public partial class AscomWin : System.Windows.Forms.Form
 	private void bAFstart_Click(object sender, EventArgs e)
 	{
 	autofocusActive = true;
-	var i = (int)numAutoFocusMinutes.Value;
-	autofocusCountdown = i*120;
+	autofocusCountdown = (int)numAutoFocusMinutes.Value*120;
 	}
 
 	private void numFocusDefaultFilter_ValueChanged(object sender, EventArgs e)
@@ -970,8 +937,6 @@ public partial class AscomWin : System.Windows.Forms.Form
 	ASCOM.Astrometry.Transform.Transform transformT=null;
 	ASCOM.Utilities.Util util=null;
 
-	stm=null;
-	stm1=null;
 	transformT = new ASCOM.Astrometry.Transform.Transform();
 	util = new ASCOM.Utilities.Util();
 	var functionReturnValue = false;
@@ -1056,7 +1021,7 @@ public partial class AscomWin : System.Windows.Forms.Form
 				// When topocentric conversion is chosen, the object coordinates are converted with
 				// the mount's site data. The converted coordinates are also the ones sent to the
 				// slew.
-				if(@as.cbConvertTopo.Checked)
+				if(ascomSettings.cbConvertTopo.Checked)
 					{
 					transformT.SiteElevation = objTelescope.SiteElevation;
 					transformT.SiteLatitude = objTelescope.SiteLatitude;
@@ -1158,16 +1123,16 @@ public partial class AscomWin : System.Windows.Forms.Form
 			j = (int)((objectDecS-(int)objectDecS)*100.0);
 			k = (int)(objectDecS);
 			sam = sam + k.ToString("00") + "." + j.ToString("00");
-			var fs = @as.numImageHeight.Value;
-			var ws = @as.numImageWidth.Value;
+			var fs = ascomSettings.numImageHeight.Value;
+			var ws = ascomSettings.numImageWidth.Value;
 			sam = sam + "&e=J2000&h="+fs.ToString()+".0&w="+ws.ToString()+".0&f=gif&c=none&fov=NONE&v=3&s=ON";
 			oi.webStsci.Navigate(sam);
 			oi.Show();
 			}
 		else
 			{
-			var fs = (int)(@as.numImageHeight.Value);
-			var ws = (int)(@as.numImageWidth.Value);
+			var fs = (int)(ascomSettings.numImageHeight.Value);
+			var ws = (int)(ascomSettings.numImageWidth.Value);
 			sam = "http://archive.eso.org/dss/dss?ra=" + objectRaH.ToString("00") + "+";
 			sam = sam + objectRaM.ToString("00") + "+";
 			var j = (int)((objectRaS-(int)objectRaS)*100.0);
@@ -1234,16 +1199,16 @@ public partial class AscomWin : System.Windows.Forms.Form
 		j = (int)((DecS-(int)DecS)*100.0);
 		k = (int)(DecS);
 		sam = sam + k.ToString("00") + "." + j.ToString("00");
-		var fs = @as.numImageHeight.Value;
-		var ws = @as.numImageWidth.Value;
+		var fs = ascomSettings.numImageHeight.Value;
+		var ws = ascomSettings.numImageWidth.Value;
 		sam = sam + "&e=J2000&h="+fs.ToString()+".0&w="+ws.ToString()+".0&f=gif&c=none&fov=NONE&v=3&s=ON";
 		oi.webStsci.Navigate(sam);
 		oi.Show();
 		}
 	else
 		{
-		var fs = (int)(@as.numImageHeight.Value);
-		var ws = (int)(@as.numImageWidth.Value);
+		var fs = (int)(ascomSettings.numImageHeight.Value);
+		var ws = (int)(ascomSettings.numImageWidth.Value);
 		sam = "http://archive.eso.org/dss/dss?ra=" + RaH.ToString("00") + "+";
 		sam = sam + RaM.ToString("00") + "+";
 		var j = (int)((RaS-(int)RaS)*100.0);
@@ -1450,11 +1415,9 @@ public partial class AscomWin : System.Windows.Forms.Form
 			// if the result stays inside the numeric box limits.
 			if(i+(int)ni <= (int)m)
 				{
-				ni = numFocusPos.Increment;
 				i += (int)ni;
 				focuserMove(i);
-				var i1 = (decimal)i;
-				numFocusPos.Value = i1;
+				numFocusPos.Value = i;
 				}
 			}
 		else
@@ -1482,11 +1445,9 @@ public partial class AscomWin : System.Windows.Forms.Form
 			var ni = numFocusPos.Increment;
 			if(i-(int)ni >= (int)m)
 				{
-				ni = numFocusPos.Increment;
 				i -= (int)ni;
 				focuserMove(i);
-				var i1 = (decimal)i;
-				numFocusPos.Value = i1;
+				numFocusPos.Value = i;
 				}
 			}
 		else

@@ -12,7 +12,7 @@ namespace SC11.Tests
         private static AscomWin ascom(mainWin w)
         {
             AscomWin a = Get<AscomWin>(w, "ascomWindow");
-            AscomSettings s = Get<AscomSettings>(a, "as");
+            AscomSettings s = Get<AscomSettings>(a, "ascomSettings");
             Timer ok = new Timer { Interval = 100 };
             ok.Tick += delegate
             {
