@@ -93,12 +93,12 @@ namespace SC11
                 infoW.rtbInfo.AppendText("Mechanical Shutter: No, only an electronic shutter\n");
             // Bit 0 of ccdBits selects mono or colour. Bit 1 is looked at only for a colour
             // sensor, where it picks Bayer or Truesense.
-            if (((camMain.Info.ccdBits) & 0x0001u) == 0)
+            if ((camMain.Info.ccdBits & 0x0001u) == 0)
                 infoW.rtbInfo.AppendText("Imaging: Mono CCD\n");
             else
             {
                 infoW.rtbInfo.AppendText("Imaging: Color CCD\n");
-                if (((camMain.Info.ccdBits) & 0x0002u) == 0)
+                if ((camMain.Info.ccdBits & 0x0002u) == 0)
                     infoW.rtbInfo.AppendText("Color Matrix: Bayer\n");
                 else
                     infoW.rtbInfo.AppendText("Color Matrix: Truesense\n");
@@ -177,12 +177,12 @@ namespace SC11
                 infoW.rtbInfo.AppendText("Mechanical Shutter: Yes\n");
             else
                 infoW.rtbInfo.AppendText("Mechanical Shutter: No, only an electronic shutter\n");
-            if (((camGuider.Info.ccdBits) & 0x0001u) == 0)
+            if ((camGuider.Info.ccdBits & 0x0001u) == 0)
                 infoW.rtbInfo.AppendText("Imaging: Mono CCD\n");
             else
             {
                 infoW.rtbInfo.AppendText("Imaging: Color CCD\n");
-                if (((camGuider.Info.ccdBits) & 0x0002u) == 0)
+                if ((camGuider.Info.ccdBits & 0x0002u) == 0)
                     infoW.rtbInfo.AppendText("Color Matrix: Bayer\n");
                 else
                     infoW.rtbInfo.AppendText("Color Matrix: Truesense\n");
@@ -250,12 +250,12 @@ namespace SC11
                 infoW.rtbInfo.AppendText("Mechanical Shutter: Yes\n");
             else
                 infoW.rtbInfo.AppendText("Mechanical Shutter: No, only an electronic shutter\n");
-            if (((camGuider.Info.ccdBits) & 0x0001u) == 0)
+            if ((camGuider.Info.ccdBits & 0x0001u) == 0)
                 infoW.rtbInfo.AppendText("Imaging: Mono CCD\n");
             else
             {
                 infoW.rtbInfo.AppendText("Imaging: Color CCD\n");
-                if (((camGuider.Info.ccdBits) & 0x0002u) == 0)
+                if ((camGuider.Info.ccdBits & 0x0002u) == 0)
                     infoW.rtbInfo.AppendText("Color Matrix: Bayer\n");
                 else
                     infoW.rtbInfo.AppendText("Color Matrix: Truesense\n");
@@ -403,8 +403,7 @@ namespace SC11
                 }
                 else
                 {
-                    decimal nrepeat = sequence.numRepeat.Value;
-                    sequenceRepetitionCt = (int)nrepeat;
+                    sequenceRepetitionCt = (int)sequence.numRepeat.Value;
                 }
                 showSequenceInfo(true);
             }
@@ -613,8 +612,7 @@ namespace SC11
         {            
             if (cbSequence.Checked)
             {               
-                decimal nrepeat = sequence.numRepeat.Value;
-                sequenceRepetitionCt = (int)nrepeat;
+                sequenceRepetitionCt = (int)sequence.numRepeat.Value;
                 // If the sequence data cannot be loaded, the checkbox is unchecked again. That
                 // re-enters this handler along the else branch, which hides the label.
                 if (getSequenceData())

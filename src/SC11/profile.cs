@@ -928,15 +928,13 @@ namespace SC11
 
 
             // The GDI bitmap is released right after Image.FromHbitmap has made its own copy.
-            IntPtr ptr = bmpPro.GetHbitmap();
-            hBitmapPro = ptr;
+            hBitmapPro = bmpPro.GetHbitmap();
             Image imgHelp = Image.FromHbitmap(hBitmapPro);
             Module1.showCopy(pbGraph, imgHelp);
             imgHelp.Dispose();
             bmpPro.Dispose();
             DeleteObject(hBitmapPro);
-            int y = CenterY;
-            CenterYLabel.Text = "Y = " + y;
+            CenterYLabel.Text = "Y = " + CenterY;
             int s = slantX2 - slantX1;
             lSlant.Text = "Slant = " + s + " px";
 
@@ -950,8 +948,7 @@ namespace SC11
             if (CenterY > (int)l)
                 CenterY--;
 
-            int y = CenterY;
-            CenterYLabel.Text = y.ToString();
+            CenterYLabel.Text = CenterY.ToString();
             refresh = true;
             drawProfile();
             iws->Y = CenterY;
@@ -966,8 +963,7 @@ namespace SC11
             if (CenterY < iHeight - (int)l - 1)
                 CenterY++;
 
-            int y = CenterY;
-            CenterYLabel.Text = y.ToString();
+            CenterYLabel.Text = CenterY.ToString();
             refresh = true;
             drawProfile();
             iws->Y = CenterY;
