@@ -57,7 +57,7 @@ namespace SC11
         string[] fNamesRef = null;
         string[] fNamesSpec = null;
         unsafe _iobuf* fptProto;
-        bool ftpProtoOpen = false;
+        bool fptProtoOpen = false;
         bool initFinished = false;
         string polynomString = "";
         bool waitOnOk = true;
@@ -445,25 +445,25 @@ namespace SC11
         {
             fptProto = (_iobuf*)System.Runtime.InteropServices.Marshal.AllocHGlobal(sizeof(_iobuf));
             fptProto->_ptr = System.Runtime.InteropServices.GCHandle.ToIntPtr(System.Runtime.InteropServices.GCHandle.Alloc(new StreamWriter(file)));
-            ftpProtoOpen = true;
+            fptProtoOpen = true;
         }
 
         private unsafe void proto(string line)
         {
             tProto.AppendText(line + Environment.NewLine);
-            if (ftpProtoOpen)
+            if (fptProtoOpen)
                 ((StreamWriter)System.Runtime.InteropServices.GCHandle.FromIntPtr(fptProto->_ptr).Target).WriteLine(line);
         }
 
         private unsafe void closeProto()
         {
-            if (!ftpProtoOpen)
+            if (!fptProtoOpen)
                 return;
             System.Runtime.InteropServices.GCHandle handle = System.Runtime.InteropServices.GCHandle.FromIntPtr(fptProto->_ptr);
             ((StreamWriter)handle.Target).Close();
             handle.Free();
             System.Runtime.InteropServices.Marshal.FreeHGlobal((IntPtr)fptProto);
-            ftpProtoOpen = false;
+            fptProtoOpen = false;
         }
 
         //------------------------------------------------------------
