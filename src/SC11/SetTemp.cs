@@ -17,7 +17,7 @@ namespace SC11
         public CheckBox cbSetSoftCool;
         private Label label2;
         private Label label1;
-        public NumericUpDown numSetTe;
+        public NumericUpDown numMaxPower;
         public Button bOk;
         public NumericUpDown numSetTemp;
         public CheckBox cbSoftWarmUp;
@@ -51,7 +51,7 @@ namespace SC11
             this.cbSetSoftCool = new CheckBox();
             this.label2 = new Label();
             this.label1 = new Label();
-            this.numSetTe = new NumericUpDown();
+            this.numMaxPower = new NumericUpDown();
             this.bOk = new Button();
             this.numSetTemp = new NumericUpDown();
             this.cbSoftWarmUp = new CheckBox();
@@ -59,7 +59,7 @@ namespace SC11
             this.toolTip1 = new ToolTip(this.components);
             this.numToSoft = new NumericUpDown();
             this.label3 = new Label();
-            ((ISupportInitialize)this.numSetTe).BeginInit();
+            ((ISupportInitialize)this.numMaxPower).BeginInit();
             ((ISupportInitialize)this.numSetTemp).BeginInit();
             ((ISupportInitialize)this.numToSoft).BeginInit();
             this.SuspendLayout();
@@ -95,17 +95,17 @@ namespace SC11
             this.label1.TabIndex = 11;
             this.label1.Text = "Temperature Setpoint";
             // 
-            // numSetTe
+            // numMaxPower
             // 
-            this.numSetTe.Font = new Font("Microsoft Sans Serif", 12F, FontStyle.Regular, GraphicsUnit.Point, ((byte)(0)));
-            this.numSetTe.Increment = new decimal(new int[] { 5, 0, 0, 0 });
-            this.numSetTe.Location = new Point(246, 6);
-            this.numSetTe.Margin = new Padding(2);
-            this.numSetTe.Minimum = new decimal(new int[] { 10, 0, 0, 0 });
-            this.numSetTe.Name = "numSetTe";
-            this.numSetTe.Size = new Size(57, 26);
-            this.numSetTe.TabIndex = 10;
-            this.numSetTe.Value = new decimal(new int[] { 10, 0, 0, 0 });
+            this.numMaxPower.Font = new Font("Microsoft Sans Serif", 12F, FontStyle.Regular, GraphicsUnit.Point, ((byte)(0)));
+            this.numMaxPower.Increment = new decimal(new int[] { 5, 0, 0, 0 });
+            this.numMaxPower.Location = new Point(246, 6);
+            this.numMaxPower.Margin = new Padding(2);
+            this.numMaxPower.Minimum = new decimal(new int[] { 10, 0, 0, 0 });
+            this.numMaxPower.Name = "numMaxPower";
+            this.numMaxPower.Size = new Size(57, 26);
+            this.numMaxPower.TabIndex = 10;
+            this.numMaxPower.Value = new decimal(new int[] { 10, 0, 0, 0 });
             // 
             // bOk
             // 
@@ -186,13 +186,13 @@ namespace SC11
             this.Controls.Add(this.cbSetSoftCool);
             this.Controls.Add(this.label2);
             this.Controls.Add(this.label1);
-            this.Controls.Add(this.numSetTe);
+            this.Controls.Add(this.numMaxPower);
             this.Controls.Add(this.bOk);
             this.Controls.Add(this.numSetTemp);
             this.Icon = ((Icon)(resources.GetObject("$this.Icon")));
             this.Name = "SetTemp";
             this.Text = "Set Cooler Temperature";
-            ((ISupportInitialize)this.numSetTe).EndInit();
+            ((ISupportInitialize)this.numMaxPower).EndInit();
             ((ISupportInitialize)this.numSetTemp).EndInit();
             ((ISupportInitialize)this.numToSoft).EndInit();
             this.ResumeLayout(false);
@@ -220,7 +220,7 @@ namespace SC11
                 toolTip1.AutomaticDelay = 1000;
                 toolTip1.AutoPopDelay = 10000;
                 toolTip1.ReshowDelay = 500;
-                toolTip1.SetToolTip(this.numSetTe, "Enter the maximum of cooler power in %. A high value like 100% makes disturbances on image.\n" +
+                toolTip1.SetToolTip(this.numMaxPower, "Enter the maximum of cooler power in %. A high value like 100% makes disturbances on image.\n" +
                     "If the wished temperature is not reached with a higher power over 5 minutes, the internal temperature set increases 5°");
                 toolTip1.SetToolTip(this.numSetTemp, "Whished target temperature");
                 toolTip1.SetToolTip(this.cbNoCooler, "Guider Camera with no cooler");

@@ -292,7 +292,7 @@ namespace SC11
 				setFilterWindow.tFilter10.BackColor = textBackColor;
 				setTempWindow.BackColor = formBackColor;
 				setTempWindow.bOk.BackColor = buttonBackColor;
-				setTempWindow.numSetTe.BackColor = buttonBackColor;
+				setTempWindow.numMaxPower.BackColor = buttonBackColor;
 				setTempWindow.numSetTemp.BackColor = buttonBackColor;
 				selectColor.BackColor = formBackColor;
 				selectColor.bOk.BackColor = buttonBackColor;

@@ -196,13 +196,13 @@ namespace SC11
         private unsafe void setTemp(Camera cam, Label lSetTemp)
         {
             setTempWindow.numSetTemp.Value = Math.Max(setTempWindow.numSetTemp.Minimum, Math.Min(setTempWindow.numSetTemp.Maximum, cam.Cooler.targetTemp));
-            setTempWindow.numSetTe.Value = Math.Max(setTempWindow.numSetTe.Minimum, Math.Min(setTempWindow.numSetTe.Maximum, cam.Cooler.maxPower));
+            setTempWindow.numMaxPower.Value = Math.Max(setTempWindow.numMaxPower.Minimum, Math.Min(setTempWindow.numMaxPower.Maximum, cam.Cooler.maxPower));
             waitFlags[4] = true;
             setTempWindow.Show();
             while (waitFlags[4] && !Module1.wincloseFlag)
                 Application.DoEvents();
             cam.Cooler.targetTemp = (int)setTempWindow.numSetTemp.Value;
-            cam.Cooler.maxPower = (int)setTempWindow.numSetTe.Value;
+            cam.Cooler.maxPower = (int)setTempWindow.numMaxPower.Value;
             cam.Cooler.softStart = setTempWindow.cbSetSoftCool.Checked;
             cam.Cooler.softStop = setTempWindow.cbSoftWarmUp.Checked;
             cam.Cooler.noCooler = setTempWindow.cbNoCooler.Checked;
