@@ -1091,7 +1091,7 @@ public partial class AscomWin : System.Windows.Forms.Form
 
 	private void bGetImage_Click(object sender, EventArgs e)
 	{
-	string sam=null;
+	string url=null;
 	ObjectImage oi=null;
 	WebClient wc = null;
 	Uri uri = null;
@@ -1100,60 +1100,60 @@ public partial class AscomWin : System.Windows.Forms.Form
 		oi = new ObjectImage();
 		if(rbStsci.Checked)
 			{
-			sam = "archive.stsci.edu/cgi-bin/dss_search?v=poss2ukstu_red&r=" + objectRaH.ToString("00") + "+";
-			sam = sam + objectRaM.ToString("00") + "+";
+			url = "archive.stsci.edu/cgi-bin/dss_search?v=poss2ukstu_red&r=" + objectRaH.ToString("00") + "+";
+			url = url + objectRaM.ToString("00") + "+";
 			// Hundredths of a second are truncated, not rounded. For example, 12.347 s becomes
 			// "12.34".
 			var j = (int)((objectRaS-(int)objectRaS)*100.0);
 			var k = (int)(objectRaS);
-			sam = sam + k.ToString("00") + "." + j.ToString("00");
-			sam = sam + "&d=";
+			url = url + k.ToString("00") + "." + j.ToString("00");
+			url = url + "&d=";
 			if(objectDecH < 0)
 				{
-				sam = sam + "-";
+				url = url + "-";
 				}
 			else
 				{
 				// "%2B" is the URL-encoded plus sign; a bare "+" in the query would be read as a
 				// space separator.
-				sam = sam + "%2B";
+				url = url + "%2B";
 				}
-			sam = sam + Math.Abs(objectDecH).ToString("00") + "+";
-			sam = sam + objectDecM.ToString("00") + "+";
+			url = url + Math.Abs(objectDecH).ToString("00") + "+";
+			url = url + objectDecM.ToString("00") + "+";
 			j = (int)((objectDecS-(int)objectDecS)*100.0);
 			k = (int)(objectDecS);
-			sam = sam + k.ToString("00") + "." + j.ToString("00");
+			url = url + k.ToString("00") + "." + j.ToString("00");
 			var fs = ascomSettings.numImageHeight.Value;
 			var ws = ascomSettings.numImageWidth.Value;
-			sam = sam + "&e=J2000&h="+fs.ToString()+".0&w="+ws.ToString()+".0&f=gif&c=none&fov=NONE&v=3&s=ON";
-			oi.webStsci.Navigate(sam);
+			url = url + "&e=J2000&h="+fs.ToString()+".0&w="+ws.ToString()+".0&f=gif&c=none&fov=NONE&v=3&s=ON";
+			oi.webStsci.Navigate(url);
 			oi.Show();
 			}
 		else
 			{
 			var fs = (int)(ascomSettings.numImageHeight.Value);
 			var ws = (int)(ascomSettings.numImageWidth.Value);
-			sam = "http://archive.eso.org/dss/dss?ra=" + objectRaH.ToString("00") + "+";
-			sam = sam + objectRaM.ToString("00") + "+";
+			url = "http://archive.eso.org/dss/dss?ra=" + objectRaH.ToString("00") + "+";
+			url = url + objectRaM.ToString("00") + "+";
 			var j = (int)((objectRaS-(int)objectRaS)*100.0);
 			var k = (int)(objectRaS);
-			sam = sam + k.ToString("00") + "." + j.ToString("00");
-			sam = sam + "&dec=";
+			url = url + k.ToString("00") + "." + j.ToString("00");
+			url = url + "&dec=";
 			if(objectDecH < 0)
 				{
-				sam = sam + "-";
+				url = url + "-";
 				}
 			else
 				{
-				sam = sam + "%2B";
+				url = url + "%2B";
 				}
-			sam = sam + Math.Abs(objectDecH).ToString("00") + "+";
-			sam = sam + objectDecM.ToString("00") + "+";
+			url = url + Math.Abs(objectDecH).ToString("00") + "+";
+			url = url + objectDecM.ToString("00") + "+";
 			j = (int)((objectDecS-(int)objectDecS)*100.0);
 			k = (int)(objectDecS);
-			sam = sam + k.ToString("00") + "." + j.ToString("00");
-			sam = sam + "&mime-type=download-fits&x=" + ws.ToString() + "&y=" + fs.ToString() + "&Sky-Survey=DSS2-red";
-			uri = new Uri(sam);
+			url = url + k.ToString("00") + "." + j.ToString("00");
+			url = url + "&mime-type=download-fits&x=" + ws.ToString() + "&y=" + fs.ToString() + "&Sky-Survey=DSS2-red";
+			uri = new Uri(url);
 			wc = new WebClient();
 			// The DSS download always overwrites this fixed file, and the image window opens it
 			// from there.
@@ -1173,63 +1173,63 @@ public partial class AscomWin : System.Windows.Forms.Form
 
 	private void bGetActualImage_Click(object sender, EventArgs e)
 	{
-	string sam=null;
+	string url=null;
 	ObjectImage oi=null;
 	WebClient wc = null;
 	Uri uri = null;
 	if(rbStsci.Checked)
 		{
 		oi = new ObjectImage();
-		sam = "archive.stsci.edu/cgi-bin/dss_search?v=poss2ukstu_red&r=" + RaH.ToString("00") + "+";
-		sam = sam + RaM.ToString("00") + "+";
+		url = "archive.stsci.edu/cgi-bin/dss_search?v=poss2ukstu_red&r=" + RaH.ToString("00") + "+";
+		url = url + RaM.ToString("00") + "+";
 		var j = (int)((RaS-(int)RaS)*100.0);
 		var k = (int)(RaS);
-		sam = sam + k.ToString("00") + "." + j.ToString("00");
-		sam = sam + "&d=";
+		url = url + k.ToString("00") + "." + j.ToString("00");
+		url = url + "&d=";
 		if(DecH < 0)
 			{
-			sam = sam + "-";
+			url = url + "-";
 			}
 		else
 			{
-			sam = sam + "%2B";
+			url = url + "%2B";
 			}
-		sam = sam + Math.Abs(DecH).ToString("00") + "+";
-		sam = sam + DecM.ToString("00") + "+";
+		url = url + Math.Abs(DecH).ToString("00") + "+";
+		url = url + DecM.ToString("00") + "+";
 		j = (int)((DecS-(int)DecS)*100.0);
 		k = (int)(DecS);
-		sam = sam + k.ToString("00") + "." + j.ToString("00");
+		url = url + k.ToString("00") + "." + j.ToString("00");
 		var fs = ascomSettings.numImageHeight.Value;
 		var ws = ascomSettings.numImageWidth.Value;
-		sam = sam + "&e=J2000&h="+fs.ToString()+".0&w="+ws.ToString()+".0&f=gif&c=none&fov=NONE&v=3&s=ON";
-		oi.webStsci.Navigate(sam);
+		url = url + "&e=J2000&h="+fs.ToString()+".0&w="+ws.ToString()+".0&f=gif&c=none&fov=NONE&v=3&s=ON";
+		oi.webStsci.Navigate(url);
 		oi.Show();
 		}
 	else
 		{
 		var fs = (int)(ascomSettings.numImageHeight.Value);
 		var ws = (int)(ascomSettings.numImageWidth.Value);
-		sam = "http://archive.eso.org/dss/dss?ra=" + RaH.ToString("00") + "+";
-		sam = sam + RaM.ToString("00") + "+";
+		url = "http://archive.eso.org/dss/dss?ra=" + RaH.ToString("00") + "+";
+		url = url + RaM.ToString("00") + "+";
 		var j = (int)((RaS-(int)RaS)*100.0);
 		var k = (int)(RaS);
-		sam = sam + k.ToString("00") + "." + j.ToString("00");
-		sam = sam + "&dec=";
+		url = url + k.ToString("00") + "." + j.ToString("00");
+		url = url + "&dec=";
 		if(DecH < 0)
 			{
-			sam = sam + "-";
+			url = url + "-";
 			}
 		else
 			{
-			sam = sam + "%2B";
+			url = url + "%2B";
 			}
-		sam = sam + Math.Abs(DecH).ToString("00") + "+";
-		sam = sam + DecM.ToString("00") + "+";
+		url = url + Math.Abs(DecH).ToString("00") + "+";
+		url = url + DecM.ToString("00") + "+";
 		j = (int)((DecS-(int)DecS)*100.0);
 		k = (int)(DecS);
-		sam = sam + k.ToString("00") + "." + j.ToString("00");
-		sam = sam + "&mime-type=download-fits&x=" + ws.ToString() + "&y=" + fs.ToString() + "&Sky-Survey=DSS2-red";
-		uri = new Uri(sam);
+		url = url + k.ToString("00") + "." + j.ToString("00");
+		url = url + "&mime-type=download-fits&x=" + ws.ToString() + "&y=" + fs.ToString() + "&Sky-Survey=DSS2-red";
+		uri = new Uri(url);
 		wc = new WebClient();
 		wc.DownloadFile(uri, "C:\\SbigControl\\DSS.fit");
 		if(System.IO.File.Exists("C:\\SbigControl\\DSS.fit"))
