@@ -28,7 +28,7 @@ public struct _iWinSet
     public int Y2;
     public int slantX1;
     public int slantX2;
-    public int as2;
+    public int autoStretch;
     public int point;
     public int w;
     public int h;

@@ -83,7 +83,7 @@ namespace SC11
             iws->Y1 = ini.Get("Y1", 0);
             iws->slantX1 = ini.Get("SlantX1", 0);
             iws->slantX2 = ini.Get("SlantX2", 0);
-            iws->as2 = ini.Get("AutoStretch", 0);
+            iws->autoStretch = ini.Get("AutoStretch", 0);
             iws->point = ini.Get("Point", 0);
             iws->w = ini.Get("Width", Width);
             iws->h = ini.Get("Height", Height);
@@ -91,7 +91,7 @@ namespace SC11
             slantX1 = iws->slantX1;
             slantX2 = iws->slantX2;
             numHeight.Value = Math.Max(numHeight.Minimum, Math.Min(numHeight.Maximum, iws->Y1));
-            cbAutoStretch.Checked = iws->as2 != 0;
+            cbAutoStretch.Checked = iws->autoStretch != 0;
             cbPoint.Checked = iws->point != 0;
             int sigma = ini.Get("Sigma", 0);
             rbSigma0.Checked = sigma == 0;
@@ -1055,9 +1055,9 @@ namespace SC11
 
             drawProfile();
             if (cbAutoStretch.Checked)
-                iws->as2 = 1;
+                iws->autoStretch = 1;
             else
-                iws->as2 = 0;
+                iws->autoStretch = 0;
 
             saveWinIni();
 
