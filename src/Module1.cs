@@ -32,7 +32,7 @@ internal static unsafe class Module1
     public static ref double maxCorrX => ref values[0];
     public static ref double maxCorrY => ref values[1];
 
-    public static string asbigErrorString = "";
+    public static string lastSbigError = "";
 
     /// <summary>
     /// One text per error code of the camera driver, 0 to 41.

@@ -353,7 +353,7 @@ namespace SC11
             switch (msg)
             {
                 case 0:
-                    msgWin.Display(gui_sbigDrvFunction + ": " + Module1.asbigErrorString, true, false, false, 0);
+                    msgWin.Display(gui_sbigDrvFunction + ": " + Module1.lastSbigError, true, false, false, 0);
                     break;
                 case 1:
                     lChipTemp1.Text = camMain.Cooler.currentTemp.ToString("0.0") + "°";

@@ -408,7 +408,7 @@ namespace SC11
 
         private void setGuiError(BackgroundWorker worker, ushort error, string _sbigDrvFunction, int setStatus) {
             // Error codes above 41 all map to the last entry of the error-string table.
-            Module1.asbigErrorString = (error <= 41) ? Module1.sbigErrorString[error] : Module1.sbigErrorString[41];
+            Module1.lastSbigError = (error <= 41) ? Module1.sbigErrorString[error] : Module1.sbigErrorString[41];
             gui_sbigDrvFunction = _sbigDrvFunction;
             sendReportProgress(worker, 0);
             bgwStatus = setStatus;
