@@ -228,7 +228,7 @@ namespace SC11
             dfunc -> clipLevel =(int) focusWindow.numClip.Value;
 
             // The bitmap width comes from getWidthKorr, while dfunc->width keeps the source width.
-            // bcs gets both so that it can map source rows onto the bitmap.
+            // logStretch gets both so that it can map source rows onto the bitmap.
             int widthKorr = camMain.getWidthKorr(width);
 
             focusWindow.pbFocus.Height = height;
