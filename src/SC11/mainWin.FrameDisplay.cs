@@ -205,8 +205,7 @@ namespace SC11
 
             System.Runtime.InteropServices.Marshal.Copy(apt, 0, ptr, bytes);
             bmp.UnlockBits(bmpData);
-            IntPtr ip = bmp.GetHbitmap();
-            hBitmap = ip;
+            hBitmap = bmp.GetHbitmap();
 
             Image img = Image.FromHbitmap(hBitmap);
             Module1.showCopy(gwPt.pbGuide, img);
@@ -248,8 +247,7 @@ namespace SC11
 
             System.Runtime.InteropServices.Marshal.Copy(apt, 0, ptr, bytes);
             bmp.UnlockBits(bmpData);
-            IntPtr ip = bmp.GetHbitmap();
-            hBitmap = ip;
+            hBitmap = bmp.GetHbitmap();
 
             Image img = Image.FromHbitmap(hBitmap);
             Module1.showCopy(focusWindow.pbFocus, img);
@@ -287,8 +285,7 @@ namespace SC11
 
             System.Runtime.InteropServices.Marshal.Copy(apt, 0, ptr, bytes);
             bmp.UnlockBits(bmpData);
-            IntPtr ip = bmp.GetHbitmap();
-            hBitmap = ip;
+            hBitmap = bmp.GetHbitmap();
 
             Image img = Image.FromHbitmap(hBitmap);
             Module1.showCopy(focusWindow1.pbFocus, img);
@@ -347,9 +344,7 @@ namespace SC11
             dfunc -> height = height;
             System.Runtime.InteropServices.Marshal.Copy(apt, 0, ptr, bytes);
             bmp.UnlockBits(bmpData);
-            IntPtr ip = bmp.GetHbitmap();
-
-            hBitmap = ip;
+            hBitmap = bmp.GetHbitmap();
 
             Image img = Image.FromHbitmap(hBitmap);
             Module1.showCopy(focusWindowPoint.pbFocus, img);
