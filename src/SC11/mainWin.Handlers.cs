@@ -17,7 +17,7 @@ namespace SC11
         /// </summary>
         private void infoMainCamera()
         {
-            int Err;
+            int badColumns;
             double NoiseRms;
             int Offset;
             double Gain, pixelWidth, pixelHeight;
@@ -44,8 +44,8 @@ namespace SC11
             NoiseRms = camMain.Info.mainChip.noiseRms;
             infoW.rtbInfo.AppendText("Noise: " + NoiseRms.ToString() + "\n");
 
-            Err = camMain.Info.badColumns;
-            infoW.rtbInfo.AppendText("Bad columns: " + Err.ToString() + "\n");
+            badColumns = camMain.Info.badColumns;
+            infoW.rtbInfo.AppendText("Bad columns: " + badColumns.ToString() + "\n");
 
             // imagingABG is turned into an integer before the test, so any nonzero value is
             // reported as ABG.
@@ -110,7 +110,7 @@ namespace SC11
         /// </summary>
         private void infoGuideCamera()
         {
-            int Err;
+            int badColumns;
             double NoiseRms;
             int Offset;
             double Gain, pixelWidth, pixelHeight;
@@ -137,8 +137,8 @@ namespace SC11
             NoiseRms = camGuider.Info.mainChip.noiseRms;
             infoW.rtbInfo.AppendText("Noise: " + NoiseRms.ToString() + "\n");
 
-            Err = camGuider.Info.badColumns;
-            infoW.rtbInfo.AppendText("Bad columns: " + Err.ToString() + "\n");
+            badColumns = camGuider.Info.badColumns;
+            infoW.rtbInfo.AppendText("Bad columns: " + badColumns.ToString() + "\n");
 
             if (Convert.ToInt32(camGuider.Info.imagingABG) == 0)
                 infoW.rtbInfo.AppendText("NABG\n");
