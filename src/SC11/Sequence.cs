@@ -2092,7 +2092,7 @@ namespace SC11
     private void bOk_Click(object sender, System.EventArgs e)
     {
       bool ok_entry = true;
-      double dummy = 0;
+      double exposure = 0;
 
       bool lightFrames = false;
       bool nonLightFrames = false;
@@ -2101,7 +2101,7 @@ namespace SC11
        {
          // TryParse uses the current culture, so "1.5" can fail on a system whose decimal
          // separator is a comma; that is why the message asks to check the comma format.
-         if (Double.TryParse(tExposure[i].Text, out dummy) == false)
+         if (Double.TryParse(tExposure[i].Text, out exposure) == false)
          {
            MessageBox.Show("Illegal exposure time entry (" + (i + 1).ToString() + "(! Check comma format!");
            ok_entry = false;
@@ -2109,7 +2109,7 @@ namespace SC11
          }
          // Allowed range is 0.01 to 3600 seconds inclusive; 0.01 is also the fixed bias value, so
          // a bias line always passes this check.
-         if (dummy < 0.01 || dummy > 3600)
+         if (exposure < 0.01 || exposure > 3600)
          {
            MessageBox.Show("Illegal exposure time entry" + (i + 1).ToString() + "(! Check range 0.01 to 3600");
            ok_entry = false;
