@@ -917,7 +917,7 @@ namespace SC11
             // Angle in degrees from the height difference across the full image width; a
             // difference larger than the width gives NaN from Asin.
             temp1 = mpt.GetLength(0);     //get the width of the picture
-            *angle = Math.Asin((*yRight - *yLeft) / temp1) * 180 / 3.1415926535; //Calculates the angle of Spectrum in relation to the horizontal axis
+            *angle = Math.Asin((*yRight - *yLeft) / temp1) * 180 / Math.PI; //Calculates the angle of Spectrum in relation to the horizontal axis
 
             bRet = true;
             return (bRet);
@@ -943,7 +943,7 @@ namespace SC11
             {
                 // Start row of the tilted scan path at column x, moved up by half the span
                 // (integer division).
-                y = specYleft[idx] + x * Math.Sin(specAngle[idx] * 3.1415926535 / 180);     // The calculated rotation angle is used for the "path" to scan
+                y = specYleft[idx] + x * Math.Sin(specAngle[idx] * Math.PI / 180);     // The calculated rotation angle is used for the "path" to scan
                 y = y - (specSpan[idx] / 2);
                 i = 0;
                 ycnt = 0;
