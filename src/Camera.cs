@@ -890,8 +890,6 @@ internal class Camera
         if (width%4 != 0)
             { plus = 4 - (width%4); }
 
-        int ret = width + plus;
-
-        return ret;
+        return width + plus;
     }
 }
