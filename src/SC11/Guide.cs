@@ -3,7 +3,6 @@ namespace SC11
     using System.ComponentModel;
     using System.Drawing;
     using System.Runtime.ExceptionServices;
-    using System.Runtime.InteropServices;
     using System.Windows.Forms;
 
     public class Guide : Form
