@@ -168,7 +168,7 @@ namespace SC11
         public unsafe void convertUshortToBitmap(int width, int height, int widthKorr, ushort[] mempt,
                  Bitmap bpt)
         {
-            int i, j;
+            int j;
             byte[] rgbValues = null;
             ushort val;
             System.Drawing.Rectangle rect;
@@ -265,7 +265,6 @@ namespace SC11
                     drawY();
 		        }
 
-                Cursor currentCursor = pictureBox1.Cursor;
                 System.Windows.Forms.Cursor.Current = System.Windows.Forms.Cursors.WaitCursor;
 		    
                 Korr = iZoom + val;
@@ -342,7 +341,6 @@ namespace SC11
                     tempBitmap.Dispose();
                 }
 
-                Cursor currentCursor2 = pictureBox1.Cursor;
                 System.Windows.Forms.Cursor.Current = System.Windows.Forms.Cursors.Default;
 	        }
         }

@@ -680,7 +680,6 @@ namespace SC11
             int ymax = mpt.GetLength(1);
             double[] dMean = new double[ymax];          // save mean values from line
             double allMean, maxValue, avStepUp;
-            int ymean = 0;
             allMean = 0; maxValue = 0; avStepUp = 0;
             // Only the middle 80% of the rows is searched: with 1000 rows, yOffset = 100, yMax =
             // 900 and ymax becomes 800, the number of rows averaged.
