@@ -56,11 +56,6 @@ internal static unsafe class Module1
         return Math.Pow(x, n);
     }
 
-    public static double pow(int x, int n)
-    {
-        return Math.Pow(x, n);
-    }
-
     /// <summary>
     /// Converts a 16-bit image into 24-bit pixels with a logarithmic stretch: the background (the
     /// normalBirghtness percentile of the histogram) is black, and a higher clipLevel brightens the
